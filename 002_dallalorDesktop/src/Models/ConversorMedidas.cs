@@ -1,0 +1,179 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace dallalor.Desktop.Models
+{
+    /// <summary>
+    /// Para convertir puntos e aunidades del sistema a otras
+    /// </summary>
+    public static class ConversorMedidas
+    {
+        /// <summary>
+        /// Convierte una medida de una unidad a otra
+        /// </summary>
+        public static float ConvertirValor(float valor, PuntosUnidadMedida unidadEntrada,
+                                           PuntosUnidadMedida unidadSalida, bool esParaCalculoArea = false)
+        {
+            // The conversion runs in two steps: the input is first brought to centimetres, then
+            // taken from centimetres to the output unit. Any unit pair goes through cm.
+            float valorConvertidoCm = 0f;
+            // Starts at 0 on every call, so the screen resolution is read at most once per call
+            // and only for non-Wacom pixel or point conversions.
+            float ppi = 0f;
+
+            switch (unidadEntrada)
+            {
+                case PuntosUnidadMedida.CM:
+                    {
+                        valorConvertidoCm = valor;
+                        break;
+                    }
+                case PuntosUnidadMedida.DM:
+                    {
+                        valorConvertidoCm = valor * 10;
+                        break;
+                    }
+                case PuntosUnidadMedida.MM:
+                    {
+                        // Millimetres are divided by 10 for lengths and by 100 for areas. For
+                        // example, 250 mm² becomes 2.5 cm².
+                        valorConvertidoCm = valor / (float)(esParaCalculoArea ? Math.Pow(10, 2) : 10);
+                        break;
+                    }
+                case PuntosUnidadMedida.METRO:
+                    {
+                        valorConvertidoCm = valor * 100;
+                        break;
+                    }
+                // Pixels and tablet points share one branch. Which scale applies depends on the
+                // global Tableta.Marca, not on the unit passed in.
+                case PuntosUnidadMedida.PIXEL:
+                case PuntosUnidadMedida.PUNTOS_WATCOM:
+                    {
+                        if (Tableta.Marca == MarcaTableta.WACOM)
+                        {
+                            // With a Wacom tablet, 1000 points make 1 cm, or 1,000,000 points per
+                            // cm² for areas. For example, 2540 points become 2.54 cm.
+                            valorConvertidoCm = valor / (float)(esParaCalculoArea ? Math.Pow(1000, 2) : 1000);
+                        }
+                        else
+                        {
+                            if (ppi <= 0)
+                            {
+                                ppi = ObtenerPPI();
+                            }
+                            // Screen pixels become inches by dividing by the PPI, then centimetres
+                            // by multiplying by 2.54. For example, 192 px at 96 PPI gives 2 in,
+                            // which is 5.08 cm.
+                            valorConvertidoCm = (valor / ppi) * 2.54f;
+                        }
+                        break;
+                    }
+                case PuntosUnidadMedida.PULGADA:
+                    {
+                        valorConvertidoCm = valor * 2.54f;
+                        break;
+                    }
+                default:
+                    {
+                        // Only the units listed above are accepted. Any other enum value throws
+                        // before the output step runs.
+                        throw new ArgumentException("Unidad de medida no soportada: " + unidadEntrada.ToString());
+                    }
+            }
+
+            switch (unidadSalida)
+            {
+                case PuntosUnidadMedida.CM:
+                    {
+                        return valorConvertidoCm;
+                    }
+                case PuntosUnidadMedida.DM:
+                    {
+                        // The area flag squares the factor here, so 1 cm² becomes 0.01 dm².
+                        return valorConvertidoCm / (float)(esParaCalculoArea ? Math.Pow(10, 2) : 10);
+                    }
+                case PuntosUnidadMedida.MM:
+                    {
+                        return valorConvertidoCm * (float)(esParaCalculoArea ? Math.Pow(10, 2) : 10);
+                    }
+                case PuntosUnidadMedida.METRO:
+                    {
+                        return valorConvertidoCm / (float)(esParaCalculoArea ? Math.Pow(100, 2) : 100);
+                    }
+                case PuntosUnidadMedida.PIXEL:
+                case PuntosUnidadMedida.PUNTOS_WATCOM:
+                    {
+                        if (Tableta.Marca == MarcaTableta.WACOM)
+                        {
+                            return valorConvertidoCm * (float)(esParaCalculoArea ? Math.Pow(1000, 2) : 1000);
+                        }
+                        else
+                        {
+                            if (ppi <= 0)
+                            {
+                                ppi = ObtenerPPI();
+                            }
+                            // For areas the divisor is 2.54², but the PPI is still applied once.
+                            return (valorConvertidoCm / (float)(esParaCalculoArea ? Math.Pow(2.54f, 2) : 2.54f)) * ppi;
+                        }
+                    }
+                case PuntosUnidadMedida.PULGADA:
+                    {
+                        return valorConvertidoCm / (float)(esParaCalculoArea ? Math.Pow(2.54f, 2) : 2.54f);
+                    }
+                default:
+                    {
+                        throw new ArgumentException("Unidad de medida no soportada: " + unidadSalida.ToString());
+                    }
+            }
+        }
+
+        // Importar la función GetDeviceCaps desde gdi32.dll
+        [DllImport("gdi32.dll")]
+        private static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
+
+        // Constantes para obtener la resolución
+        private const int LOGPIXELSY = 90; // PPI vertical
+
+        // Método para obtener el PPI
+        private static float ObtenerPPI()
+        {
+            // Obtener el punto actual del cursor
+            Screen pantallaActual = Screen.FromPoint(System.Windows.Forms.Cursor.Position);
+
+            // Falls back to the primary screen so that Bounds below always has a screen to read.
+            if (pantallaActual == null)
+            {
+                pantallaActual = Screen.PrimaryScreen;
+            }
+
+            // Obtener dimensiones en píxeles
+            int ppiY; // PPI vertical
+            // Graphics.FromHwnd with IntPtr.Zero gives a desktop device context. GetHdc must be
+            // matched by ReleaseHdc before the Graphics is disposed.
+            using (var graficos = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+            {
+                IntPtr hdc = graficos.GetHdc();
+                ppiY = GetDeviceCaps(hdc, LOGPIXELSY);
+                graficos.ReleaseHdc(hdc);
+            }
+
+            // Calcular PPI
+            // Diagonal en píxeles
+            var resolucionDiagonal = (float)Math.Sqrt(pantallaActual.Bounds.Width * pantallaActual.Bounds.Width +
+                                                      pantallaActual.Bounds.Height * pantallaActual.Bounds.Height);
+
+            // El tamaño en pulgadas se calcula empleando el DPI de la pantalla
+            var resolucionPulgadasDiagonal = resolucionDiagonal / ppiY;
+
+            // Diagonal en píxeles dividida por la diagonal en pulgadas
+            var ppi = resolucionDiagonal / resolucionPulgadasDiagonal;
+
+            // The diagonal divided by (diagonal / ppiY) reduces to ppiY. For example, a 1920×1080
+            // screen at 96 gives a diagonal of about 2203 px, about 22.9 in, and a result of 96.
+            return (float)ppi;
+        }
+    }
+}
