@@ -1,0 +1,17 @@
+using dallalor.Desktop.Forms;
+using System;
+using System.Windows.Forms;
+
+namespace dallalor.Desktop
+{
+    internal static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
+    }
+}
