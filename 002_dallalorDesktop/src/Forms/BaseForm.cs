@@ -2,7 +2,6 @@ using dallalor.Core.Helpers;
 using dallalor.Core.Logs;
 using dallalor.Core.Resources;
 using dallalor.Desktop.Properties;
-using Syncfusion.Licensing;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

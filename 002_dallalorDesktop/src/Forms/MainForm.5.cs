@@ -6,7 +6,6 @@ using dallalor.Core.Resources;
 using dallalor.Core.Services;
 using dallalor.Desktop.Properties;
 using dallalor.Desktop.UserControls;
-using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Collections.Generic;

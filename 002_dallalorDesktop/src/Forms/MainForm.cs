@@ -9,7 +9,6 @@ using dallalor.Core.Resources;
 using dallalor.Core.Services;
 using dallalor.Desktop.Helpers;
 using dallalor.Desktop.UserControls;
-using Syncfusion.Windows.Forms;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

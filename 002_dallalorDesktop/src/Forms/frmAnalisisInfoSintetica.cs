@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using dallalor.Core.Models;
 using dallalor.Core.Services.DatabaseServices;
 using dallalor.Core.Services;
-using Syncfusion.Windows.Forms;
 using dallalor.Core.Resources;
 using dallalor.Core;
 using Syncfusion.Windows.Forms.Chart;

@@ -1,4 +1,3 @@
-using Syncfusion.Windows.Forms;
 using System;
 using System.Collections.Generic;
 using System.Linq;
