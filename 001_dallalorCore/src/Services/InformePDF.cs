@@ -989,36 +989,36 @@ namespace dallalor.Core.Services
 
             if (tipoDato == enTipoDato.AREA)
             {
-                PdfPCell cell;
-                iTextSharp.text.Font fontTituloBlanco = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.BOLD);
-                fontTituloBlanco.Color = BaseColor.WHITE;
-                iTextSharp.text.Font fontCeldaNegro = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.NORMAL);
-                fontCeldaNegro.Color = BaseColor.BLACK;
+                PdfPCell celda;
+                iTextSharp.text.Font fontTitulo = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.BOLD);
+                fontTitulo.Color = BaseColor.White;
+                iTextSharp.text.Font fontCelda = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.NORMAL);
+                fontCelda.Color = BaseColor.Black;
 
-                var totalColumns = caso2 != null ? 4 : 2;
-                var columnsWidth = caso2 != null ? new float[] { 240, 80, 80, 80 } : new float[] { 350, 130 };
+                var columnas = caso2 != null ? 4 : 2;
+                var anchosColumnas = caso2 != null ? new float[] { 240, 80, 80, 80 } : new float[] { 350, 130 };
 
-                PdfPTable tblTablaGrafo1 = new PdfPTable(totalColumns);
-                tblTablaGrafo1.HorizontalAlignment = Element.ALIGN_CENTER;
-                tblTablaGrafo1.TotalWidth = 480;
-                tblTablaGrafo1.LockedWidth = true;
-                tblTablaGrafo1.SetWidths(columnsWidth);
+                PdfPTable tblTabla = new PdfPTable(columnas);
+                tblTabla.HorizontalAlignment = Element.ALIGN_CENTER;
+                tblTabla.TotalWidth = 480;
+                tblTabla.LockedWidth = true;
+                tblTabla.SetWidths(anchosColumnas);
 
                 //Fila 1
-                cell = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblArea"), fontTituloBlanco));
-                cell.BackgroundColor = new BaseColor(ColorTranslator.FromHtml("#9C9B9B"));
-                tblTablaGrafo1.AddCell(cell);
-                cell = new PdfPCell(new Phrase(caso1.DescripcionCaso, fontTituloBlanco));
-                cell.BackgroundColor = new BaseColor(caso1.EsSospechosa != null ? (caso1.EsSospechosa.Value == true ? Color.IndianRed : Color.Green) : ColorTranslator.FromHtml("#9C9B9B"));
-                tblTablaGrafo1.AddCell(cell);
+                celda = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblArea"), fontTitulo));
+                celda.BackgroundColor = new BaseColor(ColorTranslator.FromHtml("#9C9B9B"));
+                tblTabla.AddCell(celda);
+                celda = new PdfPCell(new Phrase(caso1.DescripcionCaso, fontTitulo));
+                celda.BackgroundColor = new BaseColor(caso1.EsSospechosa != null ? (caso1.EsSospechosa.Value == true ? Color.IndianRed : Color.Green) : ColorTranslator.FromHtml("#9C9B9B"));
+                tblTabla.AddCell(celda);
                 if (caso2 != null)
                 {
-                    cell = new PdfPCell(new Phrase(caso2.DescripcionCaso, fontTituloBlanco));
-                    cell.BackgroundColor = new BaseColor(caso2.EsSospechosa != null ? (caso2.EsSospechosa.Value == true ? Color.IndianRed : Color.Green) : ColorTranslator.FromHtml("#9C9B9B"));
-                    tblTablaGrafo1.AddCell(cell);
-                    cell = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblTotDif"), fontTituloBlanco));
-                    cell.BackgroundColor = new BaseColor(ColorTranslator.FromHtml("#9C9B9B"));
-                    tblTablaGrafo1.AddCell(cell);
+                    celda = new PdfPCell(new Phrase(caso2.DescripcionCaso, fontTitulo));
+                    celda.BackgroundColor = new BaseColor(caso2.EsSospechosa != null ? (caso2.EsSospechosa.Value == true ? Color.IndianRed : Color.Green) : ColorTranslator.FromHtml("#9C9B9B"));
+                    tblTabla.AddCell(celda);
+                    celda = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblTotDif"), fontTitulo));
+                    celda.BackgroundColor = new BaseColor(ColorTranslator.FromHtml("#9C9B9B"));
+                    tblTabla.AddCell(celda);
                 }
 
                 var sUnidadParaMostrar = ResourceLocalize.ObtenerRecurso("UnidadAreaParaMostrar");
@@ -1034,55 +1034,55 @@ namespace dallalor.Core.Services
                 var sValor2 = caso2 != null ? dValor2.ToString("N2") + " " + sUnidadParaMostrar : "";
 
                 //Fila valores
-                cell = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblArea"), fontCeldaNegro));
-                tblTablaGrafo1.AddCell(cell);
-                cell = new PdfPCell(new Phrase(sValor1, fontCeldaNegro));
-                cell.HorizontalAlignment = PdfPCell.ALIGN_RIGHT; ;
-                tblTablaGrafo1.AddCell(cell);
+                celda = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblArea"), fontCelda));
+                tblTabla.AddCell(celda);
+                celda = new PdfPCell(new Phrase(sValor1, fontCelda));
+                celda.HorizontalAlignment = PdfPCell.ALIGN_RIGHT; ;
+                tblTabla.AddCell(celda);
                 if (caso2 != null)
                 {
-                    cell = new PdfPCell(new Phrase(sValor2, fontCeldaNegro));
-                    cell.HorizontalAlignment = PdfPCell.ALIGN_RIGHT; ;
-                    tblTablaGrafo1.AddCell(cell);
-                    cell = new PdfPCell(new Phrase(TextoVariacionPorcentual(dValor1, dValor2), fontCeldaNegro));
-                    cell.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
-                    tblTablaGrafo1.AddCell(cell);
+                    celda = new PdfPCell(new Phrase(sValor2, fontCelda));
+                    celda.HorizontalAlignment = PdfPCell.ALIGN_RIGHT; ;
+                    tblTabla.AddCell(celda);
+                    celda = new PdfPCell(new Phrase(TextoVariacionPorcentual(dValor1, dValor2), fontCelda));
+                    celda.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
+                    tblTabla.AddCell(celda);
                 }
 
-                return tblTablaGrafo1;
+                return tblTabla;
             }
             if (tipoDato == enTipoDato.SUP_POLIGONAL)
             {
-                PdfPCell cell;
-                iTextSharp.text.Font fontTituloBlanco = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.BOLD);
-                fontTituloBlanco.Color = BaseColor.WHITE;
-                iTextSharp.text.Font fontCeldaNegro = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.NORMAL);
-                fontCeldaNegro.Color = BaseColor.BLACK;
+                PdfPCell celda;
+                iTextSharp.text.Font fontTitulo = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.BOLD);
+                fontTitulo.Color = BaseColor.White;
+                iTextSharp.text.Font fontCelda = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.NORMAL);
+                fontCelda.Color = BaseColor.Black;
 
-                var totalColumns = caso2 != null ? 4 : 2;
-                var columnsWidth = caso2 != null ? new float[] { 240, 80, 80, 80 } : new float[] { 350, 130 };
+                var columnas = caso2 != null ? 4 : 2;
+                var anchosColumnas = caso2 != null ? new float[] { 240, 80, 80, 80 } : new float[] { 350, 130 };
 
-                PdfPTable tblTablaGrafo1 = new PdfPTable(totalColumns);
-                tblTablaGrafo1.HorizontalAlignment = Element.ALIGN_CENTER;
-                tblTablaGrafo1.TotalWidth = 480;
-                tblTablaGrafo1.LockedWidth = true;
-                tblTablaGrafo1.SetWidths(columnsWidth);
+                PdfPTable tblTabla = new PdfPTable(columnas);
+                tblTabla.HorizontalAlignment = Element.ALIGN_CENTER;
+                tblTabla.TotalWidth = 480;
+                tblTabla.LockedWidth = true;
+                tblTabla.SetWidths(anchosColumnas);
 
                 //Fila 1
-                cell = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblSupPoligonal"), fontTituloBlanco));
-                cell.BackgroundColor = new BaseColor(ColorTranslator.FromHtml("#9C9B9B"));
-                tblTablaGrafo1.AddCell(cell);
-                cell = new PdfPCell(new Phrase(caso1.DescripcionCaso, fontTituloBlanco));
-                cell.BackgroundColor = new BaseColor(caso1.EsSospechosa != null ? (caso1.EsSospechosa.Value == true ? Color.IndianRed : Color.Green) : ColorTranslator.FromHtml("#9C9B9B"));
-                tblTablaGrafo1.AddCell(cell);
+                celda = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblSupPoligonal"), fontTitulo));
+                celda.BackgroundColor = new BaseColor(ColorTranslator.FromHtml("#9C9B9B"));
+                tblTabla.AddCell(celda);
+                celda = new PdfPCell(new Phrase(caso1.DescripcionCaso, fontTitulo));
+                celda.BackgroundColor = new BaseColor(caso1.EsSospechosa != null ? (caso1.EsSospechosa.Value == true ? Color.IndianRed : Color.Green) : ColorTranslator.FromHtml("#9C9B9B"));
+                tblTabla.AddCell(celda);
                 if (caso2 != null)
                 {
-                    cell = new PdfPCell(new Phrase(caso2.DescripcionCaso, fontTituloBlanco));
-                    cell.BackgroundColor = new BaseColor(caso2.EsSospechosa != null ? (caso2.EsSospechosa.Value == true ? Color.IndianRed : Color.Green) : ColorTranslator.FromHtml("#9C9B9B"));
-                    tblTablaGrafo1.AddCell(cell);
-                    cell = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblTotDif"), fontTituloBlanco));
-                    cell.BackgroundColor = new BaseColor(ColorTranslator.FromHtml("#9C9B9B"));
-                    tblTablaGrafo1.AddCell(cell);
+                    celda = new PdfPCell(new Phrase(caso2.DescripcionCaso, fontTitulo));
+                    celda.BackgroundColor = new BaseColor(caso2.EsSospechosa != null ? (caso2.EsSospechosa.Value == true ? Color.IndianRed : Color.Green) : ColorTranslator.FromHtml("#9C9B9B"));
+                    tblTabla.AddCell(celda);
+                    celda = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblTotDif"), fontTitulo));
+                    celda.BackgroundColor = new BaseColor(ColorTranslator.FromHtml("#9C9B9B"));
+                    tblTabla.AddCell(celda);
                 }
 
                 var sUnidadParaMostrar = ResourceLocalize.ObtenerRecurso("UnidadAreaParaMostrar");
@@ -1096,22 +1096,22 @@ namespace dallalor.Core.Services
                 var sValor2 = caso2 != null ? dValor2.ToString("N2") + " " + sUnidadParaMostrar : "";
 
                 //Fila valores
-                cell = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblSupPoligonal"), fontCeldaNegro));
-                tblTablaGrafo1.AddCell(cell);
-                cell = new PdfPCell(new Phrase(sValor1, fontCeldaNegro));
-                cell.HorizontalAlignment = PdfPCell.ALIGN_RIGHT; ;
-                tblTablaGrafo1.AddCell(cell);
+                celda = new PdfPCell(new Phrase(ResourceLocalize.ObtenerRecurso("lblSupPoligonal"), fontCelda));
+                tblTabla.AddCell(celda);
+                celda = new PdfPCell(new Phrase(sValor1, fontCelda));
+                celda.HorizontalAlignment = PdfPCell.ALIGN_RIGHT; ;
+                tblTabla.AddCell(celda);
                 if (caso2 != null)
                 {
-                    cell = new PdfPCell(new Phrase(sValor2, fontCeldaNegro));
-                    cell.HorizontalAlignment = PdfPCell.ALIGN_RIGHT; ;
-                    tblTablaGrafo1.AddCell(cell);
-                    cell = new PdfPCell(new Phrase(TextoVariacionPorcentual(dValor1, dValor2), fontCeldaNegro));
-                    cell.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
-                    tblTablaGrafo1.AddCell(cell);
+                    celda = new PdfPCell(new Phrase(sValor2, fontCelda));
+                    celda.HorizontalAlignment = PdfPCell.ALIGN_RIGHT; ;
+                    tblTabla.AddCell(celda);
+                    celda = new PdfPCell(new Phrase(TextoVariacionPorcentual(dValor1, dValor2), fontCelda));
+                    celda.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
+                    tblTabla.AddCell(celda);
                 }
 
-                return tblTablaGrafo1;
+                return tblTabla;
             }
 
             // sTexto1 first holds the header label and later the row values. sTexto2 is not reset
@@ -1168,9 +1168,9 @@ namespace dallalor.Core.Services
 
             PdfPCell cell;
             iTextSharp.text.Font fontTituloBlanco = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.BOLD);
-            fontTituloBlanco.Color = BaseColor.WHITE;
+            fontTituloBlanco.Color = BaseColor.White;
             iTextSharp.text.Font fontCeldaNegro = FontFactory.GetFont("arial", 12, iTextSharp.text.Font.NORMAL);
-            fontCeldaNegro.Color = BaseColor.BLACK;
+            fontCeldaNegro.Color = BaseColor.Black;
 
             var totalColumns = caso2 != null ? 4 : 2;
             var columnsWidth = caso2 != null ? new float[] { 240, 80, 80, 80 } : new float[] { 350, 130 };
@@ -2172,7 +2172,7 @@ namespace dallalor.Core.Services
                 cell.BorderWidthLeft = 0f;
                 cell.BorderWidthRight = 0f;
                 cell.BorderWidthTop = 0f;
-                cell.BorderColor = BaseColor.BLACK;
+                cell.BorderColor = BaseColor.Black;
             }
             else
             {
@@ -2218,7 +2218,7 @@ namespace dallalor.Core.Services
                     cell.BorderWidthLeft = 0f;
                     cell.BorderWidthRight = 0f;
                     cell.BorderWidthTop = 0f;
-                    cell.BorderColor = BaseColor.BLACK;
+                    cell.BorderColor = BaseColor.Black;
                 }
                 else
                 {
@@ -2262,7 +2262,7 @@ namespace dallalor.Core.Services
                         cell.BorderWidthLeft = 0f;
                         cell.BorderWidthRight = 0f;
                         cell.BorderWidthTop = 0f;
-                        cell.BorderColor = BaseColor.BLACK;
+                        cell.BorderColor = BaseColor.Black;
                     }
                     else
                     {
