@@ -178,7 +178,7 @@ namespace iText.Kernel.Pdf.Filespec
 
         public static PdfFileSpec CreateEmbeddedFileSpec(PdfDocument doc, byte[] fileStore, string description, string fileDisplay, PdfName mimeType, PdfDictionary fileParameter, PdfName afRelationshipValue)
         {
-            var fs = iTextSharp.text.pdf.PdfFileSpecification.FileEmbedded(doc.Estampador.Writer, null, fileDisplay, fileStore, true, mimeType?.Valor, fileParameter?.Objeto);
+            var fs = iTextSharp.text.pdf.PdfFileSpecification.FileEmbedded(doc.Estampador.Writer, fileDisplay, fileDisplay, fileStore, true, mimeType?.Valor, fileParameter?.Objeto);
             fs.AddDescription(description, true);
             return new PdfFileSpec(fs);
         }
