@@ -359,9 +359,12 @@ namespace dallalor.Core.Services
 
             PdfContentByte cb = writer.DirectContent;
             cb.BeginText();
-            // The font is loaded from a fixed Windows fonts path and is not embedded. If that file
-            // is missing, CreateFont throws and the report fails.
-            BaseFont baseFont = BaseFont.CreateFont(@"c:\windows\fonts\calibri.ttf", BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
+            // Calibri from the system fonts folder, or where it is missing its metric-compatible
+            // Carlito (Debian fonts-crosextra-carlito). It is not embedded.
+            string rutaFuente = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "calibri.ttf");
+            if (!File.Exists(rutaFuente))
+                rutaFuente = "/usr/share/fonts/truetype/crosextra/Carlito-Regular.ttf";
+            BaseFont baseFont = BaseFont.CreateFont(rutaFuente, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
             cb.SetFontAndSize(baseFont, 12);
             cb.SetTextMatrix(350, 35);
             cb.ShowText(text);
