@@ -2,7 +2,6 @@ using dallalor.Core.Helpers;
 using dallalor.Core.Logs;
 using dallalor.Core.Resources;
 using dallalor.Desktop.Properties;
-using Syncfusion.Licensing;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -242,7 +241,7 @@ namespace dallalor.Desktop.Forms
         public void MostrarMensaje(Exception ex)
         {
             MostrarMensaje(ex.Message, ResourceLocalize.ObtenerRecurso("Error"), true);
-            Logger.Escribir(Logger.enTipo.Error, Logger.enProceso.Ejecucion, ex.GetBaseException().Message, ex.ToString());
+            Logger.Escribir(Logger.enTipo.ERR, Logger.enProceso.GRL, ex.GetBaseException().Message, ex.ToString());
         }
 
         public void MostrarMensaje(string mensaje, string titulo, bool esError = false)
