@@ -65,6 +65,11 @@ namespace wgssSTU
         [DispId(3074)]
         ushort tabletMaxY { [DispId(3074)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 		/// <summary>
+		/// The maximum pressure value the tablet reports.
+		/// </summary>
+        [DispId(3075)]
+        ushort tabletMaxPressure { [DispId(3075)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		/// <summary>
 		/// The width of the active area of the display.
 		/// </summary>
         [DispId(3076)]
