@@ -74,9 +74,9 @@ namespace dallalor.Core.Wacom
                 int ancho = Capability.screenWidth / 3;
                 int alto = Capability.screenHeight / 8;
                 int y = Capability.screenHeight - alto;
-                Botones.Add(new BotonTableta(1, new Rectangle(0, y, ancho, alto), ResourceLocalize.ObtenerRecurso("btnAceptar")));
-                Botones.Add(new BotonTableta(2, new Rectangle(ancho, y, ancho, alto), ResourceLocalize.ObtenerRecurso("msgBtnLimpiar")));
-                Botones.Add(new BotonTableta(3, new Rectangle(ancho * 2, y, ancho, alto), ResourceLocalize.ObtenerRecurso("tsSalir")));
+                Botones.Add(new BotonTableta(1, new Rectangle(0, y, ancho, alto), ResourceLocalize.ObtenerRecurso("TabletaButtonOK")));
+                Botones.Add(new BotonTableta(2, new Rectangle(ancho, y, ancho, alto), ResourceLocalize.ObtenerRecurso("TabletaButtonClean")));
+                Botones.Add(new BotonTableta(3, new Rectangle(ancho * 2, y, ancho, alto), ResourceLocalize.ObtenerRecurso("TabletaButtonCancel")));
             }
         }
 

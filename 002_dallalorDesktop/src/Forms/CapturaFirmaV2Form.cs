@@ -55,6 +55,7 @@ namespace dallalor.Desktop.Forms
         private bool wacomCapturaLapizAlejado = false;
 
         private CasoService _casoService = null; //servicios de caso procesado
+        private WacomTabletService _svc = null; //servicio de conexión con la tableta
 
         #endregion
 
@@ -238,12 +239,10 @@ namespace dallalor.Desktop.Forms
 
         private bool ConectarTableta()
         {
-            if (capturaConfig.MarcaTableta == MarcaTableta.Wacom)
+            if (capturaConfig.MarcaTableta == MarcaTableta.WACOM)
             {
-                // The device list is created through COM from its class id, and only the first
-                // device found is used.
-                Type deviceListClass = Marshal.GetTypeFromCLSID(new Guid("2000D7A5-64F7-4826-B56E-85ACC618E4D6"));
-                UsbDevices wacomTabletDevices = (UsbDevices)Activator.CreateInstance(deviceListClass);
+                // Only the first device found is used.
+                UsbDevices wacomTabletDevices = new wgssSTU.UsbDevices();
 
                 if (wacomTabletDevices != null && wacomTabletDevices.Count > 0)
                 {
@@ -308,9 +307,9 @@ namespace dallalor.Desktop.Forms
                             */
 
                             _datosTableta.InicializarTableta(marcaTableta: capturaConfig.MarcaTableta,
-                                                            tablaturaResolucionVert: _svc.Capability.tabletMaxY,
-                                                            tablaturaResolucionHoriz: _svc.Capability.tabletMaxX,
-                                                            tablaturaRangoPresion: _svc.Capability.tabletMaxPressure);
+                                                            altoHm: _svc.Capability.tabletMaxY,
+                                                            anchoHm: _svc.Capability.tabletMaxX,
+                                                            maxPresion: _svc.Capability.tabletMaxPressure);
 
                             /* Información de la tableta */
                             if (_svc.Information != null)
@@ -327,8 +326,8 @@ namespace dallalor.Desktop.Forms
                         // Both the top-level and the innermost exception messages are logged,
                         // since COM errors often carry the useful text in the inner one.
                         MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgErrorInitWacom") + Environment.NewLine + ex.Message, ResourceLocalize.ObtenerRecurso("Error"), true);
-                        Logger.Escribir(Logger.enTipo.Error, Logger.enProceso.CapturaFirma, ex.Message, ex.ToString());
-                        Logger.Escribir(Logger.enTipo.Error, Logger.enProceso.CapturaFirma, ex.GetBaseException().Message, ex.ToString());
+                        Logger.Escribir(Logger.enTipo.ERR, Logger.enProceso.CPT, ex.Message, ex.ToString());
+                        Logger.Escribir(Logger.enTipo.ERR, Logger.enProceso.CPT, ex.GetBaseException().Message, ex.ToString());
                         lblTabletaModelo.Text = "";
                         this.Refresh();
                         return false;
@@ -337,7 +336,7 @@ namespace dallalor.Desktop.Forms
                 else
                 {
                     MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgErrorNoHayDispositivoWacom"), ResourceLocalize.ObtenerRecurso("Error"), true);
-                    Logger.Escribir(Logger.enTipo.Error, Logger.enProceso.CapturaFirmaContinuarCapturaMultiple, "Continuar capt. mult.", "No se detecta tablet");
+                    Logger.Escribir(Logger.enTipo.ERR, Logger.enProceso.CPT, "Continuar capt. mult.", "No se detecta tablet");
                     return false;
                 }
             }
@@ -428,7 +427,7 @@ namespace dallalor.Desktop.Forms
                 this.MostrarMensaje(
                     ResourceLocalize.ObtenerRecurso("msgErrorNoHayDispositivoWacom") +
                     (Debugger.IsAttached ? Environment.NewLine + ex.Message : ""), ResourceLocalize.ObtenerRecurso("Error"), true);
-                Logger.Escribir(Logger.enTipo.Error, Logger.enProceso.CapturaFirmaContinuarCapturaMultiple, ex.Message, ex.ToString());
+                Logger.Escribir(Logger.enTipo.ERR, Logger.enProceso.CPT, ex.Message, ex.ToString());
             }
         }
 
@@ -439,7 +438,7 @@ namespace dallalor.Desktop.Forms
         {
             #region "abrir dialogo"
 
-            Logger.Escribir(Logger.enTipo.Debug, Logger.enProceso.CapturaFirmaCapturaMultiple, "Iniciar captura multiple");
+            Logger.Escribir(Logger.enTipo.INF, Logger.enProceso.CPT, "Iniciar captura multiple");
 
             frmDatosCapturaMultiple frmDatosCapMult = new frmDatosCapturaMultiple();
             DialogResult resDialog = frmDatosCapMult.ShowDialog();
@@ -626,6 +625,10 @@ namespace dallalor.Desktop.Forms
             // Updated even while the pen hovers. The next pen-down therefore draws from the last
             // hover position.
             WacomCapturaUltimoPunto = Pt;
+
+            // Cada muestra recibida se lista en el detalle de captura, si está abierto.
+            wacomCapturaLapizAlejado = !penData.Datos.rdy;
+            (Application.OpenForms["DetalleCapturaForm"] as DetalleCapturaForm)?.AgregarPuntoCapturado(penData.Datos, wacomCapturaLapizAlejado);
         }
 
         #endregion
@@ -694,22 +697,22 @@ namespace dallalor.Desktop.Forms
                         long timeMilisec = l.timeCount - tsBase;
                         if ((l.timeCount < tsBase) && (bufferPuntos.Count > 0))
                             timeMilisec = bufferPuntos.LastOrDefault().Tiempo + 2;
-                        bufferPuntos.Add(new Punto(idSecuencial: bufferCantPuntos,
+                        bufferPuntos.Add(new Punto(id: bufferCantPuntos,
                                                     x: l.x,
                                                     y: l.y,
                                                     presion: l.pressure,
-                                                    vieneDePeriferiaAnterior: vieneDePeriferia,
+                                                    vieneDePeriferia: vieneDePeriferia,
                                                     tiempo: timeMilisec,
-                                                    antX: 0,
-                                                    antY: 0,
-                                                    capCoordXPt: -1,
-                                                    dentroCabezote: false,
-                                                    xOriginal: l.x,
-                                                    yOriginal: l.y,
-                                                    unidadMedida: PuntosUnidadMedida.CapturadosDigitalizadorCoordenadasPunto,
-                                                    xMm: 0, yMm: 0, diametroMm: 0,
-                                                    distSegAnterior: 0,
-                                                    segundoAnterior: false));
+                                                    hilo: 0,
+                                                    velocidad: 0,
+                                                    faseIndex: -1,
+                                                    esRelativo: false,
+                                                    valorX: l.x,
+                                                    valorY: l.y,
+                                                    unidadMedida: PuntosUnidadMedida.PUNTOS_WATCOM,
+                                                    aceleracion: 0, altitud: 0, azimuth: 0,
+                                                    esNiv: false,
+                                                    esNip: false));
                         bufferCantPuntos += 1;
                         vieneDePeriferia = false; //reseteo flag
 
@@ -735,7 +738,7 @@ namespace dallalor.Desktop.Forms
                                     ResourceLocalize.ObtenerRecurso("msgErrorProcesarCaptura"),
                                    ResourceLocalize.ObtenerRecurso("Error"),
                                    true);
-                Logger.Escribir(Logger.enTipo.Error, Logger.enProceso.CapturaFirmaProcesarBuffer, "Procesar buffer");
+                Logger.Escribir(Logger.enTipo.ERR, Logger.enProceso.CPT, "Procesar buffer");
 
             }
 

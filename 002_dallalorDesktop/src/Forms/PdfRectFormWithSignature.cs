@@ -56,6 +56,7 @@ namespace dallalor.Desktop.Forms
         private bool modoLibreActivo = false;
 
         private CasoService _casoService;
+        private WacomTabletService _wacomService;
 
         /// <summary>
         /// Keys are resource keys used for the menu labels. Sizes are PictureBox pixels, not PDF
@@ -78,7 +79,7 @@ namespace dallalor.Desktop.Forms
             selectedRectIndex = -1;
             _casoService = new CasoService();
 
-            _datosTableta = new Tableta(MarcaTableta.Wacom);
+            _datosTableta = new Tableta(MarcaTableta.WACOM);
             // If no tablet is found, construction stops here before any control or PDF exists.
             // ConectarTableta has already queued Close, so the form never reaches page rendering.
             if (!ConectarTableta()) return;
@@ -481,9 +482,10 @@ namespace dallalor.Desktop.Forms
                         if (guardado)
                         {
                             PdfAdjuntoSeguro.CrearPdfConAdjuntoSeguro(
-                                originalFile: outputPdf,
-                                destinoPdfFile: outputPdf,
-                                adjuntoEgpFile: egpPath);
+                                pdfOriginal: outputPdf,
+                                pdfSalida: outputPdf,
+                                archivoAdjunto: egpPath,
+                                cifrarAdjunto: true);
 
                             if (File.Exists(egpPath)) System.IO.File.Delete(egpPath);
 
@@ -696,7 +698,7 @@ namespace dallalor.Desktop.Forms
                         // The aspect ratio stays 1 when the tablet reports no capability, so areas
                         // then become squares.
                         _datosTableta.InicializarTableta(
-                               MarcaTableta.Wacom,
+                               MarcaTableta.WACOM,
                                _wacomService.Capability.tabletMaxY,
                                _wacomService.Capability.tabletMaxX,
                                _wacomService.Capability.tabletMaxPressure);
