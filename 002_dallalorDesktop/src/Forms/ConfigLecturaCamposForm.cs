@@ -283,7 +283,7 @@ namespace dallalor.Desktop.Forms
                     }
                     // Checked after the unit is stored, because PorcentajeMaximo needs a non-zero
                     // transform value and the field's minimum is 0.
-                    if (Configuracion.UnidadMedidaPresion == PresionUnidadMedida.PorcentajeMaximo &&
+                    if (Configuracion.UnidadMedidaPresion == PresionUnidadMedida.OTRO &&
                         numPresionTransformacion.Value == 0)
                     {
                         throw new Exception(ResourceLocalize.ObtenerRecurso("msgValorTransformacionPresionNoSeleccionado"));
@@ -312,7 +312,7 @@ namespace dallalor.Desktop.Forms
                 {
                     // Export always writes points in millimetres. The other unit settings keep
                     // their ConfigLecturaCampos defaults.
-                    Configuracion.UnidadMedidaPunto = PuntosUnidadMedida.Milimetros;
+                    Configuracion.UnidadMedidaPunto = PuntosUnidadMedida.MM;
                 }
                 Configuracion.FilaInicial = (int)numFilaInicial.Value;
                 // MaxLength is 1 and the empty case was rejected above, so index 0 is the whole
@@ -323,7 +323,7 @@ namespace dallalor.Desktop.Forms
                 Configuracion.ReiniciarTiempo = chkReiniciarTiempo.Checked;
                 // The transform value is stored only for PorcentajeMaximo, although the field is
                 // shown for every unit other than Directo.
-                if (Configuracion.UnidadMedidaPresion == PresionUnidadMedida.PorcentajeMaximo)
+                if (Configuracion.UnidadMedidaPresion == PresionUnidadMedida.OTRO)
                 {
                     Configuracion.PresionValorTransformacion = numPresionTransformacion.Value;
                 }
@@ -537,7 +537,7 @@ namespace dallalor.Desktop.Forms
                     // Unboxing item.Id with (int) only works while the enum's underlying type is
                     // int; any other underlying type throws InvalidCastException. The same holds
                     // for every enum list below and for the presets.
-                    if ((int)item.Id == ((int)PuntosUnidadMedida.Mil))
+                    if ((int)item.Id == ((int)PuntosUnidadMedida.PUNTOS_WATCOM))
                     {
                         // The default is picked by Id because the list is sorted by localized
                         // name, so its index changes with the language. If no member matches,
@@ -567,7 +567,7 @@ namespace dallalor.Desktop.Forms
                 foreach (var item in fields)
                 {
                     cbUnidadMedidaTiempo.Items.Add(item);
-                    if ((int)item.Id == ((int)TiempoUnidadMedida.Milisegundos))
+                    if ((int)item.Id == ((int)TiempoUnidadMedida.MILISEGUNDOS))
                     {
                         cbUnidadMedidaTiempo.SelectedIndex = cbUnidadMedidaTiempo.Items.Count - 1;
                     }
@@ -594,7 +594,7 @@ namespace dallalor.Desktop.Forms
                 foreach (var item in fields)
                 {
                     cbUnidadMedidaPresion.Items.Add(item);
-                    if ((int)item.Id == ((int)PresionUnidadMedida.Directo))
+                    if ((int)item.Id == ((int)PresionUnidadMedida.NIVELES_TABLETA))
                     {
                         cbUnidadMedidaPresion.SelectedIndex = cbUnidadMedidaPresion.Items.Count - 1;
                         OnUnidadMedidaPresionSelected();
@@ -622,7 +622,7 @@ namespace dallalor.Desktop.Forms
                 foreach (var item in fields)
                 {
                     cbUbicacionEjeInicial.Items.Add(item);
-                    if ((int)item.Id == ((int)TabletaUbicacionCoordenadaInicial.ArribaIzquierda))
+                    if ((int)item.Id == ((int)TabletaUbicacionCoordenadaInicial.ARRIBA_IZQUIERDA))
                     {
                         cbUbicacionEjeInicial.SelectedIndex = cbUbicacionEjeInicial.Items.Count - 1;
                     }
@@ -649,7 +649,7 @@ namespace dallalor.Desktop.Forms
                 foreach (var item in fields)
                 {
                     cbOrigenCaptura.Items.Add(item);
-                    if ((int)item.Id == ((int)MarcaTableta.Leap))
+                    if ((int)item.Id == ((int)MarcaTableta.GENERICO))
                     {
                         cbOrigenCaptura.SelectedIndex = cbOrigenCaptura.Items.Count - 1;
                     }
@@ -706,7 +706,7 @@ namespace dallalor.Desktop.Forms
                     out PresionUnidadMedida unidad);
                 // The transform field is needed for every unit except Directo; an unparsable Id
                 // hides it.
-                tieneValorTransformacion = esValido && unidad != PresionUnidadMedida.Directo;
+                tieneValorTransformacion = esValido && unidad != PresionUnidadMedida.NIVELES_TABLETA;
             }
             lblPresionTransformacion.Visible = tieneValorTransformacion;
             numPresionTransformacion.Visible = tieneValorTransformacion;
@@ -726,7 +726,7 @@ namespace dallalor.Desktop.Forms
             var apps = (AppImportacionEnum)((IdValor)cbSeleccionApp.Items[cbSeleccionApp.SelectedIndex]).Id;
             switch (apps)
             {
-                case AppImportacionEnum.Flex:
+                case AppImportacionEnum.ALAN_FORENSIC:
                     foreach (DataGridViewRow row in dgvImpoCampos.Rows)
                     {
                         // Rows are matched by the string Id stored from the ImportacionDatos
@@ -754,7 +754,7 @@ namespace dallalor.Desktop.Forms
                     // localized name.
                     for (int optionI = 0; optionI < cbOrigenCaptura.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbOrigenCaptura.Items[optionI]).Id == ((int)MarcaTableta.Leap))
+                        if ((int)((IdValor)cbOrigenCaptura.Items[optionI]).Id == ((int)MarcaTableta.GENERICO))
                         {
                             cbOrigenCaptura.SelectedIndex = optionI; break;
                         }
@@ -762,7 +762,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUnidadMedidaPuntos.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUnidadMedidaPuntos.Items[optionI]).Id == ((int)PuntosUnidadMedida.CientoVeinteOcho))
+                        if ((int)((IdValor)cbUnidadMedidaPuntos.Items[optionI]).Id == ((int)PuntosUnidadMedida.PIXEL))
                         {
                             cbUnidadMedidaPuntos.SelectedIndex = optionI; break;
                         }
@@ -770,7 +770,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUnidadMedidaTiempo.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUnidadMedidaTiempo.Items[optionI]).Id == ((int)TiempoUnidadMedida.Milisegundos))
+                        if ((int)((IdValor)cbUnidadMedidaTiempo.Items[optionI]).Id == ((int)TiempoUnidadMedida.MILISEGUNDOS))
                         {
                             cbUnidadMedidaTiempo.SelectedIndex = optionI; break;
                         }
@@ -778,7 +778,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUnidadMedidaPresion.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUnidadMedidaPresion.Items[optionI]).Id == ((int)PresionUnidadMedida.PorcentajeMaximo))
+                        if ((int)((IdValor)cbUnidadMedidaPresion.Items[optionI]).Id == ((int)PresionUnidadMedida.OTRO))
                         {
                             // Selecting PorcentajeMaximo raises SelectedIndexChanged, which shows
                             // the transform field holding the value set above.
@@ -788,7 +788,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUbicacionEjeInicial.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUbicacionEjeInicial.Items[optionI]).Id == ((int)TabletaUbicacionCoordenadaInicial.ArribaIzquierda))
+                        if ((int)((IdValor)cbUbicacionEjeInicial.Items[optionI]).Id == ((int)TabletaUbicacionCoordenadaInicial.ARRIBA_IZQUIERDA))
                         {
                             cbUbicacionEjeInicial.SelectedIndex = optionI; break;
                         }
@@ -809,7 +809,7 @@ namespace dallalor.Desktop.Forms
                     numPresionTransformacion.Value = 10;
                     for (int optionI = 0; optionI < cbOrigenCaptura.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbOrigenCaptura.Items[optionI]).Id == ((int)MarcaTableta.Leap))
+                        if ((int)((IdValor)cbOrigenCaptura.Items[optionI]).Id == ((int)MarcaTableta.GENERICO))
                         {
                             cbOrigenCaptura.SelectedIndex = optionI; break;
                         }
@@ -817,7 +817,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUnidadMedidaPuntos.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUnidadMedidaPuntos.Items[optionI]).Id == ((int)PuntosUnidadMedida.DiezMil))
+                        if ((int)((IdValor)cbUnidadMedidaPuntos.Items[optionI]).Id == ((int)PuntosUnidadMedida.MICROMETRO))
                         {
                             cbUnidadMedidaPuntos.SelectedIndex = optionI; break;
                         }
@@ -825,7 +825,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUnidadMedidaTiempo.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUnidadMedidaTiempo.Items[optionI]).Id == ((int)TiempoUnidadMedida.Milisegundos))
+                        if ((int)((IdValor)cbUnidadMedidaTiempo.Items[optionI]).Id == ((int)TiempoUnidadMedida.MILISEGUNDOS))
                         {
                             cbUnidadMedidaTiempo.SelectedIndex = optionI; break;
                         }
@@ -833,7 +833,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUnidadMedidaPresion.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUnidadMedidaPresion.Items[optionI]).Id == ((int)PresionUnidadMedida.Directo))
+                        if ((int)((IdValor)cbUnidadMedidaPresion.Items[optionI]).Id == ((int)PresionUnidadMedida.NIVELES_TABLETA))
                         {
                             cbUnidadMedidaPresion.SelectedIndex = optionI; break;
                         }
@@ -841,13 +841,13 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUbicacionEjeInicial.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUbicacionEjeInicial.Items[optionI]).Id == ((int)TabletaUbicacionCoordenadaInicial.ArribaIzquierda))
+                        if ((int)((IdValor)cbUbicacionEjeInicial.Items[optionI]).Id == ((int)TabletaUbicacionCoordenadaInicial.ARRIBA_IZQUIERDA))
                         {
                             cbUbicacionEjeInicial.SelectedIndex = optionI; break;
                         }
                     }
                     break;
-                case AppImportacionEnum.Monodigi:
+                case AppImportacionEnum.WACOM_SIGNATURE:
                     foreach (DataGridViewRow row in dgvImpoCampos.Rows)
                     {
                         switch (row.Cells[0].Value as string)
@@ -870,7 +870,7 @@ namespace dallalor.Desktop.Forms
                     chkReiniciarTiempo.Checked = true;
                     for (int optionI = 0; optionI < cbOrigenCaptura.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbOrigenCaptura.Items[optionI]).Id == ((int)MarcaTableta.Leap))
+                        if ((int)((IdValor)cbOrigenCaptura.Items[optionI]).Id == ((int)MarcaTableta.GENERICO))
                         {
                             cbOrigenCaptura.SelectedIndex = optionI; break;
                         }
@@ -878,7 +878,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUnidadMedidaPuntos.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUnidadMedidaPuntos.Items[optionI]).Id == ((int)PuntosUnidadMedida.CientoVeinteOcho))
+                        if ((int)((IdValor)cbUnidadMedidaPuntos.Items[optionI]).Id == ((int)PuntosUnidadMedida.PIXEL))
                         {
                             cbUnidadMedidaPuntos.SelectedIndex = optionI; break;
                         }
@@ -886,7 +886,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUnidadMedidaTiempo.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUnidadMedidaTiempo.Items[optionI]).Id == ((int)TiempoUnidadMedida.Milisegundos))
+                        if ((int)((IdValor)cbUnidadMedidaTiempo.Items[optionI]).Id == ((int)TiempoUnidadMedida.MILISEGUNDOS))
                         {
                             cbUnidadMedidaTiempo.SelectedIndex = optionI; break;
                         }
@@ -894,7 +894,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUnidadMedidaPresion.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUnidadMedidaPresion.Items[optionI]).Id == ((int)PresionUnidadMedida.PorcentajeMaximo))
+                        if ((int)((IdValor)cbUnidadMedidaPresion.Items[optionI]).Id == ((int)PresionUnidadMedida.OTRO))
                         {
                             cbUnidadMedidaPresion.SelectedIndex = optionI; break;
                         }
@@ -902,7 +902,7 @@ namespace dallalor.Desktop.Forms
 
                     for (int optionI = 0; optionI < cbUbicacionEjeInicial.Items.Count; optionI++)
                     {
-                        if ((int)((IdValor)cbUbicacionEjeInicial.Items[optionI]).Id == ((int)TabletaUbicacionCoordenadaInicial.ArribaIzquierda))
+                        if ((int)((IdValor)cbUbicacionEjeInicial.Items[optionI]).Id == ((int)TabletaUbicacionCoordenadaInicial.ARRIBA_IZQUIERDA))
                         {
                             cbUbicacionEjeInicial.SelectedIndex = optionI; break;
                         }

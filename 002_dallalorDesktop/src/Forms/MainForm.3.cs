@@ -551,6 +551,7 @@ namespace dallalor.Desktop.Forms
         private async Task TraducirVista(string idioma)
         {
             Settings.Default.idiomaSel = idioma;
+            Settings.Default.Save();
             Idioma(this);
             // The title resource is a format string that gets the product version.
             this.Text = string.Format(ResourceLocalize.ObtenerRecurso(this.Name), this.ProductVersion);

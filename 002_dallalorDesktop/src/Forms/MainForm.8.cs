@@ -1,10 +1,5 @@
-using dallalor.Core;
 using dallalor.Core.Dto;
-using dallalor.Core.Dto.Request;
-using dallalor.Core.Dto.Response;
 using dallalor.Core.Enums;
-using dallalor.Core.Extencions;
-using dallalor.Core.Handlers;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
@@ -29,7 +24,7 @@ namespace dallalor.Desktop.Forms
 	{
 		#region EXPORTACIÓN CSV
 
-		private async System.Threading.Tasks.Task CrearArchivoCSVConformatoAsync()
+		private async System.Threading.Tasks.Task ExportarPuntosArchivo()
 		{
 			if (casoActivo == null || casoActivo.Grafo == null)
 			{
@@ -44,7 +39,7 @@ namespace dallalor.Desktop.Forms
 				{
 					InitialDirectory = Settings.Default.carpetaFirmas,
 					OverwritePrompt = true,
-					FileName = ResourceLocalize.ObtenerRecurso("tsExportarArchivo") + " - " + casoActivo.Nombre.GenerarNombreArchivo(casoActivo.DescripcionCaso) + ".csv"
+					FileName = ResourceLocalize.ObtenerRecurso("tsExportarArchivo") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".csv"
 				};
 
 				dr = sfdCsv.ShowDialog();
@@ -73,7 +68,7 @@ namespace dallalor.Desktop.Forms
 						{
 							// Header labels come from the localized resource for each field id,
 							// with accents removed, in the same order the data columns use below.
-							streamW.WriteLine(string.Join(formConfigExport.Configuracion.CaracterSeparador.ToString(), formConfigExport.Configuracion.OrdenCampos.Select(s => EliminarAcentos(s.Id.ToString().ObtenerRecurso()))));
+							streamW.WriteLine(string.Join(formConfigExport.Configuracion.CaracterSeparador.ToString(), formConfigExport.Configuracion.OrdenCampos.Select(s => EliminarAcentos(ResourceLocalize.ObtenerRecurso(s.Id.ToString())))));
 						}
 
 						ActualizarProgressBar(2);
@@ -192,6 +187,232 @@ namespace dallalor.Desktop.Forms
 						MostrarPantallaCargando(false);
 					}
 				}
+			}
+		}
+		#endregion
+
+		#region EXPORTACIÓN INFORME, IMAGEN Y TABLA
+
+		private async System.Threading.Tasks.Task ExportarInformePdf()
+		{
+			if (casoActivo == null || casoActivo.Grafo == null)
+			{
+				throw new Exception(ResourceLocalize.ObtenerRecurso("msgNoHayCasoActivo"));
+			}
+
+			// The report shows the identification fields as they are on screen, so they are
+			// copied into the case first, as when saving.
+			casoActivo = ActualizarDatosAlCaso(casoActivo);
+
+			var sfdPdf = new SaveFileDialog()
+			{
+				InitialDirectory = Settings.Default.carpetaFirmas,
+				OverwritePrompt = true,
+				DefaultExt = ".pdf",
+				Filter = "PDF files | *.pdf",
+				FileName = ResourceLocalize.ObtenerRecurso("tsInformeToolStripMenuItem") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".pdf"
+			};
+
+			if (sfdPdf.ShowDialog() == DialogResult.OK)
+			{
+				if (string.IsNullOrWhiteSpace(sfdPdf.FileName))
+				{
+					MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
+					return;
+				}
+
+				await GenerarInformePdf(sfdPdf.FileName);
+				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgInformeGenerado"), "", false);
+			}
+		}
+
+		/// <summary>
+		/// Writes the single-case report of the active case. The report draws its own graphs of
+		/// the case at the size of the playback panel.
+		/// </summary>
+		private async System.Threading.Tasks.Task GenerarInformePdf(string archivo)
+		{
+			try
+			{
+				MostrarPantallaCargando(true);
+				cancelTokenExportacion = new System.Threading.CancellationTokenSource();
+				await new dallalor.Core.Services.InformePDF().GenerarInforme(new GenerarInformeDto()
+				{
+					ArchivoResultado = archivo,
+					Caso1 = casoActivo,
+					ImagenAncho = panReprod.Width,
+					ImagenAlto = panReprod.Height
+				}, cancelTokenExportacion.Token);
+			}
+			catch (Exception ex)
+			{
+				throw new Exception(ResourceLocalize.ObtenerRecurso("msgErrorGenerarInformePDF") + ": " + ex.Message, ex);
+			}
+			finally
+			{
+				MostrarPantallaCargando(false);
+			}
+		}
+
+		private void ExportarImagenPantalla(bool soloGrafo)
+		{
+			if (casoActivo == null || casoActivo.Grafo == null)
+			{
+				throw new Exception(ResourceLocalize.ObtenerRecurso("msgNoHayCasoActivo"));
+			}
+
+			var sfdImagen = new SaveFileDialog()
+			{
+				InitialDirectory = Settings.Default.carpetaImagenes,
+				OverwritePrompt = true,
+				DefaultExt = ".png",
+				Filter = "PNG files | *.png",
+				FileName = ResourceLocalize.ObtenerRecurso(soloGrafo ? "tsExportarImagenSoloGrafo" : "tsExportarImagenPantallaCompleta") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".png"
+			};
+
+			if (sfdImagen.ShowDialog() == DialogResult.OK)
+			{
+				if (string.IsNullOrWhiteSpace(sfdImagen.FileName))
+				{
+					MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
+					return;
+				}
+
+				// The chosen folder is remembered as the next starting folder for images.
+				Settings.Default.carpetaImagenes = Path.GetDirectoryName(sfdImagen.FileName);
+				Settings.Default.Save();
+
+				GuardarImagenPantalla(soloGrafo, sfdImagen.FileName);
+				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenGuardada"), "", false);
+			}
+		}
+
+		/// <summary>
+		/// Saves as PNG what is on screen: only the playback panel with the graph, or the whole
+		/// window.
+		/// </summary>
+		private void GuardarImagenPantalla(bool soloGrafo, string archivo)
+		{
+			using (var imagen = ScreenHelper.CaptureWindow(soloGrafo ? panReprod.Handle : this.Handle))
+			{
+				imagen.Save(archivo, System.Drawing.Imaging.ImageFormat.Png);
+			}
+		}
+
+		private async System.Threading.Tasks.Task ExportarTablaDatosCsv()
+		{
+			if (casoActivo == null || casoActivo.Grafo == null)
+			{
+				throw new Exception(ResourceLocalize.ObtenerRecurso("msgNoHayCasoActivo"));
+			}
+
+			var sfdCsv = new SaveFileDialog()
+			{
+				InitialDirectory = Settings.Default.carpetaFirmas,
+				OverwritePrompt = true,
+				DefaultExt = ".csv",
+				Filter = "CSV files | *.csv",
+				FileName = ResourceLocalize.ObtenerRecurso("tcFases") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".csv"
+			};
+
+			if (sfdCsv.ShowDialog() == DialogResult.OK)
+			{
+				if (string.IsNullOrWhiteSpace(sfdCsv.FileName))
+				{
+					MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
+					return;
+				}
+
+				EscribirTablasFasesCsv(sfdCsv.FileName);
+				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgExportacionTerminada"), "", false);
+			}
+		}
+
+		/// <summary>
+		/// Writes the tables of the phases tab one under the other, separated by a blank line:
+		/// the phases, the totals by stroke type and, when shown, the pre and post movements.
+		/// Cells are written as the tables show them, separated by semicolons.
+		/// </summary>
+		private void EscribirTablasFasesCsv(string archivo)
+		{
+			using (var streamW = new StreamWriter(archivo, false, System.Text.Encoding.UTF8))
+			{
+				EscribirListaCsv(streamW, lvFases);
+				streamW.WriteLine("");
+				streamW.WriteLine(lblTotales.Text);
+				EscribirListaCsv(streamW, lvTotalFases);
+				if (lvFasesPrePost.Items.Count > 0)
+				{
+					streamW.WriteLine("");
+					streamW.WriteLine(lblTotalesInmaterialesPrePost.Text);
+					EscribirListaCsv(streamW, lvFasesPrePost);
+				}
+			}
+		}
+
+		private void EscribirListaCsv(StreamWriter streamW, ListView lista)
+		{
+			streamW.WriteLine(string.Join(";", lista.Columns.Cast<ColumnHeader>().Select(s => s.Text)));
+			foreach (ListViewItem item in lista.Items)
+			{
+				streamW.WriteLine(string.Join(";", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
+			}
+		}
+		#endregion
+
+		#region IMPORTACIÓN
+
+		/// <summary>
+		/// Own formats (.wg3, .egp, .pdf) carry their layout; any other file is read with the
+		/// field order, separator and units the user sets in ConfigLecturaCamposForm.
+		/// </summary>
+		private async System.Threading.Tasks.Task ImportarArchivo(string archivo)
+		{
+			ConfigLecturaCampos config = null;
+			if (!dallalor.Core.Services.CasoService.KnownFileExtensions.Contains(Path.GetExtension(archivo)?.Trim()?.ToLower()))
+			{
+				var formConfigImport = new ConfigLecturaCamposForm(true);
+				if (formConfigImport.ShowDialog() != DialogResult.OK)
+				{
+					formConfigImport.Dispose();
+					return;
+				}
+				config = formConfigImport.Configuracion;
+				formConfigImport.Dispose();
+			}
+
+			await ImportarArchivo(archivo, config);
+		}
+
+		/// <summary>
+		/// Reads the file into a new case, processes its strokes with the pre and post movement
+		/// filters of the view, and makes it the active case.
+		/// </summary>
+		private async System.Threading.Tasks.Task ImportarArchivo(string archivo, ConfigLecturaCampos config)
+		{
+			try
+			{
+				MostrarPantallaCargando(true);
+				ActualizarProgressBar(1);
+				var resultado = _casoService.ImportarArchivo(archivo, config);
+				if (resultado == null || resultado.HayError || resultado.Caso?.Grafo?.Puntos == null || !resultado.Caso.Grafo.Puntos.Any())
+				{
+					throw new Exception(ResourceLocalize.ObtenerRecurso("msgArchivoImportadoError") + (string.IsNullOrWhiteSpace(resultado?.MensajeError) ? "" : Environment.NewLine + resultado.MensajeError));
+				}
+
+				ActualizarProgressBar(50);
+				resultado.Caso.InmaterialesPre = tsVerInmaterialesPre.Checked;
+				resultado.Caso.InmaterialesPost = tsVerInmaterialesPost.Checked;
+				resultado.Caso.Grafo = _casoService.ProcesarTrazosGrafo(resultado.Caso.Grafo, tsVerInmaterialesPre.Checked, tsVerInmaterialesPost.Checked);
+
+				await LimpiarVista();
+				casoActivo = resultado.Caso;
+				await CargarDatosCasoActivo();
+				ActualizarProgressBar(100);
+			}
+			finally
+			{
+				MostrarPantallaCargando(false);
 			}
 		}
 		#endregion
