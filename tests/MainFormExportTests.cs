@@ -1,0 +1,321 @@
+using dallalor.Core.Dto;
+using dallalor.Core.Enums;
+using dallalor.Core.Helpers;
+using dallalor.Core.Models;
+using dallalor.Core.Services;
+using dallalor.Desktop.Forms;
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace dallalor.Tests
+{
+    /// <summary>
+    /// MainForm's Exportar, Importar, Idioma and Ayuda jobs, run on a case imported from a .wg3
+    /// file. Import sits behind the key check in tsImportar_Click: the tests call the code behind
+    /// it. Where a job opens a dialog, a timer answers it the way a user would.
+    /// </summary>
+    public class MainFormExportTests
+    {
+        private const BindingFlags Privado = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        // Header: name; institution. Points: x; y; pressure; periphery; time.
+        private static IEnumerable<string> LineasWg3()
+        {
+            yield return "Caso Exportacion;INST-77";
+            for (int i = 0; i < 60; i++)
+            {
+                var presion = (i / 10) % 2 == 0 ? 300 + i : 0;
+                var periferia = (i / 10) % 3 == 2 ? 1 : 0;
+                yield return $"{1000 + (i * 37) % 900};{2000 + (i * 53) % 400};{(i == 59 ? 310 : presion)};{periferia};{i * 5}";
+            }
+        }
+
+        private static string NuevaCarpeta()
+        {
+            var carpeta = Path.Combine(Path.GetTempPath(), "mainexp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(carpeta);
+            return carpeta;
+        }
+
+        private static object Llamar(object objeto, string metodo, Type[] tipos, params object[] args)
+        {
+            return objeto.GetType().GetMethod(metodo, Privado, null, tipos, null).Invoke(objeto, args);
+        }
+
+        private static T Campo<T>(object objeto, string campo)
+        {
+            return (T)objeto.GetType().GetField(campo, Privado).GetValue(objeto);
+        }
+
+        /// <summary>
+        /// Pumps the message loop until the task ends, so the form's awaits can go on.
+        /// </summary>
+        private static void Esperar(object tarea)
+        {
+            var t = (Task)tarea;
+            while (!t.IsCompleted)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            t.GetAwaiter().GetResult();
+        }
+
+        private static void Importar(MainForm form, string archivo, ConfigLecturaCampos config)
+        {
+            Esperar(Llamar(form, "ImportarArchivo", new[] { typeof(string), typeof(ConfigLecturaCampos) }, archivo, config));
+        }
+
+        private static MainForm AbrirCasoWg3(string carpeta)
+        {
+            var wg3 = Path.Combine(carpeta, "caso.wg3");
+            File.WriteAllLines(wg3, LineasWg3());
+            var form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+            Importar(form, wg3, null);
+            return form;
+        }
+
+        /// <summary>
+        /// Answers the dialogs the form opens: the file dialog gets the given file, the export
+        /// field dialog gets the given field order, and message boxes are closed (their text kept).
+        /// </summary>
+        private static System.Windows.Forms.Timer ResponderDialogos(string archivo, string[] ordenCampos, List<string> mensajes)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name == "DialogForm")
+                    {
+                        var fd = (FileDialog)f.GetType().GetField("owner", Privado).GetValue(f);
+                        Campo<ComboBox>(fd, "fileNameComboBox").Text = archivo;
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Privado).Invoke(fd, new object[] { null, EventArgs.Empty });
+                    }
+                    else if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        mensajes.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + " " + f.Text);
+                        f.Close();
+                    }
+                    else if (f is ConfigLecturaCamposForm config && config.Visible && ordenCampos != null)
+                    {
+                        var disponibles = Campo<ListBox>(config, "listCamposDisponibles");
+                        foreach (var id in ordenCampos)
+                        {
+                            disponibles.SelectedItem = disponibles.Items.Cast<IdValor>().First(c => (string)c.Id == id);
+                            Llamar(config, "btnAgregarUno_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
+                        }
+                        Campo<TextBox>(config, "txtCaracterSeparador").Text = ";";
+                        Campo<CheckBox>(config, "chkTieneCabecera").Checked = true;
+                        ordenCampos = null;
+                        Llamar(config, "btnAceptar_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void ImportaWg3YPdfFirmado()
+        {
+            var carpeta = NuevaCarpeta();
+            using (var form = AbrirCasoWg3(carpeta))
+            {
+                var caso = Campo<Caso>(form, "casoActivo");
+                Assert.Equal("Caso Exportacion", caso.Nombre);
+                Assert.Equal("INST-77", caso.NroInstitucion);
+                Assert.Equal(60, caso.Grafo.Puntos.Count);
+                Assert.NotEmpty(Campo<ListView>(form, "lvFases").Items);
+
+                // A signed PDF carries the case file (.egp) attached, as PdfRectFormWithSignature
+                // writes it.
+                var pdfBase = Path.Combine(carpeta, "base.pdf");
+                using (var fs = new FileStream(pdfBase, FileMode.Create))
+                {
+                    var doc = new iTextSharp.text.Document();
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
+                    doc.Open();
+                    doc.Add(new iTextSharp.text.Paragraph("Firma"));
+                    doc.Close();
+                }
+                var egp = Path.Combine(carpeta, "caso.egp");
+                Assert.True(new CasoService().GuardarArchivo(egp, caso));
+                var pdfFirmado = Path.Combine(carpeta, "firmado.pdf");
+                PdfAdjuntoSeguro.CrearPdfConAdjuntoSeguro(pdfBase, pdfFirmado, egp, true);
+
+                Importar(form, pdfFirmado, null);
+                var casoPdf = Campo<Caso>(form, "casoActivo");
+                Assert.NotSame(caso, casoPdf);
+                Assert.Equal("Caso Exportacion", casoPdf.Nombre);
+                Assert.Equal(caso.Grafo.Puntos.Select(p => (p.X, p.Y, p.Presion, p.Tiempo)), casoPdf.Grafo.Puntos.Select(p => (p.X, p.Y, p.Presion, p.Tiempo)));
+            }
+        }
+
+        [Fact]
+        public void InformePdfTieneLosDatosDelCaso()
+        {
+            var carpeta = NuevaCarpeta();
+            using (var form = AbrirCasoWg3(carpeta))
+            {
+                var pdf = Path.Combine(carpeta, "informe.pdf");
+                Esperar(Llamar(form, "GenerarInformePdf", new[] { typeof(string) }, pdf));
+
+                var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+                Assert.True(reader.NumberOfPages >= 5);
+                var texto = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, 1);
+                reader.Close();
+                Assert.Contains("Caso Exportacion", texto);
+                Assert.Contains("INST-77", texto);
+            }
+        }
+
+        [Fact]
+        public void ImagenesSeGuardanAlTamanioDeLoMostrado()
+        {
+            var carpeta = NuevaCarpeta();
+            using (var form = AbrirCasoWg3(carpeta))
+            {
+                var soloGrafo = Path.Combine(carpeta, "grafo.png");
+                var pantalla = Path.Combine(carpeta, "pantalla.png");
+                Llamar(form, "GuardarImagenPantalla", new[] { typeof(bool), typeof(string) }, true, soloGrafo);
+                Llamar(form, "GuardarImagenPantalla", new[] { typeof(bool), typeof(string) }, false, pantalla);
+
+                using (var imagen = new Bitmap(soloGrafo))
+                {
+                    Assert.Equal(Campo<Control>(form, "panReprod").Size, imagen.Size);
+                }
+                using (var imagen = new Bitmap(pantalla))
+                {
+                    Assert.Equal(form.Size, imagen.Size);
+                }
+            }
+        }
+
+        [Fact]
+        public void TablaDeFasesCsvCoincideConLasGrillas()
+        {
+            var carpeta = NuevaCarpeta();
+            using (var form = AbrirCasoWg3(carpeta))
+            {
+                var csv = Path.Combine(carpeta, "fases.csv");
+                Llamar(form, "EscribirTablasFasesCsv", new[] { typeof(string) }, csv);
+                var lineas = File.ReadAllLines(csv);
+
+                var esperadas = new List<string>();
+                foreach (var lista in new[] { "lvFases", "lvTotalFases" })
+                {
+                    var lv = Campo<ListView>(form, lista);
+                    esperadas.Add(string.Join(";", lv.Columns.Cast<ColumnHeader>().Select(c => c.Text)));
+                    esperadas.AddRange(lv.Items.Cast<ListViewItem>().Select(i => string.Join(";", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
+                }
+                Assert.True(Campo<ListView>(form, "lvFases").Items.Count > 2);
+                Assert.Equal(esperadas, lineas.Where(l => l.Contains(";")).Take(esperadas.Count));
+            }
+        }
+
+        [Fact]
+        public void ArchivoDePuntosSeReleeConLaMismaConfiguracion()
+        {
+            var carpeta = NuevaCarpeta();
+            using (var form = AbrirCasoWg3(carpeta))
+            {
+                var original = Campo<Caso>(form, "casoActivo");
+                var archivo = Path.Combine(carpeta, "puntos.csv");
+                var mensajes = new List<string>();
+                var orden = new[] { ExportacionDatos.TIEMPO, ExportacionDatos.COORDENADA_X, ExportacionDatos.PRESION, ExportacionDatos.COORDENADA_Y, ExportacionDatos.PERIFERIA };
+                using (var timer = ResponderDialogos(archivo, orden, mensajes))
+                {
+                    Esperar(Llamar(form, "ExportarPuntosArchivo", Type.EmptyTypes));
+                }
+                Assert.Single(mensajes);
+                Assert.Equal(original.Grafo.Puntos.Count + 1, File.ReadAllLines(archivo).Length);
+
+                // The same order, separator and header, read with the import field names.
+                var config = new ConfigLecturaCampos
+                {
+                    IncluirCabecera = true,
+                    OrigenCaptura = MarcaTableta.GENERICO,
+                    UnidadMedidaPunto = PuntosUnidadMedida.PIXEL,
+                    UnidadMedidaTiempo = TiempoUnidadMedida.MILISEGUNDOS,
+                    OrdenCampos = orden.Select((id, i) => new IdValor { Id = id.Replace("Expo_", "Impo_"), Orden = i + 1 }).ToList()
+                };
+                Importar(form, archivo, config);
+                var releido = Campo<Caso>(form, "casoActivo");
+
+                // Import moves the drawing so that its smallest X and Y are 0.
+                float minX = original.Grafo.Puntos.Min(p => p.X), minY = original.Grafo.Puntos.Min(p => p.Y);
+                Assert.Equal(original.Grafo.Puntos.Count, releido.Grafo.Puntos.Count);
+                for (int i = 0; i < releido.Grafo.Puntos.Count; i++)
+                {
+                    Assert.Equal(original.Grafo.Puntos[i].X - minX, releido.Grafo.Puntos[i].X, 2);
+                    Assert.Equal(original.Grafo.Puntos[i].Y - minY, releido.Grafo.Puntos[i].Y, 2);
+                    Assert.Equal(original.Grafo.Puntos[i].Presion, releido.Grafo.Puntos[i].Presion);
+                    Assert.Equal(original.Grafo.Puntos[i].Tiempo, releido.Grafo.Puntos[i].Tiempo);
+                    Assert.Equal(original.Grafo.Puntos[i].VieneDePeriferia, releido.Grafo.Puntos[i].VieneDePeriferia);
+                }
+            }
+        }
+
+        [Fact]
+        public void CambioDeIdiomaSeGuardaYLaVentanaSigue()
+        {
+            var settings = (ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("dallalor.Desktop.Properties.Settings").GetProperty("Default").GetValue(null);
+            var idiomaPrevio = settings["idiomaSel"];
+            var culturaPrevia = Thread.CurrentThread.CurrentCulture;
+            var carpeta = NuevaCarpeta();
+            try
+            {
+                using (var form = AbrirCasoWg3(carpeta))
+                {
+                    Esperar(Llamar(form, "TraducirVista", new[] { typeof(string) }, "en-US"));
+                    settings.Reload();
+                    Assert.Equal("en-US", settings["idiomaSel"]);
+
+                    // Only the Spanish texts exist: the others fall back to them.
+                    Assert.Equal("Idioma", Campo<ToolStripDropDownButton>(form, "tsIdioma").Text);
+                    Assert.NotNull(Campo<Caso>(form, "casoActivo"));
+                    Assert.NotEmpty(Campo<ListView>(form, "lvFases").Items);
+                    var csv = Path.Combine(carpeta, "fases.csv");
+                    Llamar(form, "EscribirTablasFasesCsv", new[] { typeof(string) }, csv);
+                    Assert.True(File.Exists(csv));
+                }
+            }
+            finally
+            {
+                settings["idiomaSel"] = idiomaPrevio;
+                settings.Save();
+                Thread.CurrentThread.CurrentCulture = culturaPrevia;
+                Thread.CurrentThread.CurrentUICulture = culturaPrevia;
+                Application.CurrentCulture = culturaPrevia;
+            }
+        }
+
+        [Fact]
+        public void AcercaDeMuestraLaAyuda()
+        {
+            using (var form = new MainForm())
+            {
+                form.Show();
+                Llamar(form, "tsAcercaDe_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
+                Application.DoEvents();
+                var ayuda = Application.OpenForms["AyudaForm"] as AyudaForm;
+                Assert.NotNull(ayuda);
+                Assert.Equal(dallalor.Core.Resources.ResourceLocalize.ObtenerRecurso("msgVersionDemo") + " - " + dallalor.Core.Resources.ResourceLocalize.ObtenerRecurso("lblVersion"), Campo<Label>(ayuda, "lblVersion").Text);
+                Assert.NotNull(Campo<PictureBox>(ayuda, "picLogoDallaLor").Image);
+                ayuda.Close();
+            }
+        }
+    }
+}
