@@ -241,7 +241,7 @@ namespace dallalor.Desktop.Forms
         public void MostrarMensaje(Exception ex)
         {
             MostrarMensaje(ex.Message, ResourceLocalize.ObtenerRecurso("Error"), true);
-            Logger.Escribir(Logger.enTipo.Error, Logger.enProceso.Ejecucion, ex.GetBaseException().Message, ex.ToString());
+            Logger.Escribir(Logger.enTipo.ERR, Logger.enProceso.GRL, ex.GetBaseException().Message, ex.ToString());
         }
 
         public void MostrarMensaje(string mensaje, string titulo, bool esError = false)
