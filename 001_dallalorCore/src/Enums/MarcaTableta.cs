@@ -7,5 +7,6 @@ namespace dallalor.Core.Enums
     {
         DESCONOCIDA,
         WACOM,
+        GENERICO,
     }
 }

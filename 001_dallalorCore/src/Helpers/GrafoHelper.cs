@@ -481,7 +481,7 @@ namespace dallalor.Core.Helpers
             // suspicious colour and false selects the authentic one.
             if (config.VerColorSospecha != null)
             {
-                return Colores.ColorPara(config.VerColorSospecha == true ? Colores.Para.CASO_SOSPECHOSO : Colores.Para.CASO_AUTENTICO);
+                return Colores.ColorPara(config.VerColorSospecha == true ? Colores.Para.SOSPECHOSO : Colores.Para.NO_SOSPECHOSO);
             }
 
             // Determinar si essannillo o aereo

@@ -53,7 +53,7 @@ namespace dallalor.Core.Models
         public float RelacionAnchoSobreAlto { get => AnchoHIMMETRIC / (AltoHIMMETRIC == 0 ? 1 : AltoHIMMETRIC); }
 
         /// <summary>
-        /// Each explicit argument overrides its default. Any brand value other than the two listed
+        /// Each explicit argument overrides its default. Any brand value other than those listed
         /// falls through the switch and leaves the previous Marca-independent values untouched.
         /// </summary>
         public void InicializarTableta(MarcaTableta marcaTableta, float? altoHm = null,
@@ -71,6 +71,7 @@ namespace dallalor.Core.Models
                 // Gets the same defaults as WACOM, so width, height and pressure are non-zero and
                 // the ratio property never divides by the fallback 1.
                 case MarcaTableta.DESCONOCIDA: //Lo establece como tableta no válida
+                case MarcaTableta.GENERICO: // Trazo no proveniente de una tableta: el área la da el llamador
                     this.AltoHIMMETRIC = altoHm ?? ALTO_HM_WACOM530;
                     this.AnchoHIMMETRIC = anchoHm ?? ANCHO_HM_WACOM530;
                     this.MaxPresion = maxPresion ?? PRESION_DEFAULT;
