@@ -31,7 +31,7 @@ namespace dallalor.Desktop.Forms
                 nudIntervaloPuntos.Enabled = true;
 
                 // Records the active tool so that later redraws know which dot view is current.
-                util = GrafoUtilidades.VerPuntosVelocidad;
+                util = GrafoUtilidades.PUNTOS_VELOCIDAD;
 
                 MarcarBotonHerramientaSeleccionada((Button)sender);
 
@@ -64,7 +64,7 @@ namespace dallalor.Desktop.Forms
                 lblIntervaloAceleracion.Enabled = true;
                 nudIntervaloPuntos.Enabled = true;
 
-                util = GrafoUtilidades.VerPuntosAceleracion;
+                util = GrafoUtilidades.PUNTOS_ACELERACION;
 
                 MarcarBotonHerramientaSeleccionada((Button)sender);
 
@@ -95,7 +95,7 @@ namespace dallalor.Desktop.Forms
                 lblIntervaloAceleracion.Enabled = true;
                 nudIntervaloPuntos.Enabled = true;
 
-                util = GrafoUtilidades.VerPuntosNIP;
+                util = GrafoUtilidades.PUNTOS_NIP;
 
                 MarcarBotonHerramientaSeleccionada((Button)sender);
 
@@ -436,7 +436,7 @@ namespace dallalor.Desktop.Forms
             }
             catch (Exception ex)
             {
-                Logger.Escribir(Logger.enTipo.Error, Logger.enProceso.Fallo, ex.Message, ex.ToString());
+                Logger.Escribir(Logger.enTipo.ERR, Logger.enProceso.GRL, ex.Message, ex.ToString());
 
                 // A second exit is tried after logging. If that fails too, the first exception is
                 // logged again.
@@ -446,7 +446,7 @@ namespace dallalor.Desktop.Forms
                 }
                 catch (Exception)
                 {
-                    Logger.Escribir(Logger.enTipo.Error, Logger.enProceso.Fallo, ex.Message, ex.ToString());
+                    Logger.Escribir(Logger.enTipo.ERR, Logger.enProceso.GRL, ex.Message, ex.ToString());
                 }
             }
         }
@@ -496,7 +496,7 @@ namespace dallalor.Desktop.Forms
                             if (resultado)
                             {
                                 ActualizarProgressBar(100);
-                                MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgArchivoGuardado"));
+                                MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgArchivoGuardado"), "");
                             }
                             else
                             {
@@ -996,7 +996,7 @@ namespace dallalor.Desktop.Forms
                             (this.casoActivo.Grafo.Puntos[i].Tiempo <= (ptoAMarcar + n)))
                         {
                             this.MarcarPuntoGrafo(i, Formato.presionParaMostrar(this.casoActivo.Grafo.Puntos[i].Presion),
-                                                new SolidBrush(Color.DarkOrange), new SolidBrush(Colores.ColorPara(Colores.Para.Azul)));
+                                                new SolidBrush(Color.DarkOrange), new SolidBrush(Colores.ColorPara(Colores.Para.GRAFICO_LINEA_PRESION)));
 
                             Font font = new Font("Arial", 8, FontStyle.Bold);
                             if (this.tsVerCurvasPresion.Checked || this.tsVerCurvasVelocidad.Checked)
@@ -1021,14 +1021,14 @@ namespace dallalor.Desktop.Forms
                                     {
                                         //Etiqueta de la Presión
                                         g.DrawString(Formato.presionParaMostrar(this.casoActivo.Grafo.Puntos[i].Presion),
-                                            font, new SolidBrush(Colores.ColorPara(Colores.Para.Azul)), posX, 4);
+                                            font, new SolidBrush(Colores.ColorPara(Colores.Para.GRAFICO_LINEA_PRESION)), posX, 4);
                                     }
 
                                     if (this.tsVerCurvasVelocidad.Checked)
                                     {
                                         //Etiqueta de la Velocidad
                                         g.DrawString(Formato.velocidadParaMostrar(this.casoActivo.Grafo.Puntos[i].Velocidad),
-                                            font, new SolidBrush(Colores.ColorPara(Colores.Para.Rojo)), posX, 40);
+                                            font, new SolidBrush(Colores.ColorPara(Colores.Para.GRAFICO_LINEA_VELOCIDAD)), posX, 40);
                                     }
                                 }
                             }

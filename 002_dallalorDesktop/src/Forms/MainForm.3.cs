@@ -1,16 +1,10 @@
 using dallalor.Core.Dto;
 using dallalor.Core.Enums;
-using dallalor.Core.Extensions;
-using dallalor.Core.GraficadorLocal;
 using dallalor.Core.Helpers;
-using dallalor.Core.Interfaces;
 using dallalor.Core.Logs;
-using dallalor.Core.Managers;
 using dallalor.Core.Models;
 using dallalor.Desktop.Properties;
 using dallalor.Core.Resources;
-using dallalor.Core.Server;
-using dallalor.Desktop.Helpers;
 using dallalor.Desktop.UserControls;
 using Syncfusion.Windows.Forms.Chart;
 using System;
@@ -25,8 +19,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
-using dallalor.Core.Dto.Json;
-using dallalor.Core.Services.RestApi;
 
 namespace dallalor.Desktop.Forms
 {
@@ -61,7 +53,7 @@ namespace dallalor.Desktop.Forms
                     {
                         switch (util)
                         {
-                            case GrafoUtilidades.SelectRectArea:
+                            case GrafoUtilidades.AREA:
 
                                 if (this._grafoPrevio != null)
                                 {
@@ -90,8 +82,8 @@ namespace dallalor.Desktop.Forms
 
                                 break;
 
-                            case GrafoUtilidades.LinearSegment:
-                            case GrafoUtilidades.LinearStaircase:
+                            case GrafoUtilidades.REGLA:
+                            case GrafoUtilidades.REGLA_HORIZONTAL:
 
                                 // Restoring the snapshot or the full graph erases the previous
                                 // preview line before the new one is drawn.
@@ -107,7 +99,7 @@ namespace dallalor.Desktop.Forms
                                 pt2X = e.X;
                                 // The staircase tool keeps the end at the start's Y, so its
                                 // preview is always horizontal.
-                                if (util == GrafoUtilidades.LinearStaircase)
+                                if (util == GrafoUtilidades.REGLA_HORIZONTAL)
                                     pt2Y = pt1Y;
                                 else
                                     pt2Y = e.Y;
@@ -118,7 +110,7 @@ namespace dallalor.Desktop.Forms
                                 gr.DrawLine(_lapiz, pt1X, pt1Y, pt2X, pt2Y);
                                 break;
 
-                            case GrafoUtilidades.Measurement:
+                            case GrafoUtilidades.COMPAS:
                                 if (this._grafoPrevio != null)
                                 {
                                     gr.DrawImage(this._grafoPrevio, new Point(0, 0));
@@ -199,8 +191,8 @@ namespace dallalor.Desktop.Forms
             {
                 Console.WriteLine("PanReprod_Scroll ERROR >> " + ex.Message);
                 Logger.Escribir(
-                    Logger.enTipo.Advertencia,
-                    Logger.enProceso.TiempoEspera,
+                    Logger.enTipo.WRN,
+                    Logger.enProceso.GRF,
                     "PanReprod_Scroll ERROR >> " + ex.GetBaseException().Message,
                     ex.ToString());
             }
@@ -244,8 +236,8 @@ namespace dallalor.Desktop.Forms
             {
                 Console.WriteLine("PanelReprodTimer ERROR >> " + ex.Message);
                 Logger.Escribir(
-                    Logger.enTipo.Advertencia,
-                    Logger.enProceso.TiempoEspera,
+                    Logger.enTipo.WRN,
+                    Logger.enProceso.GRF,
                     "PanelReprodTimer ERROR >> " + ex.GetBaseException().Message,
                     ex.ToString());
             }
@@ -273,8 +265,8 @@ namespace dallalor.Desktop.Forms
             {
                 Console.WriteLine("PanReprod_Paint ERROR >> " + ex.Message);
                 Logger.Escribir(
-                    Logger.enTipo.Advertencia,
-                    Logger.enProceso.TiempoEspera,
+                    Logger.enTipo.WRN,
+                    Logger.enProceso.GRF,
                     "PanReprod_Paint ERROR >> " + ex.GetBaseException().Message,
                     ex.ToString());
             }
@@ -291,7 +283,7 @@ namespace dallalor.Desktop.Forms
             {
                 // Changing tab cancels any tool in progress; -1 in every coordinate means no point
                 // has been set.
-                util = GrafoUtilidades.NoSelected;
+                util = GrafoUtilidades.NINGUNA;
                 pt1X = -1;
                 pt1Y = -1;
                 pt2X = -1;
@@ -311,7 +303,7 @@ namespace dallalor.Desktop.Forms
                     // the reset above cleared.
                     if (tabSolapas.SelectedTab.Name == tcReproduccion.Name && cbTipoRecorte.SelectedIndex == 2)
                     {
-                        util = GrafoUtilidades.SelectPrintArea;
+                        util = GrafoUtilidades.RECORTE_SELECCION_GRAFO;
                     }
 
                     try { panReprod.MouseDown -= Pb_MouseDown; } catch { }
@@ -431,9 +423,9 @@ namespace dallalor.Desktop.Forms
                     {
                         ImagenInicial = casoActivo.Grafo.GrafoDibujado.ImagenFondo,
                         LimpiarPanel = true,
-                        VerPunteadoVelocidad = util == GrafoUtilidades.Velocidad,
-                        VerPunteadoAceleracion = util == GrafoUtilidades.Aceleracion,
-                        VerPunteadoNip = util == GrafoUtilidades.LinairPerimeterSeter,
+                        VerPunteadoVelocidad = util == GrafoUtilidades.PUNTOS_VELOCIDAD,
+                        VerPunteadoAceleracion = util == GrafoUtilidades.PUNTOS_ACELERACION,
+                        VerPunteadoNip = util == GrafoUtilidades.PUNTOS_NIP,
                         IntervaloPunteado = (int)nudIntervaloPuntos.Value,
                         Zoom = this._zoom
                     };
@@ -463,7 +455,7 @@ namespace dallalor.Desktop.Forms
 
                 if (cbTipoRecorte.SelectedIndex == 2)
                 {
-                    util = GrafoUtilidades.SelectPrintArea;
+                    util = GrafoUtilidades.RECORTE_SELECCION_GRAFO;
                 }
 
                 lblOrdenPuntoInicioRecorte.Text = "";
@@ -591,10 +583,10 @@ namespace dallalor.Desktop.Forms
         private async Task AbrirCapturaForm(TabletCapturaConfig capturaConfig)
         {
             // Only one capture form may exist; if one is already open, nothing happens.
-            var frm = Application.OpenForms["CapturaFirmaForm"] as CapturaFirmaForm;
+            var frm = Application.OpenForms["CapturaFirmaV2Form"] as CapturaFirmaV2Form;
             if (frm == null)
             {
-                var capturaFirmaForm = new CapturaFirmaForm(capturaConfig);
+                var capturaFirmaForm = new CapturaFirmaV2Form(capturaConfig);
                 capturaFirmaForm.ShowDialog();
                 if (capturaFirmaForm.casoGenerado != null)
                 {
@@ -639,13 +631,13 @@ namespace dallalor.Desktop.Forms
 
                 // Each failed check adds one line to the message; an empty message clears the
                 // error icon.
-                if (casoActivo.HashEstado.Equals(FileIntegrityCheckerEnum.CorruptedFile))
+                if (casoActivo.HashEstado.Equals(FileIntegrityCheckerEnum.Invalid))
                 {
                     msgAlertError += string.Format(ResourceLocalize.ObtenerRecurso("msgHashNoValido"), Path.GetFileName(casoActivo.Archivo)) + Environment.NewLine;
                 }
 
                 // A missing integrity reference is reported only when the case has a file path.
-                if (casoActivo.HashEstado.Equals(FileIntegrityCheckerEnum.ErrorTryingToLoadReference) && !string.IsNullOrWhiteSpace(casoActivo.Archivo))
+                if (casoActivo.HashEstado.Equals(FileIntegrityCheckerEnum.NotFound) && !string.IsNullOrWhiteSpace(casoActivo.Archivo))
                 {
                     msgAlertError += string.Format(ResourceLocalize.ObtenerRecurso("msgHashNoEncontrado"), Path.GetFileName(casoActivo.Archivo)) + Environment.NewLine;
                 }

@@ -26,7 +26,7 @@ namespace dallalor.Desktop.Forms
 
                 // An aerial phase that comes straight after a peripheral phase gets a "*" after
                 // its number. The first phase has no predecessor, so it is never marked.
-                if (i > 0 && casoActivo.Grafo.Fases[i - 1].Tipo == enTipoTrazo.Periferico && casoActivo.Grafo.Fases[i].Tipo == enTipoTrazo.Aereo)
+                if (i > 0 && casoActivo.Grafo.Fases[i - 1].Tipo == enTipoTrazo.PERIFERICO && casoActivo.Grafo.Fases[i].Tipo == enTipoTrazo.AEREO)
                 {
                     numero = numero + "*";
                 }
@@ -44,14 +44,14 @@ namespace dallalor.Desktop.Forms
                 
                 switch (casoActivo.Grafo.Fases[i].Tipo)
                 {                    
-                    case enTipoTrazo.Fisico:
-                        item.ForeColor = Colores.ColorPara(Colores.Para.trazos_fisicos);
+                    case enTipoTrazo.FISICO:
+                        item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_FISICO);
                         break;
-                    case enTipoTrazo.Aereo:
-                        item.ForeColor = Colores.ColorPara(Colores.Para.trazo_aereo_velocidades);
+                    case enTipoTrazo.AEREO:
+                        item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_AEREO);
                         break;
-                    case enTipoTrazo.Periferico:
-                        item.ForeColor = Colores.ColorPara(Colores.Para.trazos_perifericos);
+                    case enTipoTrazo.PERIFERICO:
+                        item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_PERIFERICO);
                         break;                    
                 }
             }
@@ -119,7 +119,7 @@ namespace dallalor.Desktop.Forms
                 nipLongitudPromedioHilosFisicos = casoActivo.Grafo.Informacion.nipLongitudPromedioHilosFisicos;
 
                 item = this.lvTotalFases.Items.Add(ResourceLocalize.ObtenerRecurso("msgFisicas"));
-                item.ForeColor = Colores.ColorPara(Colores.Para.trazos_fisicos);
+                item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_FISICO);
                 item.SubItems.Add(Formato.distanciaParaMostrar(longitudHilosFisicos));
                 item.SubItems.Add(Formato.tiempoParaMostrar(duracionHilosFisicos));
                 item.SubItems.Add(Formato.velocidadParaMostrar(velocidadPromedioHilosFisicos));
@@ -141,7 +141,7 @@ namespace dallalor.Desktop.Forms
 
 
                 item = this.lvTotalFases.Items.Add(ResourceLocalize.ObtenerRecurso("msgAereos"));
-                item.ForeColor = Colores.ColorPara(Colores.Para.trazo_aereo_velocidades);
+                item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_AEREO);
                 item.SubItems.Add(Formato.distanciaParaMostrar(longitudHilosAereos));
                 item.SubItems.Add(Formato.tiempoParaMostrar(duracionHilosAereos));
                 item.SubItems.Add(Formato.velocidadParaMostrar(velocidadPromedioHilosAereos));
@@ -165,7 +165,7 @@ namespace dallalor.Desktop.Forms
                 nivLongitudPromedioHilosPerifericos = casoActivo.Grafo.Informacion.nivLongitudPromedioHilosPerifericos;
 
                 item = this.lvTotalFases.Items.Add(ResourceLocalize.ObtenerRecurso("msgPerifericas"));
-                item.ForeColor = Colores.ColorPara(Colores.Para.trazos_perifericos);
+                item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_PERIFERICO);
                 item.SubItems.Add(Formato.distanciaParaMostrar(longitudHilosPerifericos));
                 item.SubItems.Add(Formato.tiempoParaMostrar(duracionHilosPerifericos));
                 item.SubItems.Add(Formato.velocidadParaMostrar(velocidadPromedioHilosPerifericos));
@@ -203,7 +203,7 @@ namespace dallalor.Desktop.Forms
                 if (casoActivo.Grafo.Informacion.cantidadTotalFasesAereasPre.HasValue && casoActivo.Grafo.Informacion.cantidadTotalFasesAereasPre.Value > 0)
                 {
                     item = this.lvFasesPrePost.Items.Add(ResourceLocalize.ObtenerRecurso("msgAereosPre"));
-                    item.ForeColor = Colores.ColorPara(Colores.Para.trazo_aereo_velocidades);
+                    item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_AEREO);
                     item.SubItems.Add(Formato.distanciaParaMostrar((casoActivo.Grafo.Informacion.longitudTotalHilosAereosPre.GetValueOrDefault())));
                     item.SubItems.Add(Formato.tiempoParaMostrar((casoActivo.Grafo.Informacion.duracionTotalHilosAereosPre.GetValueOrDefault())));
                     item.SubItems.Add(Formato.velocidadParaMostrar(casoActivo.Grafo.Informacion.velocidadPromedioHilosAereosPre.GetValueOrDefault()));
@@ -216,7 +216,7 @@ namespace dallalor.Desktop.Forms
                 if (casoActivo.Grafo.Informacion.cantidadTotalFasesPerifericasPre.HasValue && casoActivo.Grafo.Informacion.cantidadTotalFasesPerifericasPre.Value > 0)
                 {
                     item = this.lvFasesPrePost.Items.Add(ResourceLocalize.ObtenerRecurso("msgPerifericosPre"));
-                    item.ForeColor = Colores.ColorPara(Colores.Para.trazos_perifericos);
+                    item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_PERIFERICO);
                     item.SubItems.Add(Formato.distanciaParaMostrar(casoActivo.Grafo.Informacion.longitudTotalHilosPerifericosPre.GetValueOrDefault()));
                     item.SubItems.Add(Formato.tiempoParaMostrar(casoActivo.Grafo.Informacion.duracionTotalHilosPerifericosPre.GetValueOrDefault()));
                     item.SubItems.Add(Formato.velocidadParaMostrar(casoActivo.Grafo.Informacion.velocidadPromedioHilosPerifericosPre.GetValueOrDefault()));
@@ -232,7 +232,7 @@ namespace dallalor.Desktop.Forms
                 if (casoActivo.Grafo.Informacion.cantidadTotalFasesAereasPost.HasValue && casoActivo.Grafo.Informacion.cantidadTotalFasesAereasPost.Value > 0)
                 {
                     item = this.lvFasesPrePost.Items.Add(ResourceLocalize.ObtenerRecurso("msgAereosPost"));
-                    item.ForeColor = Colores.ColorPara(Colores.Para.trazo_aereo_velocidades);
+                    item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_AEREO);
                     item.SubItems.Add(Formato.distanciaParaMostrar((casoActivo.Grafo.Informacion.longitudTotalHilosAereosPost.GetValueOrDefault())));
                     item.SubItems.Add(Formato.tiempoParaMostrar((casoActivo.Grafo.Informacion.duracionTotalHilosAereosPost.GetValueOrDefault())));
                     item.SubItems.Add(Formato.velocidadParaMostrar(casoActivo.Grafo.Informacion.velocidadPromedioHilosAereosPost.GetValueOrDefault()));
@@ -245,7 +245,7 @@ namespace dallalor.Desktop.Forms
                 if (casoActivo.Grafo.Informacion.cantidadTotalFasesPerifericasPost.HasValue && casoActivo.Grafo.Informacion.cantidadTotalFasesPerifericasPost.Value > 0)
                 {
                     item = this.lvFasesPrePost.Items.Add(ResourceLocalize.ObtenerRecurso("msgPerifericosPost"));
-                    item.ForeColor = Colores.ColorPara(Colores.Para.trazos_perifericos);
+                    item.ForeColor = Colores.ColorPara(Colores.Para.TRAZO_PERIFERICO);
                     item.SubItems.Add(Formato.distanciaParaMostrar(casoActivo.Grafo.Informacion.longitudTotalHilosPerifericosPost.GetValueOrDefault()));
                     item.SubItems.Add(Formato.tiempoParaMostrar(casoActivo.Grafo.Informacion.duracionTotalHilosPerifericosPost.GetValueOrDefault()));
                     item.SubItems.Add(Formato.velocidadParaMostrar(casoActivo.Grafo.Informacion.velocidadPromedioHilosPerifericosPost.GetValueOrDefault()));
@@ -392,7 +392,7 @@ namespace dallalor.Desktop.Forms
             }            
             _grafoPrevio = null;
 
-            this.util = GrafoUtilidades.Nada;
+            this.util = GrafoUtilidades.NINGUNA;
             // -1 marks a measurement point that has not been picked yet.
             this.pt1X = -1;
             this.pt1Y = -1;
@@ -449,7 +449,11 @@ namespace dallalor.Desktop.Forms
                 }
 
                 this.cancelTokenGraficoVelocidadPresion = new CancellationTokenSource();
-                this.ActualizarGraficosVelocidadPresion(this.cancelTokenGraficoVelocidadPresion.Token, grafo, verTrazosFisicos, verTrazosAereos, verTrazosPerifericos);
+                this._cancellationToken = this.cancelTokenGraficoVelocidadPresion.Token;
+                this._verTrazosFisicos = verTrazosFisicos;
+                this._verTrazosAereos = verTrazosAereos;
+                this._verTrazosPerifericos = verTrazosPerifericos;
+                await this.GenerarDatosGraficoVelocidadPresionAsync(true);
             }
         }
 
@@ -512,9 +516,9 @@ namespace dallalor.Desktop.Forms
                         this.numPuntoPasoAPaso++;
 
 
-                        // Drawing goes into the _grafo bitmap, not directly onto the panel. A new
-                        // Graphics object is created and disposed for each segment.
-                        using (var graph1 = Graphics.FromImage(_grafo))
+                        // Drawing goes into the _graficoVelocidadPresion bitmap, not directly onto
+                        // the panel. A new Graphics object is created and disposed for each segment.
+                        using (var graph1 = Graphics.FromImage(_graficoVelocidadPresion))
                         {
                             await this.ActualizarPuntoGraficoVelocidadPresion(graph1, punto, puntoAnterior, escalaValores.Item1, escalaValores.Item2, escalaValores.Item3, verTrazosFisicos, verTrazosAereos, verTrazosPerifericos);
                         }
@@ -596,7 +600,7 @@ namespace dallalor.Desktop.Forms
             p.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
             // Hidden segments and segments being stepped back over are drawn in the panel's
             // background colour. That paints over any earlier line instead of leaving it visible.
-            p.Color = verLinea && !esRetrocesoPunto ? Colores.ColorPara(Colores.Para.trazos_presiones) : panGraficoVelPres.BackColor;
+            p.Color = verLinea && !esRetrocesoPunto ? Colores.ColorPara(Colores.Para.GRAFICO_LINEA_PRESION) : panGraficoVelPres.BackColor;
 
             float lastX = puntoAnterior.Tiempo * escalaHoriz;
             // Pressure is scaled to panel height, with y growing downward from the top edge.

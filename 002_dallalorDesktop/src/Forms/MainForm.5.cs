@@ -1,7 +1,6 @@
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
-using dallalor.Core.Models.Export;
 using dallalor.Core.Resources;
 using dallalor.Core.Services;
 using dallalor.Desktop.Properties;
@@ -24,58 +23,6 @@ namespace dallalor.Desktop.Forms
 {
     public partial class MainForm : BaseForm
     {
-        private Caso casoActivo;
-        private Pen _lapiz;
-        private Bitmap _grafoPrevio;
-
-        private PanelUnScrollable panReprod;
-
-        private Panel panGraficoVelPres;
-
-        private TabControl tabSolapas;
-
-        private ListView lvFases;
-
-        private ListView lvTotalFases;
-
-        private Label lblTotales;
-
-        private TabPage tcDatosArchivo;
-
-        private ToolStripButton tsGuardar;
-
-        private ToolStripDropDownButton tsExportar;
-
-        private ToolStripButton tsRecargar;
-
-        private ToolStripMenuItem tsVerInmaterialesPre;
-
-        private ToolStripMenuItem tsVerInmaterialesPost;
-
-        private Label lblTotalesInmaterialesPrePost;
-
-        private ListView lvFasesPrePost;
-
-        private Button btnZoomIn;
-
-        private Button btnZoomOut;
-
-        private Label lblZoomLevel;
-
-        private ComboBox cbTipoRecorte;
-
-        private ComboBox cbRecorteFaseFinal;
-
-        private ComboBox cbRecorteFaseInicial;
-
-        private DataGridView dgvDatosArchivo;
-
-        private Label lblPanelSizeGrillaDatosArchivo;
-
-        private Label lblInfoAdicional;
-
-        private ToolStripMenuItem tsCompararMixto;
-
         /// <summary>
         /// Saves a cut of the active recording as a new .egp file, then offers to open it. Nothing
         /// is written when the case data fails validation or the dialog is cancelled.
@@ -111,7 +58,7 @@ namespace dallalor.Desktop.Forms
                 }
                 else
                 {
-                    MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgErrorGuardarArchivo"), ResourceLocalize.ObtenerRecurso("Error"), isError: true);
+                    MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgErrorGuardarArchivo"), ResourceLocalize.ObtenerRecurso("Error"), esError: true);
                 }
             }
         }
@@ -179,30 +126,30 @@ namespace dallalor.Desktop.Forms
             lvFases.GridLines = true;
             lvFases.View = View.Details;
             lvFases.Columns.Clear();
-            lvFases.Columns.Add("lvFases_Num", ResourceLocalize.ObtenerRecurso("lvFases_Num"), 50, HorizontalAlignment.Center);
+            lvFases.Columns.Add("lvFases_Num", ResourceLocalize.ObtenerRecurso("lvFases_Num"), 50, HorizontalAlignment.Center, -1);
             // The I1 and I2 columns are created with zero width, so they stay hidden but can still
             // be addressed by key.
-            lvFases.Columns.Add("lvFases_I1", ResourceLocalize.ObtenerRecurso("lvFases_I1"), 0, HorizontalAlignment.Center);
-            lvFases.Columns.Add("lvFases_I2", ResourceLocalize.ObtenerRecurso("lvFases_I2"), 0, HorizontalAlignment.Center);
-            lvFases.Columns.Add("lvFases_Hilo", ResourceLocalize.ObtenerRecurso("lvFases_Hilo"), 50, HorizontalAlignment.Right);
-            lvFases.Columns.Add("lvFases_Tiempo", ResourceLocalize.ObtenerRecurso("lvFases_Tiempo"), 65, HorizontalAlignment.Right);
-            lvFases.Columns.Add("lvFases_Vel", ResourceLocalize.ObtenerRecurso("lvFases_Vel"), 65, HorizontalAlignment.Right);
-            lvFases.Columns.Add("lvFases_Acel", ResourceLocalize.ObtenerRecurso("lvFases_Acel"), 65, HorizontalAlignment.Right);
-            lvFases.Columns.Add("lvFases_NivPorLongitud", ResourceLocalize.ObtenerRecurso("lvFases_NivPorLongitud"), 65, HorizontalAlignment.Right);
-            lvFases.Columns.Add("lvFases_Pres", ResourceLocalize.ObtenerRecurso("lvFases_Pres"), 65, HorizontalAlignment.Right);
-            lvFases.Columns.Add("lvFases_NipPorLongitud", ResourceLocalize.ObtenerRecurso("lvFases_NipPorLongitud"), 65, HorizontalAlignment.Right);
+            lvFases.Columns.Add("lvFases_I1", ResourceLocalize.ObtenerRecurso("lvFases_I1"), 0, HorizontalAlignment.Center, -1);
+            lvFases.Columns.Add("lvFases_I2", ResourceLocalize.ObtenerRecurso("lvFases_I2"), 0, HorizontalAlignment.Center, -1);
+            lvFases.Columns.Add("lvFases_Hilo", ResourceLocalize.ObtenerRecurso("lvFases_Hilo"), 50, HorizontalAlignment.Right, -1);
+            lvFases.Columns.Add("lvFases_Tiempo", ResourceLocalize.ObtenerRecurso("lvFases_Tiempo"), 65, HorizontalAlignment.Right, -1);
+            lvFases.Columns.Add("lvFases_Vel", ResourceLocalize.ObtenerRecurso("lvFases_Vel"), 65, HorizontalAlignment.Right, -1);
+            lvFases.Columns.Add("lvFases_Acel", ResourceLocalize.ObtenerRecurso("lvFases_Acel"), 65, HorizontalAlignment.Right, -1);
+            lvFases.Columns.Add("lvFases_NivPorLongitud", ResourceLocalize.ObtenerRecurso("lvFases_NivPorLongitud"), 65, HorizontalAlignment.Right, -1);
+            lvFases.Columns.Add("lvFases_Pres", ResourceLocalize.ObtenerRecurso("lvFases_Pres"), 65, HorizontalAlignment.Right, -1);
+            lvFases.Columns.Add("lvFases_NipPorLongitud", ResourceLocalize.ObtenerRecurso("lvFases_NipPorLongitud"), 65, HorizontalAlignment.Right, -1);
             lvTotalFases.Columns.Clear();
             lvTotalFases.FullRowSelect = true;
             lvTotalFases.GridLines = true;
             lvTotalFases.View = View.Details;
-            lvTotalFases.Columns.Add("lvTotalFases_Tipo", ResourceLocalize.ObtenerRecurso("lvTotalFases_Tipo"), 50, HorizontalAlignment.Center);
-            lvTotalFases.Columns.Add("lvTotalFases_Hilo", ResourceLocalize.ObtenerRecurso("lvTotalFases_Hilo"), 50, HorizontalAlignment.Right);
-            lvTotalFases.Columns.Add("lvTotalFases_Tiempo", ResourceLocalize.ObtenerRecurso("lvTotalFases_Tiempo"), 65, HorizontalAlignment.Right);
-            lvTotalFases.Columns.Add("lvTotalFases_Vel", ResourceLocalize.ObtenerRecurso("lvTotalFases_Vel"), 65, HorizontalAlignment.Right);
-            lvTotalFases.Columns.Add("lvTotalFases_Acel", ResourceLocalize.ObtenerRecurso("lvTotalFases_Acel"), 65, HorizontalAlignment.Right);
-            lvTotalFases.Columns.Add("lvTotalFases_NivPorLongitud", ResourceLocalize.ObtenerRecurso("lvTotalFases_NivPorLongitud"), 65, HorizontalAlignment.Right);
-            lvTotalFases.Columns.Add("lvTotalFases_Pres", ResourceLocalize.ObtenerRecurso("lvTotalFases_Pres"), 65, HorizontalAlignment.Right);
-            lvTotalFases.Columns.Add("lvTotalFases_NipPorLongitud", ResourceLocalize.ObtenerRecurso("lvTotalFases_NipPorLongitud"), 65, HorizontalAlignment.Right);
+            lvTotalFases.Columns.Add("lvTotalFases_Tipo", ResourceLocalize.ObtenerRecurso("lvTotalFases_Tipo"), 50, HorizontalAlignment.Center, -1);
+            lvTotalFases.Columns.Add("lvTotalFases_Hilo", ResourceLocalize.ObtenerRecurso("lvTotalFases_Hilo"), 50, HorizontalAlignment.Right, -1);
+            lvTotalFases.Columns.Add("lvTotalFases_Tiempo", ResourceLocalize.ObtenerRecurso("lvTotalFases_Tiempo"), 65, HorizontalAlignment.Right, -1);
+            lvTotalFases.Columns.Add("lvTotalFases_Vel", ResourceLocalize.ObtenerRecurso("lvTotalFases_Vel"), 65, HorizontalAlignment.Right, -1);
+            lvTotalFases.Columns.Add("lvTotalFases_Acel", ResourceLocalize.ObtenerRecurso("lvTotalFases_Acel"), 65, HorizontalAlignment.Right, -1);
+            lvTotalFases.Columns.Add("lvTotalFases_NivPorLongitud", ResourceLocalize.ObtenerRecurso("lvTotalFases_NivPorLongitud"), 65, HorizontalAlignment.Right, -1);
+            lvTotalFases.Columns.Add("lvTotalFases_Pres", ResourceLocalize.ObtenerRecurso("lvTotalFases_Pres"), 65, HorizontalAlignment.Right, -1);
+            lvTotalFases.Columns.Add("lvTotalFases_NipPorLongitud", ResourceLocalize.ObtenerRecurso("lvTotalFases_NipPorLongitud"), 65, HorizontalAlignment.Right, -1);
             bool flag = tsVerInmaterialesPre.Checked || tsVerInmaterialesPost.Checked;
             lblTotalesInmaterialesPrePost.Visible = flag;
             lvFasesPrePost.Visible = flag;
@@ -225,14 +172,14 @@ namespace dallalor.Desktop.Forms
             lvFasesPrePost.FullRowSelect = true;
             lvFasesPrePost.GridLines = true;
             lvFasesPrePost.View = View.Details;
-            lvFasesPrePost.Columns.Add("lvFasesPrePost_Tipo", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Tipo"), 50, HorizontalAlignment.Center);
-            lvFasesPrePost.Columns.Add("lvFasesPrePost_Hilo", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Hilo"), 50, HorizontalAlignment.Right);
-            lvFasesPrePost.Columns.Add("lvFasesPrePost_Tiempo", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Tiempo"), 65, HorizontalAlignment.Right);
-            lvFasesPrePost.Columns.Add("lvFasesPrePost_Vel", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Vel"), 65, HorizontalAlignment.Right);
-            lvFasesPrePost.Columns.Add("lvFasesPrePost_Acel", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Acel"), 65, HorizontalAlignment.Right);
-            lvFasesPrePost.Columns.Add("lvFasesPrePost_NivPorLongitud", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_NivPorLongitud"), 65, HorizontalAlignment.Right);
-            lvFasesPrePost.Columns.Add("lvFasesPrePost_Pres", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Pres"), 65, HorizontalAlignment.Right);
-            lvFasesPrePost.Columns.Add("lvFasesPrePost_NipPorLongitud", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_NipPorLongitud"), 65, HorizontalAlignment.Right);
+            lvFasesPrePost.Columns.Add("lvFasesPrePost_Tipo", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Tipo"), 50, HorizontalAlignment.Center, -1);
+            lvFasesPrePost.Columns.Add("lvFasesPrePost_Hilo", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Hilo"), 50, HorizontalAlignment.Right, -1);
+            lvFasesPrePost.Columns.Add("lvFasesPrePost_Tiempo", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Tiempo"), 65, HorizontalAlignment.Right, -1);
+            lvFasesPrePost.Columns.Add("lvFasesPrePost_Vel", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Vel"), 65, HorizontalAlignment.Right, -1);
+            lvFasesPrePost.Columns.Add("lvFasesPrePost_Acel", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Acel"), 65, HorizontalAlignment.Right, -1);
+            lvFasesPrePost.Columns.Add("lvFasesPrePost_NivPorLongitud", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_NivPorLongitud"), 65, HorizontalAlignment.Right, -1);
+            lvFasesPrePost.Columns.Add("lvFasesPrePost_Pres", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_Pres"), 65, HorizontalAlignment.Right, -1);
+            lvFasesPrePost.Columns.Add("lvFasesPrePost_NipPorLongitud", ResourceLocalize.ObtenerRecurso("lvFasesPrePost_NipPorLongitud"), 65, HorizontalAlignment.Right, -1);
         }
 
         private void CargarTabDatosArchivo()
@@ -369,7 +316,7 @@ namespace dallalor.Desktop.Forms
                 list.Add(new
                 {
                     Id = fase.Id,
-                    Nombre = $"F{fase.Numero}{((i > 0 && casoActivo.Grafo.Fases[i - 1].Tipo == enTipoTrazo.trazoPensado && casoActivo.Grafo.Fases[i].Tipo == enTipoTrazo.trazoPlano) ? "*" : "")} - {ResourceLocalize.ObtenerRecurso(fase.Tipo.ToString())}"
+                    Nombre = $"F{fase.Numero}{((i > 0 && casoActivo.Grafo.Fases[i - 1].Tipo == enTipoTrazo.PERIFERICO && casoActivo.Grafo.Fases[i].Tipo == enTipoTrazo.AEREO) ? "*" : "")} - {ResourceLocalize.ObtenerRecurso(fase.Tipo.ToString())}"
                 });
             }
             cbRecorteFaseInicial.ValueMember = "Id";
@@ -387,12 +334,6 @@ namespace dallalor.Desktop.Forms
                 DataSource = list
             };
         }
-
-        private GrafoHelper _grafoHelper;
-
-        private float _zoom;
-
-        private CasoService _casoService;
 
         /// <summary>
         /// Sets the zoom, clamped to the range 1x to 3x, and redraws the recording at the new
@@ -482,7 +423,7 @@ namespace dallalor.Desktop.Forms
             {
                 if (string.IsNullOrWhiteSpace(saveFileDialog.FileName))
                 {
-                    MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), isError: true);
+                    MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), esError: true);
                     return;
                 }
                 try
@@ -516,7 +457,7 @@ namespace dallalor.Desktop.Forms
                     }
                     streamWriter.Close();
                     ActualizarProgressBar(100);
-                    MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgExportacionTerminada"), "", isError: false);
+                    MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgExportacionTerminada"), "", esError: false);
                 }
                 catch (Exception)
                 {

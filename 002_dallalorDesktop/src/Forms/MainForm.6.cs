@@ -5,11 +5,6 @@ using System.Drawing;
 using System.Security.AccessControl;
 using System.Windows.Forms;
 using dallalor.Desktop.UserControls;
-using dallalor.Core.Communications;
-using dallalor.Core.Controller;
-using dallalor.Core.Date;
-using dallalor.Core.ObjectCalibration;
-using dallalor.Core.Reproduction;
 using dallalor.Core.Resources;
 using Syncfusion.Drawing;
 

@@ -1,12 +1,8 @@
-using dallalor.Core.Builders;
 using dallalor.Core.Dto;
 using dallalor.Core.Enums;
-using dallalor.Core.Extensions;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
-using dallalor.Desktop.Controls;
-using dallalor.Desktop.Utilities;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Collections.Generic;
@@ -14,9 +10,11 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -44,7 +42,7 @@ namespace dallalor.Desktop.Forms
             return EliminarAcentos(ResourceLocalize.ObtenerRecurso(s.Id.ToString()));
         }
 
-        private async void DrawArea_Click(object sender, EventArgs e)
+        private async void Area_Click(object sender, EventArgs e)
         {
             try
             {
@@ -54,10 +52,10 @@ namespace dallalor.Desktop.Forms
                     return;
                 }
 
-                if (casoActivo.DatosTableta.Marca == MarcaTableta.Desconocida)
+                if (casoActivo.DatosTableta.Marca == MarcaTableta.DESCONOCIDA)
                     throw new Exception(ResourceLocalize.ObtenerRecurso("msgErrorMedicionTabletaDesconocida"));
 
-                util = GrafoUtilidades.Ninguna;
+                util = GrafoUtilidades.NINGUNA;
                 MarcarBotonHerramientaSeleccionada(null);
 
                 // Only pen-down points (pressure above zero) define the bounding box, so air
@@ -85,8 +83,8 @@ namespace dallalor.Desktop.Forms
                             (casoActivo.Grafo.Puntos[ptDerechoGrafo.PuntoIndex].X - casoActivo.Grafo.Puntos[ptIzquierdoGrafo.PuntoIndex].X) *
                             (casoActivo.Grafo.Puntos[ptInferiorGrafo.PuntoIndex].Y - casoActivo.Grafo.Puntos[ptSuperiorGrafo.PuntoIndex].Y)
                             ),
-                        PuntosUnidadMedida.Tablet,
-                        PuntosUnidadMedida.Pixeles, casoActivo.DatosTableta, true)
+                        PuntosUnidadMedida.PUNTOS_WATCOM,
+                        PuntosUnidadMedida.PIXEL, casoActivo.DatosTableta, true)
                     .ToString("N2");
 
                 // AutoScrollPosition is zero or negative once the panel is scrolled. Adding it
@@ -206,7 +204,7 @@ namespace dallalor.Desktop.Forms
                 var verTrazosPerifericos = _verTrazosPerifericos;
 
                 // Escalas para graficar
-                var escalaValores = Core.Models.Grafo.ObtenerMaximaEscalaVelocidadPresion(grafo);
+                var escalaValores = CalcularEscalaGraficoVelocidadPresion(grafo);
 
                 await Task.Run(async () =>
                 {
@@ -273,7 +271,7 @@ namespace dallalor.Desktop.Forms
             }
         }
 
-        private async Task CargarTabDatosArchivo()
+        private async Task CargarGrillaDatosArchivo()
         {
             // The selection handler is detached while rows are cleared and added, so filling the
             // grid does not fire it for every row. It is reattached after ClearSelection at the
@@ -329,14 +327,14 @@ namespace dallalor.Desktop.Forms
                             // an unlisted type, stay black.
                             switch (fase?.Tipo)
                             {
-                                case enTipoTrazo.Aereo:
-                                    colorLetra = Colores.ColorPara(Colores.Para.TrazoAereo);
+                                case enTipoTrazo.AEREO:
+                                    colorLetra = Colores.ColorPara(Colores.Para.TRAZO_AEREO);
                                     break;
-                                case enTipoTrazo.Periferico:
-                                    colorLetra = Colores.ColorPara(Colores.Para.TrazoPeriferico);
+                                case enTipoTrazo.PERIFERICO:
+                                    colorLetra = Colores.ColorPara(Colores.Para.TRAZO_PERIFERICO);
                                     break;
-                                case enTipoTrazo.Fisico:
-                                    colorLetra = Colores.ColorPara(Colores.Para.TrazoFisico);
+                                case enTipoTrazo.FISICO:
+                                    colorLetra = Colores.ColorPara(Colores.Para.TRAZO_FISICO);
                                     break;
                                 default:
                                     break;
@@ -400,6 +398,489 @@ namespace dallalor.Desktop.Forms
                     dgvDatosArchivo.SelectionChanged += DgvDatosArchivo_SelectionChanged;
                 }
             }
+        }
+
+        /// <summary>
+        /// Token and stroke filters read by GenerarDatosGraficoVelocidadPresionAsync. They are set
+        /// by ActualizarGraficosVelocidadPresionAsync before each rebuild of the chart.
+        /// </summary>
+        private CancellationToken _cancellationToken;
+        private bool _verTrazosFisicos = true;
+        private bool _verTrazosAereos = true;
+        private bool _verTrazosPerifericos = true;
+
+        /// <summary>
+        /// Opens a demo case by its key, or a case file by its path, processes its strokes with the
+        /// pre and post filters of the view and makes it the active case. A demo key wins over the
+        /// path, so a demo case reloads from its demo lines.
+        /// </summary>
+        private async Task AbrirArchivo(string parPathArchivo = null, int? parKeyDemo = null)
+        {
+            try
+            {
+                MostrarPantallaCargando(true);
+                ActualizarProgressBar(1);
+
+                var resultado = parKeyDemo.HasValue && parKeyDemo.Value > 0
+                    ? _casoService.CargarBaseDesdeDemo(parKeyDemo)
+                    : _casoService.CargarBaseDesdeArchivo(parPathArchivo);
+
+                if (resultado == null || resultado.HayError || resultado.Caso?.Grafo?.Puntos == null || !resultado.Caso.Grafo.Puntos.Any())
+                {
+                    throw new Exception(string.IsNullOrWhiteSpace(resultado?.MensajeError) ? ResourceLocalize.ObtenerRecurso("msgSinDatos") : resultado.MensajeError);
+                }
+
+                ActualizarProgressBar(50);
+                resultado.Caso.InmaterialesPre = tsVerInmaterialesPre.Checked;
+                resultado.Caso.InmaterialesPost = tsVerInmaterialesPost.Checked;
+                resultado.Caso.Grafo = _casoService.ProcesarTrazosGrafo(resultado.Caso.Grafo, tsVerInmaterialesPre.Checked, tsVerInmaterialesPost.Checked);
+
+                await LimpiarVista();
+                casoActivo = resultado.Caso;
+                await CargarDatosCasoActivo();
+                ActualizarProgressBar(100);
+            }
+            finally
+            {
+                MostrarPantallaCargando(false);
+            }
+        }
+
+        /// <summary>
+        /// Shows the active case: its data in the case tab, the graph fitted to the panel at zoom
+        /// 1, the speed and pressure chart, the phase lists and the file data grid. The view and
+        /// file actions hidden by CerrarArchivo are shown again.
+        /// </summary>
+        private async Task CargarDatosCasoActivo()
+        {
+            if (casoActivo == null || casoActivo.Grafo == null)
+                return;
+
+            txtCA_Nombre.Text = casoActivo.Nombre;
+            txtCA_NroInstitucion.Text = casoActivo.NroInstitucion;
+            txtCA_Caso.Text = casoActivo.DescripcionCaso;
+            txtCA_Informe.Text = casoActivo.TextoInforme;
+            txtFechaCaptura.Text = casoActivo.Fecha.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+            txtCA_Edad.Text = casoActivo.Edad;
+            // A case without a birth date keeps the age it carries; otherwise the age is computed
+            // again from both dates, which also sets EdadEnDias.
+            if (casoActivo.FechaNacimiento > dtpFechaNacimiento.MinDate && casoActivo.FechaNacimiento < dtpFechaNacimiento.MaxDate)
+            {
+                dtpFechaNacimiento.Value = casoActivo.FechaNacimiento;
+                dtpFechaNacimiento_ValueChanged(dtpFechaNacimiento, EventArgs.Empty);
+            }
+
+            panReprod.Visible = true;
+            panGraficoVelPres.Visible = true;
+            tabSolapas.Visible = true;
+            tsRecargar.Visible = true;
+            tsGuardar.Visible = true;
+            tsExportar.Visible = true;
+            tsCompararMixto.Visible = true;
+
+            CargarTabFases();
+            CargarTabReproduccion();
+
+            // A new case starts unzoomed, with the whole recording drawn.
+            _zoom = 1f;
+            lblZoomLevel.Text = _zoom.ToString() + "x";
+            btnZoomIn.Enabled = true;
+            btnZoomOut.Enabled = false;
+            panReprod.AutoScrollMinSize = Size.Empty;
+            numPuntoPasoAPaso = casoActivo.Grafo.CantPuntos - 1;
+
+            await AjustarFormSize();
+            await CargarGrillasCasoActivo();
+        }
+
+        /// <summary>
+        /// Draws the whole graph of the active case into a bitmap that the panel paints. A newer
+        /// request cancels one still running, and a cancelled drawing is dropped.
+        /// </summary>
+        private async Task DibujarGrafoAsync(GrafoDibujoConfigRequest config)
+        {
+            if (casoActivo == null || casoActivo.Grafo == null || casoActivo.Grafo.GrafoDibujado == null)
+                return;
+
+            if (cancelTokenGrafo != null)
+                cancelTokenGrafo.Cancel();
+            cancelTokenGrafo = new CancellationTokenSource();
+            var cancellationToken = cancelTokenGrafo.Token;
+
+            var response = await _grafoHelper.DibujarGrafoAsync(cancellationToken, panReprod, casoActivo, config);
+
+            if (cancellationToken.IsCancellationRequested || response == null || response.ImagenGrafo == null)
+                return;
+
+            maxDrawPointX = response.MaxPointXDibujado;
+            maxDrawPointY = response.MaxPointYDibujado;
+            _graficoGrafo = response.ImagenGrafo;
+            casoActivo.Grafo.GrafoDibujado.Imagen = _graficoGrafo;
+            panReprod.Invalidate();
+        }
+
+        /// <summary>
+        /// Draws the graph again as the view shows it (zoom, background, stroke filters and the
+        /// dotted tool in use) and rebuilds the speed and pressure chart. The scroll timer calls
+        /// this from a pool thread, so the work is moved to the form's thread.
+        /// </summary>
+        private async Task ActualizarGraficos()
+        {
+            if (InvokeRequired)
+            {
+                await (Task)Invoke(new Func<Task>(ActualizarGraficos));
+                return;
+            }
+
+            if (casoActivo == null || casoActivo.Grafo == null || casoActivo.Grafo.GrafoDibujado == null)
+                return;
+
+            await DibujarGrafoAsync(new GrafoDibujoConfigRequest()
+            {
+                ImagenInicial = casoActivo.Grafo.GrafoDibujado.ImagenFondo,
+                LimpiarPanel = true,
+                Zoom = _zoom,
+                VerTrazoFisico = verSoloFasesFisicas,
+                VerTrazoAereo = verSoloFasesAereas,
+                VerTrazoPeriferico = verSoloFasesAereas,
+                VerPunteadoVelocidad = util == GrafoUtilidades.PUNTOS_VELOCIDAD,
+                VerPunteadoAceleracion = util == GrafoUtilidades.PUNTOS_ACELERACION,
+                VerPunteadoNip = util == GrafoUtilidades.PUNTOS_NIP,
+                IntervaloPunteado = (int)nudIntervaloPuntos.Value
+            });
+
+            await ActualizarGraficosVelocidadPresionAsync(casoActivo.Grafo, verSoloFasesFisicas, verSoloFasesAereas, verSoloFasesAereas);
+        }
+
+        /// <summary>
+        /// Stops the graph drawing, the playback and the chart rebuild that are still running.
+        /// </summary>
+        private void CancelarDibujadoPantalla()
+        {
+            if (cancelTokenGrafo != null)
+                cancelTokenGrafo.Cancel();
+
+            if (cancelTokenReproduccion != null)
+                cancelTokenReproduccion.Cancel();
+
+            if (cancelTokenGraficoVelocidadPresion != null)
+                cancelTokenGraficoVelocidadPresion.Cancel();
+        }
+
+        /// <summary>
+        /// When the form comes back to the front, a case whose whole graph should be shown but has
+        /// no drawn image is drawn again. A playback in progress is left as it is.
+        /// </summary>
+        private async void VerificarGraficosPaneles()
+        {
+            try
+            {
+                if (casoActivo?.Grafo?.GrafoDibujado == null)
+                    return;
+
+                if ((_graficoGrafo == null && numPuntoPasoAPaso >= casoActivo.Grafo.CantPuntos - 1) || _graficoVelocidadPresion == null)
+                {
+                    await ActualizarGraficos();
+                }
+            }
+            catch (Exception) { }
+        }
+
+        /// <summary>
+        /// Lays the window out again: the speed and pressure chart runs along the bottom edge, and
+        /// the playback panel takes the room left of the tabs, cut to the tablet's width to height
+        /// ratio. The drawn points are then fitted to the new panel and everything is redrawn.
+        /// </summary>
+        private async Task AjustarFormSize()
+        {
+            panGraficoVelPres.Location = new Point(panGraficoVelPres.Location.X, ClientSize.Height - panGraficoVelPres.Height - MARGEN_CONTROLES);
+            panGraficoVelPres.Width = ClientSize.Width - panGraficoVelPres.Location.X - MARGEN_CONTROLES;
+
+            var maxWidth = tabSolapas.Location.X - MARGEN_CONTROLES - panReprod.Location.X;
+            var maxHeight = panGraficoVelPres.Location.Y - MARGEN_CONTROLES - panReprod.Location.Y;
+            if (maxWidth <= 0 || maxHeight <= 0)
+                return;
+
+            panReprod.Size = _grafoHelper.AjustarPanelSize(casoActivo, new Size(maxWidth, maxHeight), maxWidth, maxHeight);
+
+            if (casoActivo == null || casoActivo.Grafo == null || casoActivo.Grafo.CantPuntos == 0)
+                return;
+
+            if (_grafoPrevio != null)
+                _grafoPrevio.Dispose();
+            _grafoPrevio = null;
+
+            // The chart is rebuilt at the new width.
+            _graficoVelocidadPresion = null;
+
+            casoActivo.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panReprod, casoActivo, _zoom, true);
+            panReprod.AutoScrollMinSize = (_zoom != 1f) ? new Size((int)(panReprod.Width * _zoom) + 20, (int)(panReprod.Height * _zoom) + 20) : Size.Empty;
+
+            await ActualizarGraficos();
+        }
+
+        /// <summary>
+        /// Shows the loading panel with its progress bar over the view, or hides it.
+        /// </summary>
+        private void MostrarPantallaCargando(bool show = true)
+        {
+            if (show)
+            {
+                progressBar.Value = 0;
+                panelLoader.BringToFront();
+            }
+            panelLoader.Visible = show;
+            panelLoader.Refresh();
+        }
+
+        private void ActualizarProgressBar(int valor)
+        {
+            progressBar.Value = Math.Max(0, Math.Min(100, valor));
+            progressBar.Refresh();
+        }
+
+        /// <summary>
+        /// A case is saved only with a name and a description. A missing one is marked on its box
+        /// and the case tab is brought to the front.
+        /// </summary>
+        private bool ValidarDatosCaso()
+        {
+            var valido = true;
+
+            errorProvider.SetError(txtCA_Nombre, "");
+            errorProvider.SetError(txtCA_Caso, "");
+
+            if (string.IsNullOrWhiteSpace(txtCA_Nombre.Text))
+            {
+                errorProvider.SetError(txtCA_Nombre, ResourceLocalize.ObtenerRecurso("msgDebeCompletarNombre"));
+                valido = false;
+            }
+
+            if (string.IsNullOrWhiteSpace(txtCA_Caso.Text))
+            {
+                errorProvider.SetError(txtCA_Caso, ResourceLocalize.ObtenerRecurso("msgDebeCompletarDescripcionCaso"));
+                valido = false;
+            }
+
+            if (!valido)
+            {
+                tabSolapas.SelectedTab = tcIdentificacion;
+            }
+
+            return valido;
+        }
+
+        /// <summary>
+        /// Copies the case tab's fields into the case and returns it.
+        /// </summary>
+        private Caso ActualizarDatosAlCaso(Caso caso)
+        {
+            caso.Nombre = txtCA_Nombre.Text;
+            caso.NroInstitucion = txtCA_NroInstitucion.Text;
+            caso.DescripcionCaso = txtCA_Caso.Text;
+            caso.TextoInforme = txtCA_Informe.Text;
+            caso.FechaNacimiento = dtpFechaNacimiento.Value;
+            caso.Edad = txtCA_Edad.Text;
+
+            return caso;
+        }
+
+        /// <summary>
+        /// Plays the recording point by point from the current step, or from the start when the
+        /// last point was reached. The wait between points is the recorded time between them,
+        /// divided by MULTIPLICADOR_SLIDE raised to the speed slider's value, so each slider step
+        /// doubles or halves the speed. Pause and the step buttons cancel the token.
+        /// </summary>
+        private async Task IniciarReproduccion(object sender, CancellationToken cancellationToken)
+        {
+            if (casoActivo == null || casoActivo.Grafo == null || casoActivo.Grafo.CantPuntos < 2)
+                return;
+
+            if (numPuntoPasoAPaso < 1 || numPuntoPasoAPaso >= casoActivo.Grafo.CantPuntos - 1)
+            {
+                btnRE_Comienzo_Click(sender, EventArgs.Empty);
+                // The cleared panel is painted before the first segment is drawn on it.
+                panReprod.Update();
+                numPuntoPasoAPaso = 0;
+            }
+
+            flgSalir = false;
+            flgPausa = false;
+
+            while (numPuntoPasoAPaso < casoActivo.Grafo.CantPuntos - 1)
+            {
+                if (cancellationToken.IsCancellationRequested || flgPausa || flgSalir)
+                    return;
+
+                numPuntoPasoAPaso++;
+
+                var espera = (casoActivo.Grafo.Puntos[numPuntoPasoAPaso].Tiempo - casoActivo.Grafo.Puntos[numPuntoPasoAPaso - 1].Tiempo) / Math.Pow(MULTIPLICADOR_SLIDE, slideVelocidad.Value);
+                if (espera > 0)
+                {
+                    try
+                    {
+                        await Task.Delay(TimeSpan.FromMilliseconds(espera), cancellationToken);
+                    }
+                    catch (TaskCanceledException)
+                    {
+                        numPuntoPasoAPaso--;
+                        return;
+                    }
+                }
+
+                await EjecutarPasoReproduccionGrafoAsync(new GrafoDibujoConfigRequest()
+                {
+                    ImagenInicial = casoActivo.Grafo.GrafoDibujado.ImagenFondo,
+                    LimpiarPanel = false,
+                    EstaReproduciendoGrafo = true,
+                    EstaReproduciendoHaciaAdelante = true,
+                    Zoom = _zoom,
+                    VerTrazoFisico = verSoloFasesFisicas,
+                    VerTrazoAereo = verSoloFasesAereas,
+                    VerTrazoPeriferico = verSoloFasesAereas
+                });
+                await EjecutarPasoReproduccionGraficoVelocidadPresionAsync(numPuntoPasoAPaso, false);
+
+                lblRE_ValOrden.Text = numPuntoPasoAPaso.ToString();
+                lblRE_ValTiempo.Text = (casoActivo.Grafo.Puntos[numPuntoPasoAPaso].Tiempo - casoActivo.Grafo.Puntos[numPuntoPasoAPaso - 1].Tiempo).ToString();
+                lblRE_ValPresion.Text = getPress(casoActivo.Grafo.Puntos[numPuntoPasoAPaso].Presion).ToString();
+            }
+        }
+
+        /// <summary>
+        /// Draws on the panel the segment that ends at the current step, or, going back, paints
+        /// over the segment that leaves it.
+        /// </summary>
+        private async Task EjecutarPasoReproduccionGrafoAsync(GrafoDibujoConfigRequest config)
+        {
+            if (casoActivo == null || casoActivo.Grafo == null || casoActivo.Grafo.GrafoDibujado == null)
+                return;
+
+            var puntoIndex = config.EstaReproduciendoHaciaAdelante ? numPuntoPasoAPaso : numPuntoPasoAPaso + 1;
+            if (puntoIndex < 1 || puntoIndex >= casoActivo.Grafo.GrafoDibujado.Puntos.Count)
+                return;
+
+            var response = await _grafoHelper.EjecutarPasoReproduccionGrafoAsync(CancellationToken.None, panReprod, casoActivo, puntoIndex, config);
+            if (response != null)
+            {
+                maxDrawPointX = Math.Max(maxDrawPointX, response.MaxPointXDibujado);
+                maxDrawPointY = Math.Max(maxDrawPointY, response.MaxPointYDibujado);
+            }
+        }
+
+        /// <summary>
+        /// Adds to the speed and pressure chart the segment that ends at the point, or, going back,
+        /// paints over the segment that leaves it.
+        /// </summary>
+        private async Task EjecutarPasoReproduccionGraficoVelocidadPresionAsync(int puntoIndex, bool esRetrocesoPunto)
+        {
+            var grafo = casoActivo?.Grafo;
+            if (grafo == null || grafo.CantPuntos < 2)
+                return;
+
+            var indexFinal = esRetrocesoPunto ? puntoIndex + 1 : puntoIndex;
+            if (indexFinal < 1 || indexFinal >= grafo.CantPuntos)
+                return;
+
+            if (_graficoVelocidadPresion == null)
+                _graficoVelocidadPresion = new Bitmap(panGraficoVelPres.Width, panGraficoVelPres.Height);
+
+            var escalaValores = CalcularEscalaGraficoVelocidadPresion(grafo);
+            using (var g = Graphics.FromImage(_graficoVelocidadPresion))
+            {
+                await ActualizarPuntoGraficoVelocidadPresion(g, grafo.Puntos[indexFinal], grafo.Puntos[indexFinal - 1],
+                                                             escalaValores.Item1, escalaValores.Item2, escalaValores.Item3,
+                                                             verSoloFasesFisicas, verSoloFasesAereas, verSoloFasesAereas, esRetrocesoPunto);
+            }
+
+            panGraficoVelPres.Invalidate();
+        }
+
+        /// <summary>
+        /// Pressure as the playback labels show it.
+        /// </summary>
+        private string getPress(long presion)
+        {
+            return Formato.presionParaMostrar(presion);
+        }
+
+        /// <summary>
+        /// Speed counterpart of DibujarPuntoGraficoPresion. Speed grows upward from the bottom edge
+        /// of the panel, so the fastest point reaches its top.
+        /// </summary>
+        private void DibujarPuntoGraficoVelocidad(Graphics graph1, Punto punto, Punto puntoAnterior, float escalaHoriz, float escalaVert, bool verTrazosFisicos = true, bool verTrazosAereos = true, bool verTrazosPerifericos = true, bool esRetrocesoPunto = false)
+        {
+            if (punto == null || puntoAnterior == null) return;
+
+            bool verLinea = true;
+
+            if (punto.Presion > 0L || puntoAnterior.Presion > 0L)
+            {
+                verLinea = verTrazosFisicos;
+            }
+            else if (punto.VieneDePeriferia)
+            {
+                verLinea = verTrazosPerifericos;
+            }
+            else
+            {
+                verLinea = verTrazosAereos;
+            }
+
+            using (Pen p = new Pen(Color.Black, 2f))
+            {
+                p.StartCap = LineCap.Round;
+                p.EndCap = LineCap.Round;
+                p.LineJoin = LineJoin.Round;
+                p.Color = verLinea && !esRetrocesoPunto ? Colores.ColorPara(Colores.Para.GRAFICO_LINEA_VELOCIDAD) : panGraficoVelPres.BackColor;
+
+                float alto = panGraficoVelPres.Height - 1;
+                float lastX = puntoAnterior.Tiempo * escalaHoriz;
+                float lastY = alto - (float)puntoAnterior.Velocidad * escalaVert;
+                float newX = punto.Tiempo * escalaHoriz;
+                float newY = alto - (float)punto.Velocidad * escalaVert;
+                graph1.DrawLine(p, lastX, lastY, newX, newY);
+            }
+        }
+
+        /// <summary>
+        /// Marks one point of the graph with a dot and its text. The graph image is painted first,
+        /// so an earlier mark goes away.
+        /// </summary>
+        private void MarcarPuntoGrafo(int puntoIndex, string texto, Brush pincelPunto, Brush pincelTexto)
+        {
+            var puntoDibujado = casoActivo?.Grafo?.GrafoDibujado?.Puntos?.FirstOrDefault(f => f != null && f.PuntoIndex == puntoIndex);
+            if (puntoDibujado == null)
+                return;
+
+            float x = puntoDibujado.X + panReprod.AutoScrollPosition.X;
+            float y = puntoDibujado.Y + panReprod.AutoScrollPosition.Y;
+            float tamanio = 8 * (1 + (_zoom * 8 / 100));
+
+            using (Graphics g = panReprod.CreateGraphics())
+            {
+                if (_graficoGrafo != null)
+                    g.DrawImage(_graficoGrafo, 0, 0);
+
+                g.FillEllipse(pincelPunto, x - tamanio / 2, y - tamanio / 2, tamanio, tamanio);
+                g.DrawString(texto, new Font("Arial", 8, FontStyle.Bold), pincelTexto, x + tamanio / 2, y - tamanio);
+            }
+        }
+
+        /// <summary>
+        /// Angle at vertex p2 between the arms toward p1 and p3, in degrees from 0 to 180. An arm of
+        /// zero length gives 0.
+        /// </summary>
+        private float CalcularAngulo(Point p1, Point p2, Point p3)
+        {
+            double[] v1 = { p1.X - p2.X, p1.Y - p2.Y };
+            double[] v2 = { p3.X - p2.X, p3.Y - p2.Y };
+            double dot = v1[0] * v2[0] + v1[1] * v2[1];
+            double mag1 = Math.Sqrt(v1[0] * v1[0] + v1[1] * v1[1]), mag2 = Math.Sqrt(v2[0] * v2[0] + v2[1] * v2[1]);
+
+            if (mag1 == 0 || mag2 == 0) return 0;
+
+            return (float)(Math.Acos(dot / (mag1 * mag2)) * (180.0 / Math.PI));
         }
     }
 }

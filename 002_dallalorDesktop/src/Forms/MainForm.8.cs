@@ -1,10 +1,5 @@
-using dallalor.Core;
 using dallalor.Core.Dto;
-using dallalor.Core.Dto.Request;
-using dallalor.Core.Dto.Response;
 using dallalor.Core.Enums;
-using dallalor.Core.Extencions;
-using dallalor.Core.Handlers;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
@@ -196,7 +191,7 @@ namespace dallalor.Desktop.Forms
 		}
 		#endregion
 
-		private async void panReprod_MouseMove(object sender, MouseEventArgs e)
+		private async void Pb_MouseClick(object sender, MouseEventArgs e)
 		{
 			try
 			{
@@ -213,8 +208,8 @@ namespace dallalor.Desktop.Forms
 						return; //Si hay un scroll no se hace nada.
 					}
 
-					if (util == GrafoUtilidades.SeleccionarLinea ||
-						util == GrafoUtilidades.DragView)
+					if (util == GrafoUtilidades.NINGUNA ||
+						util == GrafoUtilidades.RECORTE_SELECCION_GRAFO)
 					{
 						var wPoint = this.panReprod.PointToClient(Control.MousePosition);
 						// AutoScrollPosition is negative when scrolled, so subtracting it turns
@@ -246,7 +241,7 @@ namespace dallalor.Desktop.Forms
 							var ordenPuntosEncontrados = punto.Select(s => s.Orden).Where(w => w >= 0);
 							if (ordenPuntosEncontrados != null && ordenPuntosEncontrados.Any())
 							{
-								if (util == GrafoUtilidades.DragView)
+								if (util == GrafoUtilidades.RECORTE_SELECCION_GRAFO)
 								{
 									_grafoPrevio?.Dispose();
 									_grafoPrevio = null;
@@ -286,11 +281,12 @@ namespace dallalor.Desktop.Forms
 									{
 										for (var i = 0; i < dgvDatosArchivo.Rows.Count; i++)
 										{
-											// Rows are matched by the text of the first cell
-											// against the point order. Each matched row is added
-											// to the selection, and the selection is not cleared
+											// Rows are matched by the text of the first cell,
+											// the 1-based row number, against the point order
+											// plus one. Each matched row is added to the
+											// selection, and the selection is not cleared
 											// between points.
-											if (dgvDatosArchivo.Rows[i].Cells[0].Value?.ToString() == itemFilaTabla.ToString())
+											if (dgvDatosArchivo.Rows[i].Cells[0].Value?.ToString() == (itemFilaTabla + 1).ToString())
 											{
 												dgvDatosArchivo.Rows[i].Selected = true;
 												break;
@@ -312,7 +308,7 @@ namespace dallalor.Desktop.Forms
 					}
 					else
 					{
-						if (util == GrafoUtilidades.MarcarEdadCronologica)
+						if (util == GrafoUtilidades.WITTGENSTEIN)
 						{
 							pt1X = Convert.ToInt64(witt1X);
 							pt1Y = Convert.ToInt64(witt1Y);
@@ -356,7 +352,7 @@ namespace dallalor.Desktop.Forms
 			}
 		}
 
-		private async void panReprod_MouseDown(object sender, MouseEventArgs e)
+		private async void Pb_MouseDown(object sender, MouseEventArgs e)
 		{
 			try
 			{
@@ -370,8 +366,8 @@ namespace dallalor.Desktop.Forms
 					MarcarBotonHerramientaSeleccionada(null);
 					switch (util)
 					{
-						case GrafoUtilidades.InsertarLinea:
-						case GrafoUtilidades.InsertarLineaHorizontal:
+						case GrafoUtilidades.REGLA:
+						case GrafoUtilidades.REGLA_HORIZONTAL:
 							// The panel is captured before any drawing so the preview can be
 							// restored later.
 							_grafoPrevio = new Bitmap(ScreenHelper.CaptureWindow(this.panReprod.Handle));
@@ -380,7 +376,7 @@ namespace dallalor.Desktop.Forms
 							pt2X = -1;
 							pt2Y = -1;
 							break;
-						case GrafoUtilidades.CalcularAngulo:
+						case GrafoUtilidades.COMPAS:
 							_grafoPrevio = new Bitmap(ScreenHelper.CaptureWindow(this.panReprod.Handle));
 							// The angle vertex sequence starts only when no first point is
 							// pending, which is marked by -1. Later clicks keep the existing first
@@ -391,11 +387,11 @@ namespace dallalor.Desktop.Forms
 								pt1Y = e.Y;
 							}
 							break;
-						case GrafoUtilidades.InsertarCuadrilatero:
+						case GrafoUtilidades.AREA:
 							pt2X = -1;
 							pt2Y = -1;
 							break;
-						case GrafoUtilidades.MarcarEdadCronologica:
+						case GrafoUtilidades.WITTGENSTEIN:
 							_grafoPrevio = new Bitmap(ScreenHelper.CaptureWindow(this.panReprod.Handle));
 							pt1X = e.X;
 							pt1Y = e.Y;
@@ -412,7 +408,7 @@ namespace dallalor.Desktop.Forms
 			}
 		}
 
-		private async void panReprod_MouseUp(object sender, MouseEventArgs e)
+		private async void Pb_MouseUp(object sender, MouseEventArgs e)
 		{
 			try
 			{
@@ -423,7 +419,7 @@ namespace dallalor.Desktop.Forms
 
 				// Age marking is skipped entirely on mouse up, so its points are reset elsewhere,
 				// and the MarcarEdadCronologica case below is never reached.
-				if (tabSolapas.SelectedTab.Name == tcAnalisis.Name && util != GrafoUtilidades.MarcarEdadCronologica)
+				if (tabSolapas.SelectedTab.Name == tcAnalisis.Name && util != GrafoUtilidades.WITTGENSTEIN)
 				{
 					using var panReprodGraphics = this.panReprod.CreateGraphics();
 					_lapiz.Width = 1;
@@ -431,10 +427,10 @@ namespace dallalor.Desktop.Forms
 					this.clickEnPanelReprod = false;
 					switch (util)
 					{
-						case GrafoUtilidades.InsertarLinea:
-						case GrafoUtilidades.InsertarLineaHorizontal:
+						case GrafoUtilidades.REGLA:
+						case GrafoUtilidades.REGLA_HORIZONTAL:
 							pt2X = e.X;
-							if (util == GrafoUtilidades.InsertarLineaHorizontal)
+							if (util == GrafoUtilidades.REGLA_HORIZONTAL)
 							{
 								pt2Y = pt1Y;
 							}
@@ -456,7 +452,7 @@ namespace dallalor.Desktop.Forms
 								// panel pixel. The value is then divided by _zoom so the
 								// millimetres reflect the signature, not the on-screen size.
 								distance = distance * (casoActivo.DatosTableta.AltoHIMMETRIC / (float)this.panReprod.Height);
-								var distanceMilimeters = ConversorMedidas.ConvertirValorLongitud((float)distance / _zoom, PuntosUnidadMedida.HIMMETRIC, PuntosUnidadMedida.Milimetros, casoActivo.DatosTableta);
+								var distanceMilimeters = ConversorMedidas.ConvertirValorLongitud((float)distance / _zoom, PuntosUnidadMedida.PUNTOS_WATCOM, PuntosUnidadMedida.MM, casoActivo.DatosTableta);
 
 								//Dibujo texto distancia
 								panReprodGraphics.DrawString(distanceMilimeters.ToString("N2"), new Font("Arial", 10, FontStyle.Bold), new SolidBrush(Color.Magenta), pt2X > (panReprod.Width - 30) ? panReprod.Width - 70 : pt2X, pt2Y > (panReprod.Height - 10) ? (panReprod.Height - 15) : pt2Y);
@@ -466,12 +462,12 @@ namespace dallalor.Desktop.Forms
 							pt1X = pt2X = -1;
 							_grafoPrevio = null;
 							break;
-						case GrafoUtilidades.InsertarCuadrilatero:
+						case GrafoUtilidades.AREA:
 							pt1X = -1;
 							pt2X = -1;
 							_grafoPrevio = null;
 							break;
-						case GrafoUtilidades.CalcularAngulo:
+						case GrafoUtilidades.COMPAS:
 							_lapiz.Color = Color.Brown;
 							// The angle takes two releases. The first sets the vertex, pt2; the
 							// second sets the end, pt3, computes the angle, and resets all points
@@ -505,11 +501,11 @@ namespace dallalor.Desktop.Forms
 							// part of the preview base.
 							_grafoPrevio = new Bitmap(ScreenHelper.CaptureWindow(this.panReprod.Handle));
 							break;
-						case GrafoUtilidades.MarcarEdadCronologica:
+						case GrafoUtilidades.WITTGENSTEIN:
 							pt1X = -1;
 							pt2X = -1;
 							break;
-						case GrafoUtilidades.MarcadorAreaInundacion:
+						case GrafoUtilidades.DESARROLLO_POLIGONAL:
 							break;
 						default:
 							// Draws the previous segment in the background colour to erase it,

@@ -1,13 +1,10 @@
 #region Using Directives
 
-using dallalor.Core.Dtos;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
-using dallalor.Core.Interfaces;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
 using dallalor.Core.Services;
-using dallalor.Desktop.Helpers;
 using dallalor.Desktop.UserControls;
 using Syncfusion.Windows.Forms;
 using System;
@@ -340,6 +337,7 @@ namespace dallalor.Desktop.Forms {
 
                 panReprod.MouseClick += Pb_MouseClick;
                 panReprod.MouseMove += Pb_MouseMove;
+                panReprod.MouseDoubleClick += PanReprod_MouseDoubleClick;
 
                 panReprod.Paint += PanReprod_Paint;
                 panGraficoVelPres.Paint += PanGraficoVelPres_Paint;
@@ -442,10 +440,10 @@ namespace dallalor.Desktop.Forms {
 
                 // Length measurement needs a known tablet model, so it is refused for an unknown
                 // brand before the tool is selected.
-                if (casoActivo.DatosTableta.Marca == MarcaTableta.DESCONOCIDO)
+                if (casoActivo.DatosTableta.Marca == MarcaTableta.DESCONOCIDA)
                     throw new Exception(ResourceLocalize.ObtenerRecurso("msgErrorMedicionTabletaDesconocida"));
 
-                util = GrafoUtilidades.MEDICION_VERTICAL;
+                util = GrafoUtilidades.REGLA;
 
                 // Para medir en panReprod
                 pt1X = -1;
@@ -461,10 +459,10 @@ namespace dallalor.Desktop.Forms {
                 if (casoActivo == null || casoActivo.Grafo == null)
                     return;
 
-                if (casoActivo.DatosTableta.Marca == MarcaTableta.DESCONOCIDO)
+                if (casoActivo.DatosTableta.Marca == MarcaTableta.DESCONOCIDA)
                     throw new Exception(ResourceLocalize.ObtenerRecurso("msgErrorMedicionTabletaDesconocida"));
 
-                util = GrafoUtilidades.MEDICION_HORIZONTAL;
+                util = GrafoUtilidades.REGLA_HORIZONTAL;
 
                 // Para medir en panReprod
                 pt1X = -1;
@@ -488,7 +486,7 @@ namespace dallalor.Desktop.Forms {
                 // Drops the saved snapshot so the angle tool does not restore an image from an
                 // earlier tool.
                 _grafoPrevio = null;
-                util = GrafoUtilidades.MEDICION_ANGULO;
+                util = GrafoUtilidades.COMPAS;
                 clickEnPanelReprod = false;
                 MarcarBotonHerramientaSeleccionada(btnAN_MedGrados);
             } catch (Exception ex) {
@@ -696,7 +694,7 @@ namespace dallalor.Desktop.Forms {
 
                     // After instant playback the speed and pressure chart is drawn in full, not
                     // point by point.
-                    await ActualizarGraficosVelocidadPresionAsync(casoActivo.Grafo, mostrarSegunTicket: true, ticketPpto: true, ticketCable: true);
+                    await ActualizarGraficosVelocidadPresionAsync(casoActivo.Grafo, true, true, true);
                 }
             } catch (Exception ex) {
                 MostrarMensaje(ex);
@@ -723,7 +721,7 @@ namespace dallalor.Desktop.Forms {
 
         private void btnAN_Wittgenstein_Click(object sender, EventArgs e) {
             try {
-                util = GrafoUtilidades.CALCULO_DISTANCIA_WITTGENSTEIN;
+                util = GrafoUtilidades.WITTGENSTEIN;
 
                 // Only points with pressure above zero count as physical strokes, so pen-up (air)
                 // movement does not widen the baseline. Null entries are skipped.
