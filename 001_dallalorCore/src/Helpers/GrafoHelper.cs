@@ -610,12 +610,14 @@ namespace dallalor.Core.Helpers
                     for (int i = 0; i < caso.Grafo.Puntos.Count; i++)
                     {
                         Punto puntoOriginal = caso.Grafo.Puntos[i];
+                        puntoOriginal.Orden = i;
                         GrafoDibujadoPunto puntoNuevo = new GrafoDibujadoPunto
                         {
                             Id = puntoOriginal.Id,
                             Presion = puntoOriginal.Presion,
                             VieneDePeriferia = puntoOriginal.VieneDePeriferia,
                             PuntoIndex = i,
+                            PuntoReal = puntoOriginal,
                             X = (puntoOriginal.X * relacionHorizontal * zoom) + (separacionX / 2),
                             Y = (puntoOriginal.Y * relacionVertical * zoom) + (separacionY / 2)
                         };

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 
 namespace dallalor.Core.Models
 {
@@ -13,6 +14,18 @@ namespace dallalor.Core.Models
         public float Presion { get; set; }
         public bool VieneDePeriferia { get; set; }
         public int PuntoIndex { get; set; } // Indice del punto original en la lista de punto normales
+        public Punto PuntoReal { get; set; } // Punto original en la lista de puntos normales
+
+        /// <summary>
+        /// True when the drawn point lies within the given distance, in pixels, of the
+        /// coordinate.
+        /// </summary>
+        public bool Intersects(PointF coordenada, int distancia)
+        {
+            var dx = X - coordenada.X;
+            var dy = Y - coordenada.Y;
+            return Math.Sqrt(dx * dx + dy * dy) <= distancia;
+        }
 
         public object Clone()
         {
@@ -24,6 +37,7 @@ namespace dallalor.Core.Models
                 Y = Y,
                 Presion = Presion,
                 PuntoIndex = PuntoIndex,
+                PuntoReal = PuntoReal,
                 VieneDePeriferia = VieneDePeriferia
             };
         }

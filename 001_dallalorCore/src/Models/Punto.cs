@@ -111,6 +111,12 @@ namespace dallalor.Core.Models
         public double Azimuth { get => azimuth; set => azimuth = value; }
 
         /// <summary>
+        /// Position of the point in its graph's point list, set when the graph is fitted to a
+        /// panel. Null while the point has not been drawn.
+        /// </summary>
+        public int? Orden { get; set; }
+
+        /// <summary>
         /// Returns the index of the first non-null point that matches. faseIndex takes priority
         /// over tiempo whenever it is non-negative, and tiempo is then ignored. If neither filter
         /// is given, or both are negative, the result is -1. It is also -1 when nothing matches.
