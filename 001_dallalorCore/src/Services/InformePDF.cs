@@ -375,7 +375,7 @@ namespace dallalor.Core.Services
         /// gives "-100.00%". A positive result gets an explicit "+"; a negative one already carries
         /// its own sign from the "P2" format.
         /// </summary>
-        private string TextoVariacionPorcentual(double? valor1, double? valor2, int roundDigits = 2)
+        public static string TextoVariacionPorcentual(double? valor1, double? valor2, int roundDigits = 2)
         {
             double cambio = 0;
             if (valor1 != null && valor1 != 0)
@@ -390,7 +390,7 @@ namespace dallalor.Core.Services
         /// cannot be parsed, such as a value with a unit suffix, counts as null, so a valor1 that
         /// fails to parse gives "0.00%".
         /// </summary>
-        private string TextoVariacionPorcentual(string valor1, string valor2, int roundDigits = 2)
+        public static string TextoVariacionPorcentual(string valor1, string valor2, int roundDigits = 2)
         {
             double? dValor1 = null;
             double? dValor2 = null;

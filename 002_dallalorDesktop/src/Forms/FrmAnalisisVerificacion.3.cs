@@ -1,6 +1,7 @@
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
+using static dallalor.Core.Services.InformePDF;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,7 +10,7 @@ using System.Windows.Forms;
 
 namespace dallalor.Desktop.Forms
 {
-  public partial class frmAnalisisVerificacion : BaseForm
+  public partial class frmAnalisisInfoSintetica : BaseForm
   {
     /// <summary>
     /// Fills the duration grid with one row per phase, one column per case and, for two cases, the
@@ -302,75 +303,75 @@ namespace dallalor.Desktop.Forms
       // and turning the dot into a comma before parsing, so this step depends on the exact text
       // TextoVariacionPorcentual returns; if its format changes, this parse and the ones below
       // must change with it.
-      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeAceptacionHilo.Value;
+      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeToleranciaLongitud.Value;
       dgvResumenVerificacion.Rows.Add(new object[]{
         ResourceLocalize.ObtenerRecurso("lblHilo_Titulo"),
         Formato.distanciaParaMostrar(info1.longitudTotalHilosFisicos + info1.longitudTotalHilosPrePost.GetValueOrDefault() + info1.longitudTotalHilosAereos + info1.longitudTotalHilosPerifericos), 
         Formato.distanciaParaMostrar(info2.longitudTotalHilosFisicos + info2.longitudTotalHilosPrePost.GetValueOrDefault() + info2.longitudTotalHilosAereos + info2.longitudTotalHilosPerifericos),
         variacion,
-        numPorcentajeAceptacionHilo.Value.ToString() + " %",
+        numPorcentajeToleranciaLongitud.Value.ToString() + " %",
         isInRange ? ResourceLocalize.ObtenerRecurso("msgAceptado") : ResourceLocalize.ObtenerRecurso("msgRechazado")});
 
       variacion = TextoVariacionPorcentual(info1.velocidadPromedioTotal, info2.velocidadPromedioTotal);
-      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeAceptacionVelocidad.Value;
+      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeToleranciaVelocidad.Value;
       dgvResumenVerificacion.Rows.Add(new object[]{
         ResourceLocalize.ObtenerRecurso("lblIndVelo"),
         Formato.velocidadParaMostrar(info1.velocidadPromedioTotal), 
         Formato.velocidadParaMostrar(info2.velocidadPromedioTotal),
         variacion,
-        numPorcentajeAceptacionVelocidad.Value.ToString() + " %",
+        numPorcentajeToleranciaVelocidad.Value.ToString() + " %",
         isInRange ? ResourceLocalize.ObtenerRecurso("msgAceptado") : ResourceLocalize.ObtenerRecurso("msgRechazado")});
 
       variacion = TextoVariacionPorcentual(info1.aceleracionPromedioTotal, info2.aceleracionPromedioTotal);
-      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeAceptacionAceleracion.Value;
+      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeToleranciaAceleracion.Value;
       dgvResumenVerificacion.Rows.Add(new object[]{
         ResourceLocalize.ObtenerRecurso("lblIndAcel"),
         Formato.aceleracionParaMostrar(info1.aceleracionPromedioTotal), 
         Formato.aceleracionParaMostrar(info2.aceleracionPromedioTotal),
         variacion,
-        numPorcentajeAceptacionAceleracion.Value.ToString() + " %",
+        numPorcentajeToleranciaAceleracion.Value.ToString() + " %",
         isInRange ? ResourceLocalize.ObtenerRecurso("msgAceptado") : ResourceLocalize.ObtenerRecurso("msgRechazado")});
 
       variacion = TextoVariacionPorcentual(info1.nivLongitudPromedioTotal, info2.nivLongitudPromedioTotal);
-      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeAceptacionNivLongitud.Value;
+      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeToleranciaNivLongitud.Value;
       dgvResumenVerificacion.Rows.Add(new object[]{
         ResourceLocalize.ObtenerRecurso("lblIndNivLongitud"),
         Formato.nivLongitudParaMostrar(info1.nivLongitudPromedioTotal), 
         Formato.nivLongitudParaMostrar(info2.nivLongitudPromedioTotal),
         variacion,
-        numPorcentajeAceptacionNivLongitud.Value.ToString() + " %",
+        numPorcentajeToleranciaNivLongitud.Value.ToString() + " %",
         isInRange ? ResourceLocalize.ObtenerRecurso("msgAceptado") : ResourceLocalize.ObtenerRecurso("msgRechazado")});
 
       // Durations are compared in their display form, as in the time grid, so the percentage
       // reflects what the user sees in the duration columns.
       variacion = TextoVariacionPorcentual(Formato.tiempoParaMostrar(info1.duracionTotal), Formato.tiempoParaMostrar(info2.duracionTotal));
-      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeAceptacionTiempo.Value;
+      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeToleranciaTiempo.Value;
       dgvResumenVerificacion.Rows.Add(new object[]{
         ResourceLocalize.ObtenerRecurso("lblTiempoTotal"),
         Formato.tiempoParaMostrar(info1.duracionTotal),
         Formato.tiempoParaMostrar(info2.duracionTotal),
         variacion,
-        numPorcentajeAceptacionTiempo.Value.ToString() + " %",
+        numPorcentajeToleranciaTiempo.Value.ToString() + " %",
         isInRange ? ResourceLocalize.ObtenerRecurso("msgAceptado") : ResourceLocalize.ObtenerRecurso("msgRechazado")});
 
       variacion = TextoVariacionPorcentual(info1.presionMaxima, info2.presionMaxima);
-      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeAceptacionPresion.Value;
+      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeToleranciaPresion.Value;
       dgvResumenVerificacion.Rows.Add(new object[]{
         ResourceLocalize.ObtenerRecurso("lblTituloPresion"),
         Formato.presionParaMostrar(info1.presionMaxima),
         Formato.presionParaMostrar(info2.presionMaxima),
         variacion,
-        numPorcentajeAceptacionPresion.Value.ToString() + " %",
+        numPorcentajeToleranciaPresion.Value.ToString() + " %",
         isInRange ? ResourceLocalize.ObtenerRecurso("msgAceptado") : ResourceLocalize.ObtenerRecurso("msgRechazado")});
 
       variacion = TextoVariacionPorcentual(info1.nipLongitudPromedioTotal, info2.nipLongitudPromedioTotal);
-      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeAceptacionNipLongitud.Value;
+      isInRange = Math.Abs(decimal.Parse(variacion.Replace("%", "").Replace(",", "").Replace(".", ",").Trim())) < numPorcentajeToleranciaNipLongitud.Value;
       dgvResumenVerificacion.Rows.Add(new object[]{
         ResourceLocalize.ObtenerRecurso("lblIndNipLongitud"),
         Formato.nipLongitudParaMostrar(info1.nipLongitudPromedioTotal),
         Formato.nipLongitudParaMostrar(info2.nipLongitudPromedioTotal),
         variacion,
-        numPorcentajeAceptacionNipLongitud.Value.ToString() + " %",
+        numPorcentajeToleranciaNipLongitud.Value.ToString() + " %",
         isInRange ? ResourceLocalize.ObtenerRecurso("msgAceptado") : ResourceLocalize.ObtenerRecurso("msgRechazado")});
 
       for (var i = 0; i < dgvResumenVerificacion.Rows.Count; i++)

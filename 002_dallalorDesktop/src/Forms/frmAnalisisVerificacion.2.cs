@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using dallalor.Core.Controllers;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
+using static dallalor.Core.Services.InformePDF;
 using Syncfusion.Windows.Forms.Chart;
 
 namespace dallalor.Desktop.Forms
 {
-    public partial class frmAnalisisVerificacion : BaseForm
+    public partial class frmAnalisisInfoSintetica : BaseForm
     {
         #region "Tablas"
         /// <summary>

@@ -1,13 +1,14 @@
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
+using static dallalor.Core.Services.InformePDF;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
 namespace dallalor.Desktop.Forms
 {
-    public partial class frmAnalisisVerificacion : BaseForm
+    public partial class frmAnalisisInfoSintetica : BaseForm
     {
         /// <summary>
         /// Fills the speed table with one row per phase. Column 0 holds the localized label, then

@@ -48,7 +48,7 @@ namespace dallalor.Desktop.Forms
                     // In line mode the loop moves to the next case before the stacked-phase block.
                     // The phase maxima therefore stay at zero and are stored as zero until a bar
                     // chart is selected again.
-                    if (tipoBaseGrafico == enTipoBaseGrafico.Lineas)
+                    if (tipoBaseGrafico == enTipoBaseGrafico.TIEMPO)
                     {
                         maxTiempoTotalTmp = Math.Max(maxTiempoTotalTmp, caso.Grafo.Informacion.duracionTotal);
 
@@ -56,16 +56,16 @@ namespace dallalor.Desktop.Forms
                         // CantidadFases, leaves maxValorTiempoTmp unchanged for this case.
                         switch (datoGraficoSeleccionado)
                         {
-                            case enTipoDato.Velocidad:
+                            case enTipoDato.VELOCIDAD:
                                 maxValorTiempoTmp = Math.Max(maxValorTiempoTmp, caso.Grafo.Informacion.velocidadMaxima);
                                 continue;
-                            case enTipoDato.Aceleracion:
+                            case enTipoDato.ACELERACION:
                                 maxValorTiempoTmp = Math.Max(maxValorTiempoTmp, caso.Grafo.Informacion.aceleracionMaxima);
                                 continue;
-                            case enTipoDato.REEE:
+                            case enTipoDato.NIV:
                                 maxValorTiempoTmp = Math.Max(maxValorTiempoTmp, caso.Grafo.Informacion.nivMaxima);
                                 continue;
-                            case enTipoDato.REEELongitud:
+                            case enTipoDato.NIV_LONGITUD:
                                 // The divisor is the longest phase length after it has been
                                 // formatted for display and parsed back, so the axis uses the same
                                 // rounded figure the user sees. For example, nivMaxima 12 with a
@@ -79,10 +79,10 @@ namespace dallalor.Desktop.Forms
                                 }
                                 maxValorTiempoTmp = Math.Max(maxValorTiempoTmp, (caso.Grafo.Informacion.nivMaxima) / relacionNivFase);
                                 continue;
-                            case enTipoDato.RepPerdidaEnElipse:
+                            case enTipoDato.NIP:
                                 maxValorTiempoTmp = Math.Max(maxValorTiempoTmp, caso.Grafo.Informacion.nipMaxima);
                                 continue;
-                            case enTipoDato.RepPerdidaEnElipseLongitud:
+                            case enTipoDato.NIP_LONGITUD:
                                 // This is the same display-rounded divisor as the REEELongitud
                                 // case, applied to nipMaxima. For example, 10 over 2.5 gives 4.
                                 double relacionNipFase = double.Parse(Formato.distanciaParaMostrar(caso.Grafo.Informacion.longitudFaseMaxima));
@@ -92,7 +92,7 @@ namespace dallalor.Desktop.Forms
                                 }
                                 maxValorTiempoTmp = Math.Max(maxValorTiempoTmp, (caso.Grafo.Informacion.nipMaxima) / relacionNipFase);
                                 continue;
-                            case enTipoDato.Presion:
+                            case enTipoDato.PRESION:
                                 maxValorTiempoTmp = Math.Max(maxValorTiempoTmp, caso.Grafo.Informacion.presionMaxima);
                                 continue;
                         }
@@ -102,19 +102,19 @@ namespace dallalor.Desktop.Forms
                     // Every stacked type is measured, not only the selected one, so switching
                     // between bar types keeps maxima from this pass. All of them use the current
                     // physical and aerial phase flags.
-                    maxValorFaseHiloTemp = Math.Max(maxValorFaseHiloTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.Distancia, caso.Grafo, verFasesFisicas, verFasesAereas, true));
-                    maxValorFaseTiempoTemp = Math.Max(maxValorFaseTiempoTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.Duracion, caso.Grafo, verFasesFisicas, verFasesAereas, true));
-                    maxValorFaseVelTemp = Math.Max(maxValorFaseVelTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.Velocidad, caso.Grafo, verFasesFisicas, verFasesAereas, true));
-                    maxValorFaseAcelTemp = Math.Max(maxValorFaseAcelTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.Aceleracion, caso.Grafo, verFasesFisicas, verFasesAereas, true));
-                    maxValorFaseNivTemp = Math.Max(maxValorFaseNivTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.REEE, caso.Grafo, verFasesFisicas, verFasesAereas, true));
-                    maxValorFaseNivLongitudTemp = Math.Max(maxValorFaseNivLongitudTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.REEELongitud, caso.Grafo, verFasesFisicas, verFasesAereas, true));
-                    maxValorFaseNipTemp = Math.Max(maxValorFaseNipTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.RepPerdidaEnElipse, caso.Grafo, verFasesFisicas, verFasesAereas, true));
-                    maxValorFaseNipLongitudTemp = Math.Max(maxValorFaseNipLongitudTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.RepPerdidaEnElipseLongitud, caso.Grafo, verFasesFisicas, verFasesAereas, true));
-                    maxValorFasePresTemp = Math.Max(maxValorFasePresTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.Presion, caso.Grafo, verFasesFisicas, verFasesAereas, true));
+                    maxValorFaseHiloTemp = Math.Max(maxValorFaseHiloTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.HILO, caso.Grafo, verFasesFisicas, verFasesAereas, true));
+                    maxValorFaseTiempoTemp = Math.Max(maxValorFaseTiempoTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.TIEMPO, caso.Grafo, verFasesFisicas, verFasesAereas, true));
+                    maxValorFaseVelTemp = Math.Max(maxValorFaseVelTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.VELOCIDAD, caso.Grafo, verFasesFisicas, verFasesAereas, true));
+                    maxValorFaseAcelTemp = Math.Max(maxValorFaseAcelTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.ACELERACION, caso.Grafo, verFasesFisicas, verFasesAereas, true));
+                    maxValorFaseNivTemp = Math.Max(maxValorFaseNivTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.NIV, caso.Grafo, verFasesFisicas, verFasesAereas, true));
+                    maxValorFaseNivLongitudTemp = Math.Max(maxValorFaseNivLongitudTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.NIV_LONGITUD, caso.Grafo, verFasesFisicas, verFasesAereas, true));
+                    maxValorFaseNipTemp = Math.Max(maxValorFaseNipTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.NIP, caso.Grafo, verFasesFisicas, verFasesAereas, true));
+                    maxValorFaseNipLongitudTemp = Math.Max(maxValorFaseNipLongitudTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.NIP_LONGITUD, caso.Grafo, verFasesFisicas, verFasesAereas, true));
+                    maxValorFasePresTemp = Math.Max(maxValorFasePresTemp, Graficador.calcularValorMaximoFasesApiladas(enTipoDato.PRESION, caso.Grafo, verFasesFisicas, verFasesAereas, true));
                 }
             }
 
-            if (tipoBaseGrafico == enTipoBaseGrafico.Lineas)
+            if (tipoBaseGrafico == enTipoBaseGrafico.TIEMPO)
             {
                 // Only the duration and the selected value decide a change in line mode; the phase
                 // count is stored but not compared here.
@@ -146,31 +146,31 @@ namespace dallalor.Desktop.Forms
                 // count below can flag a change for it.
                 switch (datoGraficoSeleccionado)
                 {
-                    case enTipoDato.Velocidad:
+                    case enTipoDato.VELOCIDAD:
                         if (maxValorFaseVelTemp != maxValorFaseVel) cambioSeleccionado = true;
                         break;
-                    case enTipoDato.Aceleracion:
+                    case enTipoDato.ACELERACION:
                         if (maxValorFaseAcelTemp != maxValorFaseAcel) cambioSeleccionado = true;
                         break;
-                    case enTipoDato.Presion:
+                    case enTipoDato.PRESION:
                         if (maxValorFasePresTemp != maxValorFasePres) cambioSeleccionado = true;
                         break;
-                    case enTipoDato.Distancia:
+                    case enTipoDato.HILO:
                         if (maxValorFaseHiloTemp != maxValorFaseHilo) cambioSeleccionado = true;
                         break;
-                    case enTipoDato.Duracion:
+                    case enTipoDato.TIEMPO:
                         if (maxValorFaseTiempoTemp != maxValorFaseTiempo) cambioSeleccionado = true;
                         break;
-                    case enTipoDato.REEE:
+                    case enTipoDato.NIV:
                         if (maxValorFaseNivTemp != maxValorFaseNiv) cambioSeleccionado = true;
                         break;
-                    case enTipoDato.REEELongitud:
+                    case enTipoDato.NIV_LONGITUD:
                         if (maxValorFaseNivLongitudTemp != maxValorFaseNivLongitud) cambioSeleccionado = true;
                         break;
-                    case enTipoDato.RepPerdidaEnElipse:
+                    case enTipoDato.NIP:
                         if (maxValorFaseNipTemp != maxValorFaseNip) cambioSeleccionado = true;
                         break;
-                    case enTipoDato.RepPerdidaEnElipseLongitud:
+                    case enTipoDato.NIP_LONGITUD:
                         if (maxValorFaseNipLongitudTemp != maxValorFaseNipLongitud) cambioSeleccionado = true;
                         break;
                 }
@@ -205,23 +205,23 @@ namespace dallalor.Desktop.Forms
         {
             switch (tipo)
             {
-                case enTipoDato.Velocidad:
+                case enTipoDato.VELOCIDAD:
                     return maxValorFaseVel;
-                case enTipoDato.Aceleracion:
+                case enTipoDato.ACELERACION:
                     return maxValorFaseAcel;
-                case enTipoDato.REEE:
+                case enTipoDato.NIV:
                     return maxValorFaseNiv;
-                case enTipoDato.REEELongitud:
+                case enTipoDato.NIV_LONGITUD:
                     return maxValorFaseNivLongitud;
-                case enTipoDato.RepPerdidaEnElipse:
+                case enTipoDato.NIP:
                     return maxValorFaseNip;
-                case enTipoDato.RepPerdidaEnElipseLongitud:
+                case enTipoDato.NIP_LONGITUD:
                     return maxValorFaseNipLongitud;
-                case enTipoDato.Presion:
+                case enTipoDato.PRESION:
                     return maxValorFasePres;
-                case enTipoDato.Distancia:
+                case enTipoDato.HILO:
                     return maxValorFaseHilo;
-                case enTipoDato.Duracion:
+                case enTipoDato.TIEMPO:
                     return maxValorFaseTiempo;
                 default:
                     return 0;
@@ -371,10 +371,10 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Lineas;
+            tipoBaseGrafico = enTipoBaseGrafico.TIEMPO;
             // The type and data must be set before RecalcularMaximos, which reads both. Its return
             // value is not used; ActualizarGraficos always runs.
-            datoGraficoSeleccionado = enTipoDato.Velocidad;
+            datoGraficoSeleccionado = enTipoDato.VELOCIDAD;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -392,8 +392,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Lineas;
-            datoGraficoSeleccionado = enTipoDato.Aceleracion;
+            tipoBaseGrafico = enTipoBaseGrafico.TIEMPO;
+            datoGraficoSeleccionado = enTipoDato.ACELERACION;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -411,8 +411,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Lineas;
-            datoGraficoSeleccionado = enTipoDato.Presion;
+            tipoBaseGrafico = enTipoBaseGrafico.TIEMPO;
+            datoGraficoSeleccionado = enTipoDato.PRESION;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -430,8 +430,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Barras;
-            datoGraficoSeleccionado = enTipoDato.Velocidad;
+            tipoBaseGrafico = enTipoBaseGrafico.FASES;
+            datoGraficoSeleccionado = enTipoDato.VELOCIDAD;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -449,8 +449,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Barras;
-            datoGraficoSeleccionado = enTipoDato.REEE;
+            tipoBaseGrafico = enTipoBaseGrafico.FASES;
+            datoGraficoSeleccionado = enTipoDato.NIV;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -468,8 +468,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Barras;
-            datoGraficoSeleccionado = enTipoDato.REEELongitud;
+            tipoBaseGrafico = enTipoBaseGrafico.FASES;
+            datoGraficoSeleccionado = enTipoDato.NIV_LONGITUD;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -495,8 +495,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Barras;
-            datoGraficoSeleccionado = enTipoDato.RepPerdidaEnElipse;
+            tipoBaseGrafico = enTipoBaseGrafico.FASES;
+            datoGraficoSeleccionado = enTipoDato.NIP;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -519,8 +519,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Barras;
-            datoGraficoSeleccionado = enTipoDato.RepPerdidaEnElipseLongitud;
+            tipoBaseGrafico = enTipoBaseGrafico.FASES;
+            datoGraficoSeleccionado = enTipoDato.NIP_LONGITUD;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -543,8 +543,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Barras;
-            datoGraficoSeleccionado = enTipoDato.Presion;
+            tipoBaseGrafico = enTipoBaseGrafico.FASES;
+            datoGraficoSeleccionado = enTipoDato.PRESION;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -562,8 +562,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Barras;
-            datoGraficoSeleccionado = enTipoDato.Distancia;
+            tipoBaseGrafico = enTipoBaseGrafico.FASES;
+            datoGraficoSeleccionado = enTipoDato.HILO;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -581,8 +581,8 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Barras;
-            datoGraficoSeleccionado = enTipoDato.Duracion;
+            tipoBaseGrafico = enTipoBaseGrafico.FASES;
+            datoGraficoSeleccionado = enTipoDato.TIEMPO;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();
@@ -600,10 +600,10 @@ namespace dallalor.Desktop.Forms
             btnVerFasesSoloFisicas.Visible = true;
             btnVerFasesTodas.Visible = true;
 
-            tipoBaseGrafico = enTipoBaseGrafico.Barras;
+            tipoBaseGrafico = enTipoBaseGrafico.FASES;
             // CantidadFases has no entry in GetMaxValorFasePorTipo or in the bar-mode change
             // check. Only the phase count marks its maxima as changed.
-            datoGraficoSeleccionado = enTipoDato.CantidadFases;
+            datoGraficoSeleccionado = enTipoDato.FASES;
             MarcarBotonTipoGraficoSeleccionado((Button)sender);
             RecalcularMaximos();
             ActualizarGraficos();

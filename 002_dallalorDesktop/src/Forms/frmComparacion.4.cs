@@ -1,6 +1,4 @@
 using System;
-using dallalor.Core.BaseDatos;
-using dallalor.Core.Eventos;
 using dallalor.Core.Helpers;
 
 namespace dallalor.Desktop.Forms
@@ -19,7 +17,7 @@ namespace dallalor.Desktop.Forms
 			double num = 0.0;
 			switch (tipo)
 			{
-			case dallalor.Core.Enums.enTipoDato.enVelocidad:
+			case dallalor.Core.Enums.enTipoDato.VELOCIDAD:
 				// Values are compared after display formatting so the percentage matches the
 				// figures on screen; an initial of 0.004 shown as "0.00" counts as zero and leaves
 				// the result at 0.
@@ -30,49 +28,49 @@ namespace dallalor.Desktop.Forms
 					num = double.Parse(dallalor.Core.Helpers.Formato.velocidadParaMostrar(valorCasoActual)) / double.Parse(dallalor.Core.Helpers.Formato.velocidadParaMostrar(valorCasoInicial)) * 100.0 - 100.0;
 				}
 				break;
-			case dallalor.Core.Enums.enTipoDato.enAceleracion:
+			case dallalor.Core.Enums.enTipoDato.ACELERACION:
 				if (double.Parse(dallalor.Core.Helpers.Formato.aceleracionParaMostrar(valorCasoInicial)) != 0.0)
 				{
 					num = double.Parse(dallalor.Core.Helpers.Formato.aceleracionParaMostrar(valorCasoActual)) / double.Parse(dallalor.Core.Helpers.Formato.aceleracionParaMostrar(valorCasoInicial)) * 100.0 - 100.0;
 				}
 				break;
-			case dallalor.Core.Enums.enTipoDato.enNivPiezometrico:
+			case dallalor.Core.Enums.enTipoDato.NIV:
 				if (double.Parse(dallalor.Core.Helpers.Formato.nivParaMostrar(valorCasoInicial)) != 0.0)
 				{
 					num = double.Parse(dallalor.Core.Helpers.Formato.nivParaMostrar(valorCasoActual)) / double.Parse(dallalor.Core.Helpers.Formato.nivParaMostrar(valorCasoInicial)) * 100.0 - 100.0;
 				}
 				break;
-			case dallalor.Core.Enums.enTipoDato.enNivLongitud:
+			case dallalor.Core.Enums.enTipoDato.NIV_LONGITUD:
 				if (double.Parse(dallalor.Core.Helpers.Formato.nivLongitudParaMostrar(valorCasoInicial)) != 0.0)
 				{
 					num = double.Parse(dallalor.Core.Helpers.Formato.nivLongitudParaMostrar(valorCasoActual)) / double.Parse(dallalor.Core.Helpers.Formato.nivLongitudParaMostrar(valorCasoInicial)) * 100.0 - 100.0;
 				}
 				break;
-			case dallalor.Core.Enums.enTipoDato.enNipPiezometrico:
+			case dallalor.Core.Enums.enTipoDato.NIP:
 				if (double.Parse(dallalor.Core.Helpers.Formato.nipParaMostrar(valorCasoInicial)) != 0.0)
 				{
 					num = double.Parse(dallalor.Core.Helpers.Formato.nipParaMostrar(valorCasoActual)) / double.Parse(dallalor.Core.Helpers.Formato.nipParaMostrar(valorCasoInicial)) * 100.0 - 100.0;
 				}
 				break;
-			case dallalor.Core.Enums.enTipoDato.enNipLongitud:
+			case dallalor.Core.Enums.enTipoDato.NIP_LONGITUD:
 				if (double.Parse(dallalor.Core.Helpers.Formato.nipLongitudParaMostrar(valorCasoInicial)) != 0.0)
 				{
 					num = double.Parse(dallalor.Core.Helpers.Formato.nipLongitudParaMostrar(valorCasoActual)) / double.Parse(dallalor.Core.Helpers.Formato.nipLongitudParaMostrar(valorCasoInicial)) * 100.0 - 100.0;
 				}
 				break;
-			case dallalor.Core.Enums.enTipoDato.enDistancia:
+			case dallalor.Core.Enums.enTipoDato.HILO:
 				if (double.Parse(dallalor.Core.Helpers.Formato.distanciaParaMostrar(valorCasoInicial)) != 0.0)
 				{
 					num = double.Parse(dallalor.Core.Helpers.Formato.distanciaParaMostrar(valorCasoActual)) / double.Parse(dallalor.Core.Helpers.Formato.distanciaParaMostrar(valorCasoInicial)) * 100.0 - 100.0;
 				}
 				break;
-			case dallalor.Core.Enums.enTipoDato.enPresion:
+			case dallalor.Core.Enums.enTipoDato.PRESION:
 				if (double.Parse(dallalor.Core.Helpers.Formato.presionParaMostrar(valorCasoInicial)) != 0.0)
 				{
 					num = double.Parse(dallalor.Core.Helpers.Formato.presionParaMostrar(valorCasoActual)) / double.Parse(dallalor.Core.Helpers.Formato.presionParaMostrar(valorCasoInicial)) * 100.0 - 100.0;
 				}
 				break;
-			case dallalor.Core.Enums.enTipoDato.enTiempo:
+			case dallalor.Core.Enums.enTipoDato.TIEMPO:
 				if (double.Parse(dallalor.Core.Helpers.Formato.tiempoParaMostrar(valorCasoInicial)) != 0.0)
 				{
 					num = double.Parse(dallalor.Core.Helpers.Formato.tiempoParaMostrar(valorCasoActual)) / double.Parse(dallalor.Core.Helpers.Formato.tiempoParaMostrar(valorCasoInicial)) * 100.0 - 100.0;

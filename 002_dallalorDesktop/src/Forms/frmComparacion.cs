@@ -7,15 +7,14 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
 using dallalor.Core.Services;
-using dallalor.Desktop.Controls;
 using dallalor.Desktop.Properties;
-using dallalor.Desktop.Resources;
 
 namespace dallalor.Desktop.Forms
 {
@@ -450,7 +449,7 @@ namespace dallalor.Desktop.Forms
                 }
                 else
                 {
-                    frmAnalisisGrafico graficoComparacionForm = new frmAnalisisGrafico(casoPrincipalClone, casoSeleccionadoClone, this.tipoBaseGrafico, datoGraficoSeleccionado, casoPrincipal.Id, casoSeleccionado.Id);
+                    AnalisisGraficoComparacionForm graficoComparacionForm = new AnalisisGraficoComparacionForm(casoPrincipalClone, casoSeleccionadoClone, this.tipoBaseGrafico, datoGraficoSeleccionado);
                     graficoComparacionForm.Show();
                 }
             }
@@ -587,7 +586,7 @@ namespace dallalor.Desktop.Forms
                                 // per-data maximum. This puts every case on one scale, so
                                 // RecalcularMaximos must run before repainting whenever the set of
                                 // cases changes.
-                                if (this.tipoBaseGrafico == enTipoBaseGrafico.PorTiempo)
+                                if (this.tipoBaseGrafico == enTipoBaseGrafico.TIEMPO)
                                 {
                                     Graficador.GraficarPorTiempo(panGrafico, g, caso, datoGraficoSeleccionado, maxValorTiempo, maxTiempoTotal, null, verFasesFisicas, verFasesAereas, verFasesAereas, false, true);
                                 }
@@ -703,8 +702,8 @@ namespace dallalor.Desktop.Forms
                 // The defaults are a velocity chart plotted over time. They are set after the
                 // first case is added.
                 MarcarBotonTipoGraficoSeleccionado(btnGrafLineaVel);
-                this.tipoBaseGrafico = enTipoBaseGrafico.PorTiempo;
-                this.datoGraficoSeleccionado = enTipoDato.Velocidad;
+                this.tipoBaseGrafico = enTipoBaseGrafico.TIEMPO;
+                this.datoGraficoSeleccionado = enTipoDato.VELOCIDAD;
             }
             catch (Exception ex)
             {
@@ -739,5 +738,265 @@ namespace dallalor.Desktop.Forms
             {
             }
         }
+
+        #region Métodos
+
+        /// <summary>
+        /// Controles de cada panel de caso, marcados en su Tag: el contenedor del caso, el panel con
+        /// los datos y botones del caso, y el panel con el botón de selección para comparar.
+        /// </summary>
+        private enum Controles
+        {
+            Grafico,
+            PanelFasesRealizadas,
+            PanelSeleccionada
+        }
+
+        /// <summary>
+        /// Abre un caso desde un archivo, o el caso demo de la clave dada, procesa sus trazos con
+        /// los inmateriales que se ven y lo agrega a la comparación.
+        /// </summary>
+        private async Task AbrirCaso(string archivo, int? keyDemo)
+        {
+            try
+            {
+                var abrirCaso = keyDemo.HasValue ? _casoService.CargarBaseDesdeDemo(keyDemo) : _casoService.CargarBaseDesdeArchivo(archivo);
+                if (abrirCaso.HayError)
+                {
+                    throw new Exception(abrirCaso.MensajeError);
+                }
+                Caso caso = abrirCaso.Caso;
+                caso.Grafo = _casoService.ProcesarTrazosGrafo(caso.Grafo, _verInmaterialesPre, _verInmaterialesPost);
+                this.listaCasos.Add(caso);
+                await AgregarCasoAComparacion(caso);
+            }
+            catch (Exception ex)
+            {
+                MostrarMensaje(ex);
+            }
+        }
+
+        /// <summary>
+        /// Arma el panel del caso: datos y botones a la izquierda, el grafo en el centro y el
+        /// gráfico a la derecha, más el panel oculto con el botón para elegirlo al comparar. Los
+        /// controles se nombran con el Id del caso ("panelGrafo_7"), que también va en el Tag de
+        /// los botones.
+        /// </summary>
+        private async Task AgregarCasoAComparacion(Caso caso)
+        {
+            if (caso == null)
+            {
+                return;
+            }
+            this.ultimoId++;
+            caso.Id = this.ultimoId;
+            string idCaso = caso.Id.ToString();
+            int altoPanel = ALTO_PANEL_CONTENEDOR_CASO - 2;
+
+            Panel panelCaso = new Panel();
+            panelCaso.Name = "panelCaso_" + idCaso;
+            panelCaso.Tag = (int)Controles.Grafico;
+            panelCaso.BorderStyle = BorderStyle.FixedSingle;
+            panelCaso.BackColor = Color.WhiteSmoke;
+            panelCaso.SetBounds(MARGEN_PANELES, MARGEN_PANELES, panContenido.ClientSize.Width - (MARGEN_PANELES * 2) - SystemInformation.VerticalScrollBarWidth, ALTO_PANEL_CONTENEDOR_CASO);
+
+            Panel panelDatos = new Panel();
+            panelDatos.Name = "panelDatos_" + idCaso;
+            panelDatos.Tag = (int)Controles.PanelFasesRealizadas;
+            panelDatos.SetBounds(0, 0, ANCHO_PANEL_DATOS, altoPanel);
+            Label lblNombreCaso = new Label();
+            lblNombreCaso.Name = "lblNombreCaso_" + idCaso;
+            lblNombreCaso.AutoEllipsis = true;
+            lblNombreCaso.Font = new Font(this.Font, FontStyle.Bold);
+            lblNombreCaso.Text = caso.NombreArchivo;
+            lblNombreCaso.SetBounds(MARGEN_PANELES, 2, ANCHO_PANEL_DATOS - (MARGEN_PANELES * 2), 16);
+            panelDatos.Controls.Add(lblNombreCaso);
+            int topBoton = 20;
+            foreach (var datosBoton in new[] {
+                new Tuple<string, string, EventHandler, int>("btnQuitar_", "Quitar", btnQuitar_Click, ALTO_BOTON_QUITAR),
+                new Tuple<string, string, EventHandler, int>("btnSeleccionImagenFondo_", "btnSeleccionarImagenFondo", btnSeleccionImagenFondo_Click, ALTO_BOTON_QUITAR),
+                new Tuple<string, string, EventHandler, int>("btnQuitarImagenFondo_", "tsQuitarFondo", btnQuitarImagenFondo_Click, ALTO_BOTON_QUITAR),
+                new Tuple<string, string, EventHandler, int>("btnComparar2_", "CompararCon", btnComparar2_Click, ALTO_BOTON_COMPARAR) })
+            {
+                Button boton = new Button();
+                boton.Name = datosBoton.Item1 + idCaso;
+                boton.Text = ResourceLocalize.ObtenerRecurso(datosBoton.Item2);
+                boton.Tag = caso.Id;
+                boton.FlatStyle = FlatStyle.Flat;
+                boton.FlatAppearance.BorderColor = Color.Silver;
+                boton.BackColor = Color.White;
+                boton.Cursor = Cursors.Hand;
+                boton.SetBounds(MARGEN_PANELES, topBoton, ANCHO_PANEL_DATOS - (MARGEN_PANELES * 2), datosBoton.Item4);
+                boton.Click += datosBoton.Item3;
+                panelDatos.Controls.Add(boton);
+                topBoton += datosBoton.Item4;
+            }
+
+            Panel panelGrafo = new Panel();
+            panelGrafo.Name = "panelGrafo_" + idCaso;
+            panelGrafo.BackColor = Color.White;
+            panelGrafo.SetBounds(ANCHO_PANEL_DATOS + MARGEN_PANELES, 0, ANCHO_PANEL_GRAFO, altoPanel);
+            panelGrafo.Paint += panelGrafo_Paint;
+            panelGrafo.MouseClick += panelGrafo_MouseClick;
+            panelGrafo.SizeChanged += panelGrafo_SizeChanged;
+
+            Panel panelGrafico = new Panel();
+            panelGrafico.Name = "panelGrafico_" + idCaso;
+            panelGrafico.BackColor = Color.White;
+            panelGrafico.AutoScroll = true;
+            panelGrafico.SetBounds(panelGrafo.Right + MARGEN_PANELES, 0, panelCaso.ClientSize.Width - panelGrafo.Right - (MARGEN_PANELES * 2), altoPanel);
+            panelGrafico.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            panelGrafico.Paint += panelGrafico_Paint;
+            panelGrafico.Scroll += panelGrafico_Scroll;
+
+            Panel panelSeleccion = new Panel();
+            panelSeleccion.Name = "panelSeleccion_" + idCaso;
+            panelSeleccion.Tag = (int)Controles.PanelSeleccionada;
+            panelSeleccion.Visible = false;
+            panelSeleccion.BackColor = Color.WhiteSmoke;
+            panelSeleccion.SetBounds(0, 0, ANCHO_BOTON_SELECCIONAR + (MARGEN_PANELES * 2), altoPanel);
+            Button btnSeleccionar = new Button();
+            btnSeleccionar.Name = "btnSeleccionar_" + idCaso;
+            btnSeleccionar.Text = ResourceLocalize.ObtenerRecurso("Seleccionar");
+            btnSeleccionar.Tag = caso.Id;
+            btnSeleccionar.FlatStyle = FlatStyle.Flat;
+            btnSeleccionar.BackColor = Color.White;
+            btnSeleccionar.Cursor = Cursors.Hand;
+            btnSeleccionar.SetBounds(MARGEN_PANELES, (altoPanel - ALTO_BOTON_SELECCIONAR) / 2, ANCHO_BOTON_SELECCIONAR, ALTO_BOTON_SELECCIONAR);
+            btnSeleccionar.Click += btnSeleccionar_Click;
+            panelSeleccion.Controls.Add(btnSeleccionar);
+
+            panelCaso.Controls.Add(panelSeleccion);
+            panelCaso.Controls.Add(panelDatos);
+            panelCaso.Controls.Add(panelGrafo);
+            panelCaso.Controls.Add(panelGrafico);
+            this.panContenido.Controls.Add(panelCaso);
+            AcomodarPanelesCasos();
+            OcultarBotonesBarraSuperior(false);
+
+            caso.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panelGrafo, caso, 1, true);
+            await DibujarGrafoAsync(caso, panelGrafo, true);
+            ActualizarGraficos();
+        }
+
+        /// <summary>
+        /// Arma el menú contextual del grafo para marcar el caso como original o sospechoso, o
+        /// quitarle la marca.
+        /// </summary>
+        private void CargarPanelContextMenuStrip()
+        {
+            _cmsPanel = new ContextMenuStrip();
+            _cmsPanel.Items.Add(ResourceLocalize.ObtenerRecurso("ContextMenuStripMarcarOriginalTexto"), null, MarcarComoOriginal_Click);
+            _cmsPanel.Items.Add(ResourceLocalize.ObtenerRecurso("ContextMenuStripMarcarSospechaTexto"), null, MarcarComoSospechosa_Click);
+            _cmsPanel.Items.Add(ResourceLocalize.ObtenerRecurso("ContextMenuStripDesmarcarTexto"), null, Desmarcar_Click);
+            _cmsPanel.Items[0].ForeColor = Color.Green;
+            _cmsPanel.Items[1].ForeColor = Color.IndianRed;
+            _cmsPanel.Items[2].ForeColor = Color.Black;
+        }
+
+        /// <summary>
+        /// Oculta (o vuelve a mostrar) los botones de la barra superior que solo sirven con casos
+        /// abiertos; el botón de agregar queda siempre visible.
+        /// </summary>
+        private void OcultarBotonesBarraSuperior(bool ocultar = true)
+        {
+            foreach (Control control in new Control[] { btnGrafLineaVel, btnGrafLineaAcel, btnGrafLineaPres, btnGrafBarraVel, btnGrafBarraNivLongitud, btnGrafBarraPres, btnGrafBarraNipLongitud, btnGrafBarraHilo, btnGrafBarraTiempo, btnGrafBarraCantidadFases, btnVerFasesSoloFisicas, btnVerFasesSoloAereas, btnVerFasesTodas })
+            {
+                control.Visible = !ocultar;
+            }
+            tsTablaDatosSintetica.Visible = !ocultar;
+            tsExportar.Visible = !ocultar;
+            tsElegirFondo.Visible = !ocultar;
+            tsQuitarFondo.Visible = !ocultar;
+        }
+
+        /// <summary>
+        /// El botón del gráfico elegido queda con borde naranja sobre blanco, los demás con borde
+        /// plateado.
+        /// </summary>
+        private void MarcarBotonTipoGraficoSeleccionado(Button botonSeleccionado)
+        {
+            foreach (Button boton in new[] { btnGrafLineaVel, btnGrafLineaAcel, btnGrafLineaPres, btnGrafBarraVel, btnGrafBarraNivLongitud, btnGrafBarraPres, btnGrafBarraNipLongitud, btnGrafBarraHilo, btnGrafBarraTiempo, btnGrafBarraCantidadFases })
+            {
+                boton.FlatAppearance.BorderSize = 1;
+                boton.FlatAppearance.BorderColor = (boton == botonSeleccionado) ? Color.Orange : Color.Silver;
+                boton.BackColor = (boton == botonSeleccionado) ? Color.White : Color.Transparent;
+            }
+        }
+
+        /// <summary>
+        /// Recalcula los máximos comunes y redibuja el gráfico de cada caso.
+        /// </summary>
+        private void ActualizarGraficos()
+        {
+            RecalcularMaximos();
+            if (this.listaCasos == null)
+            {
+                return;
+            }
+            foreach (Caso caso in this.listaCasos)
+            {
+                var panelesGrafico = this.Controls.Find("panelGrafico_" + caso.Id.ToString(), true);
+                if (panelesGrafico != null && panelesGrafico.Length > 0)
+                {
+                    panelesGrafico.FirstOrDefault().Invalidate();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Marca el caso del grafo clickeado como sospechoso (true), original (false) o sin marca
+        /// (null), y repinta su borde.
+        /// </summary>
+        private void ActualizarMarcaGrafo(bool? esSospechosa)
+        {
+            if (_panelClickeado == null || _casoIdClickeado == 0)
+            {
+                return;
+            }
+            var caso = this.listaCasos?.FirstOrDefault(f => f.Id == _casoIdClickeado);
+            if (caso != null)
+            {
+                caso.EsSospechosa = esSospechosa;
+                _panelClickeado.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// Ajusta el área de los casos al tamaño de la ventana y estira el gráfico de cada caso.
+        /// </summary>
+        private void AjustarTamanios()
+        {
+            panContenido.Width = this.ClientSize.Width - (panContenido.Left * 2);
+            panContenido.Height = this.ClientSize.Height - panContenido.Top - MARGEN_PANELES;
+            panSeleccionParaComparar.Width = panContenido.Width;
+            foreach (Control panelCaso in panContenido.Controls)
+            {
+                panelCaso.Width = panContenido.ClientSize.Width - (MARGEN_PANELES * 2) - SystemInformation.VerticalScrollBarWidth;
+            }
+            ActualizarGraficos();
+        }
+
+        /// <summary>
+        /// Lleva el gráfico de todos los casos a la misma posición horizontal.
+        /// </summary>
+        private void PosicionarScrollGraficos(int scrollPos)
+        {
+            if (this.listaCasos == null)
+            {
+                return;
+            }
+            foreach (Caso caso in this.listaCasos)
+            {
+                var panelesGrafico = this.Controls.Find("panelGrafico_" + caso.Id.ToString(), true);
+                if (panelesGrafico != null && panelesGrafico.Length > 0)
+                {
+                    var panGrafico = (Panel)panelesGrafico.FirstOrDefault();
+                    panGrafico.AutoScrollPosition = new Point(-scrollPos, 0);
+                    panGrafico.Invalidate();
+                }
+            }
+        }
+        #endregion
     }
 }
