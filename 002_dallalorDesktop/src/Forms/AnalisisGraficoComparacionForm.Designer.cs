@@ -1061,5 +1061,64 @@ namespace dallalor.Desktop.Forms
             this.PerformLayout();
 
         }
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label lblTituloGrafico1;
+        private System.Windows.Forms.ToolStrip tsMenu;
+        private System.Windows.Forms.ToolStripDropDownButton tsExportar;
+        private System.Windows.Forms.ToolStripMenuItem tsExportarImagen;
+        private System.Windows.Forms.ToolStripMenuItem tsExportar1;
+        private System.Windows.Forms.ToolStripMenuItem tsExportar2;
+        private System.Windows.Forms.ToolStripMenuItem tsExportarComparado;
+        private System.Windows.Forms.ToolStripMenuItem tsExportarTodo;
+        private System.Windows.Forms.ToolStripMenuItem tsExportarInforme;
+        private System.Windows.Forms.ToolStripButton tsVerInfo;
+        private System.Windows.Forms.ToolStripButton tsReprodSimult;
+        private System.Windows.Forms.ToolStripDropDownButton tsVerGrafo;
+        private System.Windows.Forms.ToolStripMenuItem tsVerGrafo1;
+        private System.Windows.Forms.ToolStripMenuItem tsVerGrafo2;
+        private System.Windows.Forms.ToolStripMenuItem tsAnalizarGrafos;
+        private System.Windows.Forms.ToolStripButton tsElegirFondo;
+        private System.Windows.Forms.ToolStripButton tsQuitarFondo;
+        private System.Windows.Forms.Button btnVerFasesSoloFisicas;
+        private System.Windows.Forms.Button btnVerFasesTodas;
+        private System.Windows.Forms.Button btnVerFasesSoloAereas;
+        private System.Windows.Forms.Button btnGrafBarraTiempo;
+        private System.Windows.Forms.Button btnGrafBarraHilo;
+        private System.Windows.Forms.Button btnGrafBarraPres;
+        private System.Windows.Forms.Button btnGrafBarraVel;
+        private System.Windows.Forms.Button btnGrafLineaPres;
+        private System.Windows.Forms.Button btnGrafLineaVel;
+        private System.Windows.Forms.Button btnTortaTrazos;
+        private System.Windows.Forms.Button btnTortaTiempoTrazos;
+        private Syncfusion.Windows.Forms.Chart.ChartControl graficoComparacionChartControl;
+        private System.Windows.Forms.Button btnResetEscala;
+        private System.Windows.Forms.Label lblEscalaX;
+        private System.Windows.Forms.Label lblEscalaY;
+        private System.Windows.Forms.Button btnAplicaEscala;
+        private System.Windows.Forms.GroupBox gbEscaladoManual;
+        private System.Windows.Forms.NumericUpDown txtXManualZoom;
+        private System.Windows.Forms.NumericUpDown txtYManualZoom;
+        private System.Windows.Forms.Button btnZoomMoveLeft;
+        private System.Windows.Forms.Button btnZoomMoveRight;
+        private System.Windows.Forms.Button btnZoomMoveDown;
+        private System.Windows.Forms.Button btnZoomMoveUp;
+        private System.Windows.Forms.Button btnZoomMoveLeft2;
+        private System.Windows.Forms.Button btnZoomMoveRight2;
+        private System.Windows.Forms.Button btnZoomMoveUp2;
+        private System.Windows.Forms.Button btnZoomMoveDown2;
+        private System.Windows.Forms.Button btnGrafLineaAcel;
+        private System.Windows.Forms.Button btnGrafBarraNipLongitud;
+        private System.Windows.Forms.Label lblChartName1;
+        private Syncfusion.Windows.Forms.Chart.ChartControl grafico1ChartControl;
+        private System.Windows.Forms.Label lblChartName2;
+        private Syncfusion.Windows.Forms.Chart.ChartControl grafico2ChartControl;
+        private System.Windows.Forms.Label lblChartComparacion;
+        private System.Windows.Forms.Panel panelLoader;
+        private Syncfusion.Windows.Forms.Tools.ProgressBarAdv progressBar;
+        private dallalor.Desktop.UserControls.PanelUnScrollable panReprodGrafo1;
+        private dallalor.Desktop.UserControls.PanelUnScrollable panReprodGrafo2;
+        private dallalor.Desktop.UserControls.PanelUnScrollable panReprodGrafoComparacion;
+        private System.Windows.Forms.Button btnGrafBarraNivLongitud;
     }
 }

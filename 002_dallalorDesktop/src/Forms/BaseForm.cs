@@ -19,6 +19,12 @@ namespace dallalor.Desktop.Forms
     {
         public bool EsVersionDemo = true;
 
+        /// <summary>
+        /// Phase filter shared by the chart screens: both on shows every phase.
+        /// </summary>
+        public bool VerFasesFisicas { get; set; } = true;
+        public bool VerFasesAereas { get; set; } = true;
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);

@@ -1,4 +1,3 @@
-using dallalor.Core;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
@@ -14,7 +13,6 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
 using dallalor.Desktop.Properties;
-using dallalor.Desktop.Utils;
 
 namespace dallalor.Desktop.Forms
 {
@@ -110,8 +108,8 @@ namespace dallalor.Desktop.Forms
 
             // No tool is active until a button selects one, so mouse presses on either panel start
             // no measurement.
-            _utilGrafo = GrafoUtilidades.Nada;
-            _utilGrafoImagen = GrafoUtilidades.Nada;
+            _utilGrafo = GrafoUtilidades.NINGUNA;
+            _utilGrafoImagen = GrafoUtilidades.NINGUNA;
         }
 
         private void CotejoMixtoForm_Resize(object sender, EventArgs e)
@@ -139,7 +137,7 @@ namespace dallalor.Desktop.Forms
                 lblZoomLevel.Text = zoom.ToString() + "x";
 
                 // Trace coordinates are fitted to the panel before the first render reads them.
-                _caso1.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panelReprod: panelReprod, caso: _caso1, zoom: zoom, calcularPuntoCentralGrafoPadre: zoom == 1);
+                _caso1.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panelReprod, _caso1, zoom, zoom == 1);
 
                 FormClosing += CotejoMixtoForm_FormClosing;
 
@@ -199,7 +197,7 @@ namespace dallalor.Desktop.Forms
 
                 // The panel size has just changed, so coordinates are refitted and the central
                 // point recomputed at any zoom.
-                _caso1.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panelReprod: panelReprod, caso: _caso1, zoom: zoom, calcularPuntoCentralGrafoPadre: true);
+                _caso1.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panelReprod, _caso1, zoom, true);
                 _cancelTokenGrafo = new CancellationTokenSource();
                 await DibujarGrafoAsync(verSoloFisicos: _verSoloFisicos, verSoloAereos: _verSoloAereos, cancellationToken: _cancelTokenGrafo.Token);
 
@@ -238,8 +236,8 @@ namespace dallalor.Desktop.Forms
 
                 switch (_utilGrafo)
                 {
-                    case GrafoUtilidades.Regla:
-                    case GrafoUtilidades.ReglaHorizontal:
+                    case GrafoUtilidades.REGLA:
+                    case GrafoUtilidades.REGLA_HORIZONTAL:
                         // Captures the panel as it looks now. MouseMove repaints this capture
                         // before each rubber-band line, which erases the previous line.
                         _casoGrafo = new Bitmap(ScreenHelper.CaptureWindow(panelReprod.Handle));
@@ -249,7 +247,7 @@ namespace dallalor.Desktop.Forms
                         pt2Y = -1;
                         break;
 
-                    case GrafoUtilidades.Angulo:
+                    case GrafoUtilidades.COMPAS:
                         _casoGrafo = new Bitmap(ScreenHelper.CaptureWindow(panelReprod.Handle));
                         // Only the first press of an angle sets pt1; later presses keep it,
                         // because pt1 goes back to -1 only when the angle is finished or the tool
@@ -285,12 +283,12 @@ namespace dallalor.Desktop.Forms
             {
                 switch (_utilGrafo)
                 {
-                    case GrafoUtilidades.Regla:
-                    case GrafoUtilidades.ReglaHorizontal:
+                    case GrafoUtilidades.REGLA:
+                    case GrafoUtilidades.REGLA_HORIZONTAL:
                         pt2X = e.X;
                         // The horizontal ruler keeps the end point on the starting row, so only X
                         // changes.
-                        pt2Y = _utilGrafo == GrafoUtilidades.ReglaHorizontal ? pt1Y : e.Y;
+                        pt2Y = _utilGrafo == GrafoUtilidades.REGLA_HORIZONTAL ? pt1Y : e.Y;
 
                         // A press and release on the same spot gives length 0, which draws nothing
                         // and only resets the points.
@@ -308,7 +306,7 @@ namespace dallalor.Desktop.Forms
                             // converter is ≈ 786.2.
                             longitudObjeto = (longitudObjeto * _caso1.DatosTableta.AltoHIMMETRIC / panelReprod.Height);
 
-                            var longCmMm = ConversorMedidas.ConvertirValorLongitud(md: (longitudObjeto / zoom), hasta: PuntosUnidadMedida.Milimetros, desde: PuntosUnidadMedida.Himetrico, datosTb: _caso1.DatosTableta);
+                            var longCmMm = ConversorMedidas.ConvertirValorLongitud((longitudObjeto / zoom), PuntosUnidadMedida.PUNTOS_WATCOM, PuntosUnidadMedida.MM, _caso1.DatosTableta);
 
                             // The label is kept inside the panel. Within 30 px of the right edge
                             // it moves to width − 70, and within 10 px of the bottom to height −
@@ -321,7 +319,7 @@ namespace dallalor.Desktop.Forms
                         _casoGrafo = null;
                         break;
 
-                    case GrafoUtilidades.Angulo:
+                    case GrafoUtilidades.COMPAS:
                         pen.Color = Color.Brown;
                         pen.Width = 1;
                         // The angle tool takes three steps. The first press sets pt1. The first
@@ -390,8 +388,8 @@ namespace dallalor.Desktop.Forms
                 {
                     switch (_utilGrafo)
                     {
-                        case GrafoUtilidades.Regla:
-                        case GrafoUtilidades.ReglaHorizontal:
+                        case GrafoUtilidades.REGLA:
+                        case GrafoUtilidades.REGLA_HORIZONTAL:
 
                             if (_casoGrafo != null)
                             {
@@ -399,7 +397,7 @@ namespace dallalor.Desktop.Forms
                             }
 
                             pt2X = e.X;
-                            pt2Y = _utilGrafo == GrafoUtilidades.ReglaHorizontal ? pt1Y : e.Y;
+                            pt2Y = _utilGrafo == GrafoUtilidades.REGLA_HORIZONTAL ? pt1Y : e.Y;
 
                             pen.Width = 1;
                             pen.Color = Color.Magenta;
@@ -408,7 +406,7 @@ namespace dallalor.Desktop.Forms
 
                             break;
 
-                        case GrafoUtilidades.Angulo:
+                        case GrafoUtilidades.COMPAS:
 
                             if (_casoGrafo != null)
                             {
@@ -526,8 +524,8 @@ namespace dallalor.Desktop.Forms
 
                 switch (_utilGrafoImagen)
                 {
-                    case GrafoUtilidades.Regla:
-                    case GrafoUtilidades.ReglaHorizontal:
+                    case GrafoUtilidades.REGLA:
+                    case GrafoUtilidades.REGLA_HORIZONTAL:
                         // Same capture-and-restore scheme as the trace panel, but here the capture
                         // replaces the loaded image reference.
                         _grafoImagen = new Bitmap(ScreenHelper.CaptureWindow(panGrafoImagen.Handle));
@@ -537,7 +535,7 @@ namespace dallalor.Desktop.Forms
                         pt22Y = -1;
                         break;
 
-                    case GrafoUtilidades.Angulo:
+                    case GrafoUtilidades.COMPAS:
                         _grafoImagen = new Bitmap(ScreenHelper.CaptureWindow(panGrafoImagen.Handle));
                         if (pt11X == -1 && pt11Y == -1)
                         {
@@ -570,11 +568,11 @@ namespace dallalor.Desktop.Forms
             {
                 switch (_utilGrafoImagen)
                 {
-                    case GrafoUtilidades.Regla:
-                    case GrafoUtilidades.ReglaHorizontal:
+                    case GrafoUtilidades.REGLA:
+                    case GrafoUtilidades.REGLA_HORIZONTAL:
 
                         pt22X = e.X;
-                        pt22Y = _utilGrafoImagen == GrafoUtilidades.ReglaHorizontal ? pt11Y : e.Y;
+                        pt22Y = _utilGrafoImagen == GrafoUtilidades.REGLA_HORIZONTAL ? pt11Y : e.Y;
 
                         var longitudObjeto = (float)Math.Sqrt(Math.Pow(pt22X - pt11X, 2) + Math.Pow(pt22Y - pt11Y, 2));
                         if (longitudObjeto > 0)
@@ -587,7 +585,7 @@ namespace dallalor.Desktop.Forms
                             // this panel's height.
                             longitudObjeto = (longitudObjeto * _caso1.DatosTableta.AltoHIMMETRIC / panGrafoImagen.Height);
 
-                            var longCmMm = ConversorMedidas.ConvertirValorLongitud(md: (longitudObjeto / zoom), hasta: PuntosUnidadMedida.Milimetros, desde: PuntosUnidadMedida.Himetrico, datosTb: _caso1.DatosTableta);
+                            var longCmMm = ConversorMedidas.ConvertirValorLongitud((longitudObjeto / zoom), PuntosUnidadMedida.PUNTOS_WATCOM, PuntosUnidadMedida.MM, _caso1.DatosTableta);
 
                             g.DrawString(longCmMm.ToString("N2"), new Font("Arial", 10, FontStyle.Bold), new SolidBrush(Color.Magenta), pt22X > (panGrafoImagen.Width - 30) ? panGrafoImagen.Width - 70 : pt22X, pt22Y > (panGrafoImagen.Height - 10) ? panGrafoImagen.Height - 15 : pt22Y);
                         }
@@ -596,7 +594,7 @@ namespace dallalor.Desktop.Forms
                         _grafoImagen = null;
                         break;
 
-                    case GrafoUtilidades.Angulo:
+                    case GrafoUtilidades.COMPAS:
                         pen.Color = Color.Brown;
                         pen.Width = 1;
                         // Same three-step sequence as the angle tool on the trace panel.
@@ -655,15 +653,15 @@ namespace dallalor.Desktop.Forms
                 {
                     switch (_utilGrafoImagen)
                     {
-                        case GrafoUtilidades.Regla:
-                        case GrafoUtilidades.ReglaHorizontal:
+                        case GrafoUtilidades.REGLA:
+                        case GrafoUtilidades.REGLA_HORIZONTAL:
                             if (_grafoImagen != null)
                             {
                                 g.DrawImage(_grafoImagen, 0, 0);
                             }
 
                             pt22X = e.X;
-                            pt22Y = _utilGrafoImagen == GrafoUtilidades.ReglaHorizontal ? pt11Y : e.Y;
+                            pt22Y = _utilGrafoImagen == GrafoUtilidades.REGLA_HORIZONTAL ? pt11Y : e.Y;
 
                             pen.Width = 1;
                             pen.Color = Color.Magenta;
@@ -672,7 +670,7 @@ namespace dallalor.Desktop.Forms
 
                             break;
 
-                        case GrafoUtilidades.Angulo:
+                        case GrafoUtilidades.COMPAS:
                             if (_grafoImagen != null)
                             {
                                 g.DrawImage(_grafoImagen, 0, 0);
@@ -859,7 +857,7 @@ namespace dallalor.Desktop.Forms
                 pt3X = -1;
                 pt3Y = -1;
                 _casoGrafo = null;
-                _utilGrafo = GrafoUtilidades.Angulo;
+                _utilGrafo = GrafoUtilidades.COMPAS;
                 _clickEnPanelGrafo = false;
                 MarcarBotonHerramientaGrafoSeleccionada(sender as Button);
             }
@@ -877,9 +875,9 @@ namespace dallalor.Desktop.Forms
 
                 // The ruler needs the tablet's dimensions for unit conversion, so an unknown
                 // tablet brand raises an error instead of selecting the ruler.
-                if (_caso1.DatosTableta.Marca == MarcaTableta.Desconocida) { throw new Exception(ResourceLocalize.ObtenerRecurso("msgErrorMedicionTabletaDesconocida")); }
+                if (_caso1.DatosTableta.Marca == MarcaTableta.DESCONOCIDA) { throw new Exception(ResourceLocalize.ObtenerRecurso("msgErrorMedicionTabletaDesconocida")); }
 
-                _utilGrafo = GrafoUtilidades.Regla;
+                _utilGrafo = GrafoUtilidades.REGLA;
 
                 pt1X = -1;
 
@@ -897,9 +895,9 @@ namespace dallalor.Desktop.Forms
             {
                 if (_caso1 == null || _caso1.Grafo == null) { return; }
 
-                if (_caso1.DatosTableta.Marca == MarcaTableta.Desconocida) { throw new Exception(ResourceLocalize.ObtenerRecurso("msgErrorMedicionTabletaDesconocida")); }
+                if (_caso1.DatosTableta.Marca == MarcaTableta.DESCONOCIDA) { throw new Exception(ResourceLocalize.ObtenerRecurso("msgErrorMedicionTabletaDesconocida")); }
 
-                _utilGrafo = GrafoUtilidades.ReglaHorizontal;
+                _utilGrafo = GrafoUtilidades.REGLA_HORIZONTAL;
 
                 pt1X = -1;
 
@@ -945,7 +943,7 @@ namespace dallalor.Desktop.Forms
                 pt22Y = -1;
                 pt33X = -1;
                 pt33Y = -1;
-                _utilGrafoImagen = GrafoUtilidades.Angulo;
+                _utilGrafoImagen = GrafoUtilidades.COMPAS;
                 _clickEnPanelGrafoImagen = false;
                 MarcarBotonHerramientaGrafoImagenSeleccionada(sender as Button);
             }
@@ -962,7 +960,7 @@ namespace dallalor.Desktop.Forms
                 // The image rulers stay unavailable until a scanned image is loaded.
                 if (_grafoImagenOriginal == null) { return; }
 
-                _utilGrafoImagen = GrafoUtilidades.Regla;
+                _utilGrafoImagen = GrafoUtilidades.REGLA;
 
                 pt11X = -1;
 
@@ -980,7 +978,7 @@ namespace dallalor.Desktop.Forms
             {
                 if (_grafoImagenOriginal == null) { return; }
 
-                _utilGrafoImagen = GrafoUtilidades.ReglaHorizontal;
+                _utilGrafoImagen = GrafoUtilidades.REGLA_HORIZONTAL;
 
                 pt11X = -1;
 
@@ -1094,7 +1092,7 @@ namespace dallalor.Desktop.Forms
 
             // Points are refitted for the new zoom before the scroll area is sized, because the
             // scroll position below reads the central point this call produces.
-            _caso1.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panelReprod: panelReprod, caso: _caso1, zoom: zoom, calcularPuntoCentralGrafoPadre: zoom == 1);
+            _caso1.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panelReprod, _caso1, zoom, zoom == 1);
 
             // Above zoom 1 the scrollable area is the panel size times zoom plus a 20 px margin.
             // Example: 527 × 318 at zoom 2 gives 1074 × 656. Zoom 1 removes the scroll area.
@@ -1138,7 +1136,7 @@ namespace dallalor.Desktop.Forms
         {
             MarcarBotonHerramientaGrafoSeleccionada(null);
 
-            _utilGrafo = GrafoUtilidades.Nada;
+            _utilGrafo = GrafoUtilidades.NINGUNA;
             _verSoloAereos = true;
             _verSoloFisicos = true;
 
@@ -1191,7 +1189,7 @@ namespace dallalor.Desktop.Forms
         {
             MarcarBotonHerramientaGrafoImagenSeleccionada(null);
 
-            _utilGrafoImagen = GrafoUtilidades.Nada;
+            _utilGrafoImagen = GrafoUtilidades.NINGUNA;
             // Presses replace _grafoImagen with screen captures. Pointing it back at the loaded
             // bitmap discards every measurement drawn on it.
             _grafoImagen = _grafoImagenOriginal;
@@ -1264,7 +1262,7 @@ namespace dallalor.Desktop.Forms
             var maxWidth = (Width - 41) / 2;
             var maxHeight = Height - lblCasoVidrio1.Height - gbAnalisisGrafo.Height - 48;
 
-            var sxMarcaTb = new Tableta(MarcaTableta.Wacom);
+            var sxMarcaTb = new Tableta(MarcaTableta.WACOM);
             // Without tablet data on the case, the ratio of a default Wacom tablet is used. A zero
             // height is replaced by 1 to avoid dividing by zero.
             var denominacionX = sxMarcaTb.AnchoHIMMETRIC / (sxMarcaTb.AltoHIMMETRIC != 0 ? sxMarcaTb.AltoHIMMETRIC : 1);
