@@ -106,9 +106,8 @@ namespace dallalor.Desktop.Forms
                     long? num = caso.Grafo?.Puntos[puntoInicial]?.Tiempo;
                     long valueOrDefault = num.GetValueOrDefault();
                     // Each point is rebuilt rather than reused, so the cut case never shares point
-                    // objects with the open case. Selection is cleared so no highlight carries
-                    // into the new file.
-                    return new Punto(id, valorX, valorY, presion, vieneDePeriferia, tiempo - valueOrDefault, s.Hilo, s.Velocidad, s.FaseIndex, seleccionado: false, s.X, s.Y, s.UnidadMedida, s.Aceleracion, s.Altitud, s.Azimuth, s.EsNiv, s.EsNip);
+                    // objects with the open case.
+                    return new Punto(id, valorX, valorY, presion, vieneDePeriferia, tiempo - valueOrDefault, s.Hilo, s.Velocidad, s.FaseIndex, esRelativo: false, s.X, s.Y, s.UnidadMedida, s.Aceleracion, s.Altitud, s.Azimuth, s.EsNiv, s.EsNip);
                 })?.ToList();
             }
             return result;
