@@ -1,3 +1,4 @@
+using dallalor.Core.Dto;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
@@ -76,27 +77,35 @@ namespace dallalor.Tests
         /// </summary>
         private static System.Windows.Forms.Timer ResponderDialogos(string[] archivo, List<string> mensajes)
         {
+            var atendidos = new HashSet<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (f is SeleccionCasoDemoForm selector && selector.Visible)
+                    if (!f.Visible || !f.IsHandleCreated || atendidos.Contains(f))
+                        continue;
+                    // Each answer is posted, so a dialog it opens does not stop the timer.
+                    if (f is SeleccionCasoDemoForm selector)
                     {
-                        selector.DialogResult = DialogResult.OK;
-                        selector.Close();
+                        atendidos.Add(f);
+                        f.BeginInvoke((Action)(() => { selector.DialogResult = DialogResult.OK; selector.Close(); }));
                     }
-                    else if (f.GetType().Name == "DialogForm" && f.Visible)
+                    else if (f.GetType().Name == "DialogForm")
                     {
+                        atendidos.Add(f);
                         var fd = (FileDialog)f.GetType().GetField("owner", Privado).GetValue(f);
-                        Campo<ComboBox>(fd, "fileNameComboBox").Text = archivo[0];
-                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Privado).Invoke(fd, new object[] { null, EventArgs.Empty });
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Privado).GetValue(fd)).Text = archivo[0];
+                        var guardar = (Button)typeof(FileDialog).GetField("openSaveButton", Privado).GetValue(fd);
+                        f.BeginInvoke((Action)(() => guardar.PerformClick()));
                     }
-                    else if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    else if (f.GetType().Name == "MessageBoxForm")
                     {
-                        mensajes.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
-                        var si = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
-                        if (si != null) si.PerformClick(); else f.Close();
+                        atendidos.Add(f);
+                        mensajes.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + " " + f.Text);
+                        // The leftmost button: OK, or Yes of a question.
+                        var boton = f.Controls.OfType<Button>().OrderBy(b => b.Left).FirstOrDefault();
+                        f.BeginInvoke((Action)(() => { if (boton != null) boton.PerformClick(); else f.Close(); }));
                     }
                 }
             };
@@ -118,7 +127,9 @@ namespace dallalor.Tests
             form.Show();
             Application.DoEvents();
             Clic(form, "tsAbrir_Click", form);
-            EsperarHasta(() => Campo<Caso>(form, "casoActivo") != null && Campo<Bitmap>(form, "_graficoGrafo") != null && Campo<Bitmap>(form, "_graficoVelocidadPresion") != null);
+            EsperarHasta(() => Campo<Caso>(form, "casoActivo") != null && Campo<ListView>(form, "lvFases").Items.Count > 0 && !Campo<Panel>(form, "panelLoader").Visible
+                && Campo<Bitmap>(form, "_graficoGrafo") != null && Campo<Bitmap>(form, "_graficoVelocidadPresion") != null);
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(5); }
             return form;
         }
 
@@ -273,13 +284,14 @@ namespace dallalor.Tests
                 tipo.SelectedIndex = 0;
                 Poner(form, "numPuntoPasoAPaso", 10);
                 Clic(form, "btnRecortePuntoInicio_Click");
-                Poner(form, "numPuntoPasoAPaso", 40);
+                Poner(form, "numPuntoPasoAPaso", 300);
                 Clic(form, "btnRecortePuntoFin_Click");
                 archivo[0] = Path.Combine(carpeta, "recorte.egp");
                 Clic(form, "btnGuardarRecorte_Click");
                 EsperarHasta(() => Campo<Caso>(form, "casoActivo") != caso);
                 var recorte = Campo<Caso>(form, "casoActivo");
-                Assert.Equal(30, recorte.Grafo.CantPuntos);
+                Assert.Equal(290, recorte.Grafo.CantPuntos);
+                Assert.True(recorte.Grafo.CantFases >= 3);
                 Assert.Equal(caso.Grafo.Puntos[10].X, recorte.Grafo.Puntos[0].X, 2);
                 Assert.Equal(0, recorte.Grafo.Puntos[0].Tiempo);
 
@@ -478,8 +490,11 @@ namespace dallalor.Tests
                 EsperarHasta(() => PixelesDeColor(Campo<Bitmap>(form, "_graficoVelocidadPresion"), presion) == 0);
                 Assert.True(PixelesDeColor(Campo<Bitmap>(form, "_graficoVelocidadPresion"), velocidad) > 0);
 
-                // Without the movements before the first contact, the case opens again shorter.
+                // Demo 2 carries movements before the first contact; without them the case opens
+                // again shorter.
+                Esperar(Llamar(form, "AbrirArchivo", null, 2));
                 var caso = Campo<Caso>(form, "casoActivo");
+                Assert.Equal(0, caso.Grafo.Puntos[0].Presion);
                 Campo<ToolStripMenuItem>(form, "tsVerInmaterialesPre").Checked = false;
                 Clic(form, "tsVerInmaterialesPre_Click");
                 EsperarHasta(() => Campo<Caso>(form, "casoActivo") != caso);
