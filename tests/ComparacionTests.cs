@@ -81,12 +81,12 @@ namespace dallalor.Tests
                     else if (f.GetType().Name == "DialogForm")
                     {
                         var fd = (FileDialog)f.GetType().GetField("owner", Privado).GetValue(f);
-                        Campo<ComboBox>(fd, "fileNameComboBox").Text = archivo();
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Privado).GetValue(fd)).Text = archivo();
                         typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Privado).Invoke(fd, new object[] { null, EventArgs.Empty });
                     }
                     else if (f.GetType().Name == "MessageBoxForm")
                     {
-                        mensajes.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + " " + f.Text);
+                        mensajes.Add(string.Join(" ", f.GetType().GetFields(Privado).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f))) + " " + f.Text);
                         f.Close();
                     }
                 }
@@ -133,11 +133,20 @@ namespace dallalor.Tests
             return (Panel)form.Controls.Find(nombre + "_" + id, true).Single();
         }
 
+        /// <summary>
+        /// The charts are drawn straight on the panel (CreateGraphics), so they are read back from
+        /// the screen.
+        /// </summary>
         private static int PixelesNoBlancos(Control control)
         {
-            using (var bmp = new Bitmap(control.Width, control.Height))
+            Application.DoEvents();
+            var zona = Rectangle.Intersect(new Rectangle(control.PointToScreen(Point.Empty), control.ClientSize), Screen.PrimaryScreen.Bounds);
+            using (var bmp = new Bitmap(zona.Width, zona.Height))
             {
-                control.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.CopyFromScreen(zona.Location, Point.Empty, zona.Size);
+                }
                 int n = 0;
                 for (int x = 0; x < bmp.Width; x += 2)
                     for (int y = 0; y < bmp.Height; y += 2)
@@ -204,22 +213,27 @@ namespace dallalor.Tests
         {
             using (var form = AbrirComparacion(1, 2))
             {
+                var panel = PanelDe(form, "panelGrafico", 1);
                 Clic(form, "btnGrafBarraHilo_Click", Campo<Button>(form, "btnGrafBarraHilo"));
-                double todas = Campo<double>(form, "maxValorFaseHilo");
-                long fasesTodas = Campo<long>(form, "maxCantFases");
+                Bombear(100);
+                int todas = PixelesNoBlancos(panel);
 
                 Clic(form, "btnVerFasesSoloFisicas_Click");
+                Bombear(100);
                 Assert.True(Campo<bool>(form, "verFasesFisicas"));
                 Assert.False(Campo<bool>(form, "verFasesAereas"));
-                Assert.True(Campo<long>(form, "maxCantFases") < fasesTodas);
+                int fisicas = PixelesNoBlancos(panel);
 
                 Clic(form, "btnVerFasesSoloAereas_Click");
+                Bombear(100);
                 Assert.False(Campo<bool>(form, "verFasesFisicas"));
                 Assert.True(Campo<bool>(form, "verFasesAereas"));
+                int aereas = PixelesNoBlancos(panel);
 
                 Clic(form, "btnVerFasesTodas_Click");
-                Assert.Equal(fasesTodas, Campo<long>(form, "maxCantFases"));
-                Assert.Equal(todas, Campo<double>(form, "maxValorFaseHilo"));
+                Bombear(100);
+                Assert.Equal(3, new[] { todas, fisicas, aereas }.Distinct().Count());
+                Assert.Equal(todas, PixelesNoBlancos(panel));
             }
         }
 

@@ -82,8 +82,8 @@ namespace dallalor.Desktop.Forms
         /// </summary>
         private List<Caso> casosReferencia;
         private Caso casoSospechoso;
-        private DataGridViewCellStyle rowValueCellStyle = new DataGridViewCellStyle { Alignment = DataGridViewContentAlignment.MiddleRight };
-        private DataGridViewCellStyle rowTextCellStyle = new DataGridViewCellStyle { Alignment = DataGridViewContentAlignment.MiddleLeft };
+        private DataGridViewCellStyle rowValueCellStyle;
+        private DataGridViewCellStyle rowTextCellStyle;
         /// <summary>
         /// Por cada fila del resumen, la fila de la grilla de la que sale y el control de tolerancia
         /// de esa grilla.
@@ -93,6 +93,9 @@ namespace dallalor.Desktop.Forms
         public frmAnalisisInfoSintetica(List<Caso> listaCasos)
         {
             InitializeComponent();
+            // Estilos de valores y de etiquetas, sobre el estilo (letra, colores) de las grillas
+            rowValueCellStyle = new DataGridViewCellStyle(dgvDatosHilos.DefaultCellStyle) { Alignment = DataGridViewContentAlignment.MiddleRight };
+            rowTextCellStyle = new DataGridViewCellStyle(dgvDatosHilos.DefaultCellStyle) { Alignment = DataGridViewContentAlignment.MiddleLeft };
             this.casoSospechoso = listaCasos?.FirstOrDefault(f => f.EsSospechosa.HasValue && f.EsSospechosa.Value);
             this.casosReferencia = listaCasos?.Where(f => !f.EsSospechosa.HasValue || !f.EsSospechosa.Value).ToList();
         }
