@@ -876,7 +876,7 @@ namespace dallalor.Desktop.Forms
 
             caso.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panelGrafo, caso, 1, true);
             await DibujarGrafoAsync(caso, panelGrafo, true);
-            ActualizarGraficos();
+            AjustarTamanios();
         }
 
         /// <summary>
