@@ -445,12 +445,23 @@ namespace Syncfusion.Windows.Forms.Chart
         {
             ChartSeries serie = SeriesVisibles.First(s => s.Type == ChartSeriesType.Pie);
             double total = serie.Points.Sum(p => Math.Max(0, ValorY(serie, p)));
-            using (Font fuente = serie.Style.Font.CrearFuente())
+            string[] textos = Enumerable.Range(0, serie.Points.Count).Select(i => serie.Styles.Efectivo(i).Text ?? string.Empty).ToArray();
+            Font fuente = serie.Style.Font.CrearFuente();
+            float anchoTexto = textos.Length == 0 ? 0 : textos.Max(t => g.MeasureString(t, fuente).Width);
+            // Las etiquetas ocupan a lo sumo un tercio del ancho a cada lado: si no caben, se achica la letra.
+            if (anchoTexto > area.Width / 3f)
             {
-                string[] textos = Enumerable.Range(0, serie.Points.Count).Select(i => serie.Styles.Efectivo(i).Text ?? string.Empty).ToArray();
-                float anchoTexto = textos.Length == 0 ? 0 : textos.Max(t => g.MeasureString(t, fuente).Width);
-                float diametro = Math.Max(10, Math.Min(area.Width - 2 * anchoTexto - 20, area.Height - 2 * fuente.Height - 20));
+                float tamano = Math.Max(7, fuente.Size * area.Width / 3f / anchoTexto);
+                fuente.Dispose();
+                fuente = new Font(fuente.FontFamily, tamano, fuente.Style);
+                anchoTexto = textos.Max(t => g.MeasureString(t, fuente).Width);
+            }
+            using (fuente)
+            {
+                float diametro = Math.Max(20, Math.Min(area.Width - 2 * anchoTexto - 40, area.Height - 20));
                 RectangleF circulo = new RectangleF(area.Left + (area.Width - diametro) / 2, area.Top + (area.Height - diametro) / 2, diametro, diametro);
+                PointF centro = new PointF(circulo.X + diametro / 2, circulo.Y + diametro / 2);
+                var etiquetas = new List<Tuple<int, double, PointF>>();
                 float angulo = -90;
                 for (int i = 0; i < serie.Points.Count; i++)
                 {
@@ -462,20 +473,28 @@ namespace Syncfusion.Windows.Forms.Chart
                         using (var b = new SolidBrush(ColorRelleno(estilo, i))) g.FillPie(b, circulo.X, circulo.Y, circulo.Width, circulo.Height, angulo, barrido);
                         using (var pen = new Pen(estilo.Border.Color)) g.DrawPie(pen, circulo.X, circulo.Y, circulo.Width, circulo.Height, angulo, barrido);
                     }
-                    if (!string.IsNullOrEmpty(textos[i]))
-                    {
-                        double medio = (angulo + barrido / 2) * Math.PI / 180;
-                        float radio = diametro / 2 + 10;
-                        PointF centro = new PointF(circulo.X + diametro / 2, circulo.Y + diametro / 2);
-                        PointF borde = new PointF(centro.X + (float)Math.Cos(medio) * diametro / 2, centro.Y + (float)Math.Sin(medio) * diametro / 2);
-                        PointF fuera = new PointF(centro.X + (float)Math.Cos(medio) * radio, centro.Y + (float)Math.Sin(medio) * radio);
-                        SizeF tam = g.MeasureString(textos[i], fuente);
-                        float tx = Math.Cos(medio) >= 0 ? fuera.X : fuera.X - tam.Width;
-                        if (serie.ConfigItems.PieItem.LabelStyle == ChartAccumulationLabelStyle.LabelOutSideWithLines || serie.ShowTicks)
-                            g.DrawLine(Pens.Gray, borde, fuera);
-                        using (var b = new SolidBrush(ForeColor)) g.DrawString(textos[i], fuente, b, tx, fuera.Y - tam.Height / 2);
-                    }
+                    double medio = (angulo + barrido / 2) * Math.PI / 180;
+                    PointF borde = new PointF(centro.X + (float)Math.Cos(medio) * diametro / 2, centro.Y + (float)Math.Sin(medio) * diametro / 2);
+                    if (!string.IsNullOrEmpty(textos[i])) etiquetas.Add(Tuple.Create(i, medio, borde));
                     angulo += barrido;
+                }
+
+                // Etiquetas fuera de la torta, a cada lado, bajando las que se pisarían.
+                foreach (var lado in etiquetas.GroupBy(t => Math.Cos(t.Item2) >= 0))
+                {
+                    float siguienteY = float.MinValue;
+                    foreach (var t in lado.OrderBy(t => Math.Sin(t.Item2)))
+                    {
+                        SizeF tam = g.MeasureString(textos[t.Item1], fuente);
+                        float radio = diametro / 2 + 15;
+                        float yEtiqueta = Math.Max(centro.Y + (float)Math.Sin(t.Item2) * radio - tam.Height / 2, siguienteY);
+                        siguienteY = yEtiqueta + tam.Height;
+                        float xAncla = centro.X + (lado.Key ? 1 : -1) * (float)Math.Max(Math.Abs(Math.Cos(t.Item2)) * radio, 15);
+                        float tx = lado.Key ? xAncla + 2 : xAncla - 2 - tam.Width;
+                        if (serie.ConfigItems.PieItem.LabelStyle == ChartAccumulationLabelStyle.LabelOutSideWithLines || serie.ShowTicks)
+                            g.DrawLine(Pens.Gray, t.Item3, new PointF(xAncla, yEtiqueta + tam.Height / 2));
+                        using (var b = new SolidBrush(ForeColor)) g.DrawString(textos[t.Item1], fuente, b, tx, yEtiqueta);
+                    }
                 }
             }
         }
