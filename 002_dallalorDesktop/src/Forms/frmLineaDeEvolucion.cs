@@ -23,7 +23,7 @@ namespace dallalor.Desktop.Forms
     public class frmLineaDeEvolucion : BaseForm
     {
         public enTipoBaseGrafico TipoGrafico { get; set; }
-             = enTipoBaseGrafico.LineaDeTiempo;
+             = enTipoBaseGrafico.LINEA_EVOLUCION;
 
         public bool VerLineasFisicas { get; set; } = true;
         public bool VerLineasAereas { get; set; } = true;
@@ -120,12 +120,12 @@ namespace dallalor.Desktop.Forms
             ConfigurarEjeX(this.grafico1ChartControl, listaCasos.Count);
 
             // Only the pressure Y axis is drawn inverted.
-            bool invertirEjeY = tipoDatoActual == dallalor.Core.Enums.enTipoDato.Presion;
+            bool invertirEjeY = tipoDatoActual == dallalor.Core.Enums.enTipoDato.PRESION;
 
             var config = dallalor.Core.Helpers.SyncfusionHelper.CalcularMaximosEjeYParaLista(TipoGrafico, tipoDatoActual, listaCasos,VerLineasFisicas, VerLineasAereas, VerSoloTotales);
 
             // Forzar el inicio del eje Y en 0 para todo tipo de dato excepto Presión y Aceleración
-            if (!invertirEjeY && tipoDatoActual != dallalor.Core.Enums.enTipoDato.Aceleracion)
+            if (!invertirEjeY && tipoDatoActual != dallalor.Core.Enums.enTipoDato.ACELERACION)
             {
                 // Si el eje no está invertido (no es Presión) y no es Aceleración, forzamos el mínimo a 0.
                 config.MinEje = 0;
@@ -203,9 +203,9 @@ namespace dallalor.Desktop.Forms
 
             switch (this.TipoDato)
             {
-                case dallalor.Core.Enums.enTipoDato.Presion:
-                case dallalor.Core.Enums.enTipoDato.Nivel:
-                case dallalor.Core.Enums.enTipoDato.NipPorLongitud:
+                case dallalor.Core.Enums.enTipoDato.PRESION:
+                case dallalor.Core.Enums.enTipoDato.NIV:
+                case dallalor.Core.Enums.enTipoDato.NIP:
                     // Pressure, level and NIP show whole numbers, and every other data type shows
                     // two decimals.
                     chartControl.Trackball.Tooltip.YValueFormat = "N0";
@@ -499,12 +499,12 @@ namespace dallalor.Desktop.Forms
 
             // No table is shown for pressure when the chart type has the enum's default value.
             if (this.TipoGrafico == default(enTipoBaseGrafico) &&
-               (this.TipoDato == enTipoDato.Presion))
+               (this.TipoDato == enTipoDato.PRESION))
             {
                 if (_dgvTooltip != null) _dgvTooltip.Visible = false;
                 return;
             }
-            else if (this.TipoGrafico == enTipoBaseGrafico.LineaDeTiempo)
+            else if (this.TipoGrafico == enTipoBaseGrafico.LINEA_EVOLUCION)
             {
                 int ejeXRecibido = -1;
                 // Leemos el número del eje X desde el texto del tooltip.
@@ -728,7 +728,7 @@ namespace dallalor.Desktop.Forms
         /// </summary>
         private async Task<ChartSeriesCollection> GraficarEnChartControl()
         {
-            if (TipoGrafico == enTipoBaseGrafico.LineaDeTiempo)
+            if (TipoGrafico == enTipoBaseGrafico.LINEA_EVOLUCION)
             {
                 return dallalor.Core.Helpers.SyncfusionHelper.GraficarLineaEvolucion(listaCasos, this.TipoDato, VerLineasAereas, VerLineasFisicas, VerSoloTotales);
             }
@@ -756,20 +756,20 @@ namespace dallalor.Desktop.Forms
         private void EstablecerTituloDeGrafico()
         {
             string tituloGrafico = string.Empty;
-            if (TipoGrafico == enTipoBaseGrafico.LineaDeTiempo)
+            if (TipoGrafico == enTipoBaseGrafico.LINEA_EVOLUCION)
             {
                 // A data type not listed here leaves the title empty.
                 switch (this.TipoDato)
                 {
-                    case enTipoDato.Hilo: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_LONGITUD_HILO_CASO"); break;
-                    case enTipoDato.Velocidad: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_VELOCIDAD_PROM_CASO"); break;
-                    case enTipoDato.Aceleracion: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_ACELERACION_PROM_CASO"); break;
-                    case enTipoDato.Presion: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_PRESION_PROM_CASO"); break;
-                    case enTipoDato.Nivel: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIV_PROM_CASO"); break;
-                    case enTipoDato.NivPorLongitud: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIV_LONGITUD_PROM_CASO"); break;
-                    case enTipoDato.NipPorLongitud: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIP_PROM_CASO"); break;
-                    case enTipoDato.TiempoTotal: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_TIEMPO_TOTAL_CASO"); break;
-                    case enTipoDato.NivPorLongitudPorCaso: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIP_LONGITUD_PROM_CASO"); break;
+                    case enTipoDato.HILO: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_LONGITUD_HILO_CASO"); break;
+                    case enTipoDato.VELOCIDAD: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_VELOCIDAD_PROM_CASO"); break;
+                    case enTipoDato.ACELERACION: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_ACELERACION_PROM_CASO"); break;
+                    case enTipoDato.PRESION: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_PRESION_PROM_CASO"); break;
+                    case enTipoDato.NIV: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIV_PROM_CASO"); break;
+                    case enTipoDato.NIV_LONGITUD: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIV_LONGITUD_PROM_CASO"); break;
+                    case enTipoDato.NIP: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIP_PROM_CASO"); break;
+                    case enTipoDato.TIEMPO: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_TIEMPO_TOTAL_CASO"); break;
+                    case enTipoDato.NIP_LONGITUD: tituloGrafico = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIP_LONGITUD_PROM_CASO"); break;
                 }
             }
             else
@@ -1019,8 +1019,8 @@ namespace dallalor.Desktop.Forms
         {
             try
             {
-                TipoGrafico = enTipoBaseGrafico.LineaDeTiempo;
-                TipoDato = enTipoDato.Hilo;
+                TipoGrafico = enTipoBaseGrafico.LINEA_EVOLUCION;
+                TipoDato = enTipoDato.HILO;
                 MarcarBotonTipoGraficoSeleccionado(sender as Button);
                 ConfigurarVisibilidadBotonesFase(true, true, true);
                 _textoHeaderMetrica = ResourceLocalize.ObtenerRecurso("lblHilo_Titulo");
@@ -1036,8 +1036,8 @@ namespace dallalor.Desktop.Forms
         {
             try
             {
-                TipoGrafico = enTipoBaseGrafico.LineaDeTiempo;
-                TipoDato = enTipoDato.Velocidad;
+                TipoGrafico = enTipoBaseGrafico.LINEA_EVOLUCION;
+                TipoDato = enTipoDato.VELOCIDAD;
                 MarcarBotonTipoGraficoSeleccionado(sender as Button);
                 ConfigurarVisibilidadBotonesFase(true, true, true);
                 _textoHeaderMetrica = ResourceLocalize.ObtenerRecurso("lblIndVelo");
@@ -1054,8 +1054,8 @@ namespace dallalor.Desktop.Forms
         {
             try
             {
-                TipoGrafico = enTipoBaseGrafico.LineaDeTiempo;
-                TipoDato = enTipoDato.Aceleracion;
+                TipoGrafico = enTipoBaseGrafico.LINEA_EVOLUCION;
+                TipoDato = enTipoDato.ACELERACION;
                 MarcarBotonTipoGraficoSeleccionado(sender as Button);
                 ConfigurarVisibilidadBotonesFase(true, true, true);
                 _textoHeaderMetrica = ResourceLocalize.ObtenerRecurso("lblIndAcel");
@@ -1077,8 +1077,8 @@ namespace dallalor.Desktop.Forms
                 this.VerLineasAereas = true;
                 this.VerLineasFisicas = true;
                 this.VerSoloTotales = false;
-                TipoGrafico = enTipoBaseGrafico.LineaDeTiempo;
-                TipoDato = enTipoDato.Presion;
+                TipoGrafico = enTipoBaseGrafico.LINEA_EVOLUCION;
+                TipoDato = enTipoDato.PRESION;
                 MarcarBotonTipoGraficoSeleccionado(sender as Button);
                 ConfigurarVisibilidadBotonesFase(true, false, false);
                 _textoHeaderMetrica = ResourceLocalize.ObtenerRecurso("lblPresion");
@@ -1095,8 +1095,8 @@ namespace dallalor.Desktop.Forms
         {
             try
             {
-                TipoGrafico = enTipoBaseGrafico.LineaDeTiempo;
-                TipoDato = enTipoDato.Nivel;
+                TipoGrafico = enTipoBaseGrafico.LINEA_EVOLUCION;
+                TipoDato = enTipoDato.NIV;
                 MarcarBotonTipoGraficoSeleccionado(sender as Button);
                 ConfigurarVisibilidadBotonesFase(true, true, true);
                 _textoHeaderMetrica = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIV_PROM_CASO");
@@ -1118,8 +1118,8 @@ namespace dallalor.Desktop.Forms
                 this.VerLineasAereas = true;
                 this.VerLineasFisicas = true;
                 this.VerSoloTotales = false;
-                TipoGrafico = enTipoBaseGrafico.LineaDeTiempo;
-                TipoDato = enTipoDato.NipPorLongitud;
+                TipoGrafico = enTipoBaseGrafico.LINEA_EVOLUCION;
+                TipoDato = enTipoDato.NIP;
                 MarcarBotonTipoGraficoSeleccionado(sender as Button);
                 ConfigurarVisibilidadBotonesFase(true, false, false);
                 _textoHeaderMetrica = ResourceLocalize.ObtenerRecurso("GRAFICO_TITULO_NIP_PROM_CASO");
@@ -1136,8 +1136,8 @@ namespace dallalor.Desktop.Forms
         {
             try
             {
-                TipoGrafico = enTipoBaseGrafico.LineaDeTiempo;
-                TipoDato = enTipoDato.TiempoTotal;
+                TipoGrafico = enTipoBaseGrafico.LINEA_EVOLUCION;
+                TipoDato = enTipoDato.TIEMPO;
                 MarcarBotonTipoGraficoSeleccionado(sender as Button);
                 ConfigurarVisibilidadBotonesFase(true, true, true);
                 _textoHeaderMetrica = ResourceLocalize.ObtenerRecurso("btnGrafBarraTiempo");
@@ -1157,8 +1157,8 @@ namespace dallalor.Desktop.Forms
         {
             try
             {
-                TipoGrafico = enTipoBaseGrafico.LineaDeTiempo;
-                TipoDato = enTipoDato.Velocidad;
+                TipoGrafico = enTipoBaseGrafico.LINEA_EVOLUCION;
+                TipoDato = enTipoDato.VELOCIDAD;
                 MarcarBotonTipoGraficoSeleccionado(sender as Button);
                 ConfigurarVisibilidadBotonesFase(true, true, true);
                 _textoHeaderMetrica = ResourceLocalize.ObtenerRecurso("lblIndVelo");
@@ -1178,8 +1178,8 @@ namespace dallalor.Desktop.Forms
                 this.VerLineasAereas = true;
                 this.VerLineasFisicas = true;
                 this.VerSoloTotales = false;
-                TipoGrafico = enTipoBaseGrafico.LineaDeTiempo;
-                TipoDato = enTipoDato.Presion;
+                TipoGrafico = enTipoBaseGrafico.LINEA_EVOLUCION;
+                TipoDato = enTipoDato.PRESION;
                 MarcarBotonTipoGraficoSeleccionado(sender as Button);
                 ConfigurarVisibilidadBotonesFase(true, false, false);
                 _textoHeaderMetrica = ResourceLocalize.ObtenerRecurso("lblPresion");
