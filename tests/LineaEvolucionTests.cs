@@ -130,16 +130,16 @@ namespace dallalor.Tests
                 Assert.Equal(casos.Count, fisicas.Points.Count);
                 Assert.Equal(casos.Select(c => Valor(enTipoDato.HILO, c.Grafo.Informacion.longitudTotalHilosFisicos)), fisicas.Points.Select(p => p.YValues[0]));
 
-                // Hovering over the second case fills the table with its change against the first.
-                var args = new TrackballTooltipEventArgs("2: " + fisicas.Points[1].YValues[0]);
-                form.GetType().GetMethod("Trackball_TrackballTooltipRendering", Privado).Invoke(form, new object[] { chart, args });
+                // Moving the mouse over the second case fills the table with its change against the first.
+                Rectangle area = chart.ChartArea.RenderBounds;
+                int x = area.Left + (int)Math.Round(chart.PrimaryXAxis.ValueToCoefficient(2) * area.Width);
+                typeof(Control).GetMethod("OnMouseMove", Privado).Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.None, 0, x, area.Top + area.Height / 2, 0) });
                 var tabla = Campo<DataGridView>(form, "_dgvTooltip");
                 Assert.True(tabla.Visible);
                 DataGridViewRow fila = tabla.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == ResourceLocalize.ObtenerRecurso("lblFaseFisica"));
                 double v1 = fisicas.Points[0].YValues[0], v2 = fisicas.Points[1].YValues[0];
                 double pct = (v2 - v1) / Math.Abs(v1) * 100;
                 Assert.Equal((pct > 0 ? "+" : "") + pct.ToString("F2") + " %", fila.Cells[2].Value);
-                Assert.Equal("", args.Text);
             }
         }
     }
