@@ -17,8 +17,12 @@ namespace dallalor.Tests
     {
         private static Caso CasoDemo(int key)
         {
-            var resultado = new CasoService().CargarBaseDesdeDemo(key);
+            var service = new CasoService();
+            var resultado = service.CargarBaseDesdeDemo(key);
             Assert.False(resultado.HayError, resultado.MensajeError);
+            // As MainForm does after opening a case: phases and totals.
+            resultado.Caso.Grafo = service.ProcesarTrazosGrafo(resultado.Caso.Grafo, resultado.Caso.InmaterialesPre, resultado.Caso.InmaterialesPost);
+            Assert.True(resultado.Caso.Grafo.Informacion.longitudTotalHilosFisicos > 0);
             return resultado.Caso;
         }
 
@@ -58,6 +62,7 @@ namespace dallalor.Tests
             Assert.Contains(caso.Nombre, texto);
             Assert.Contains(Formato.distanciaParaMostrar(caso.Grafo.Informacion.longitudTotalHilosFisicos), texto);
             Assert.Contains(Formato.velocidadParaMostrar(caso.Grafo.Informacion.velocidadPromedioHilosFisicos), texto);
+            File.Delete(archivo);
         }
 
         [Fact]
@@ -73,6 +78,7 @@ namespace dallalor.Tests
             Assert.Contains(caso2.Nombre, texto);
             Assert.Contains(Formato.distanciaParaMostrar(caso1.Grafo.Informacion.longitudTotalHilosFisicos), texto);
             Assert.Contains(Formato.distanciaParaMostrar(caso2.Grafo.Informacion.longitudTotalHilosFisicos), texto);
+            File.Delete(archivo);
         }
 
         [Fact]
