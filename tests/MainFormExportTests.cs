@@ -100,7 +100,7 @@ namespace dallalor.Tests
                     if (f.GetType().Name == "DialogForm")
                     {
                         var fd = (FileDialog)f.GetType().GetField("owner", Privado).GetValue(f);
-                        Campo<ComboBox>(fd, "fileNameComboBox").Text = archivo;
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Privado).GetValue(fd)).Text = archivo;
                         typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Privado).Invoke(fd, new object[] { null, EventArgs.Empty });
                     }
                     else if (f.GetType().Name == "MessageBoxForm")
@@ -174,7 +174,8 @@ namespace dallalor.Tests
 
                 var reader = new iTextSharp.text.pdf.PdfReader(pdf);
                 Assert.True(reader.NumberOfPages >= 5);
-                var texto = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, 1);
+                // The case data page writes its texts as plain strings in the page content.
+                var texto = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
                 reader.Close();
                 Assert.Contains("Caso Exportacion", texto);
                 Assert.Contains("INST-77", texto);
