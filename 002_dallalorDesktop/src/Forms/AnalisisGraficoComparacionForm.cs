@@ -794,6 +794,7 @@ namespace dallalor.Desktop.Forms
 
                 this.lblChartName1.Text = ResourceLocalize.ObtenerRecurso("CASO") + " 1: " + this.Caso1.DescripcionCaso;
                 this.lblChartName2.Text = ResourceLocalize.ObtenerRecurso("CASO") + " 2: " + this.Caso2.DescripcionCaso;
+                this.lblChartComparacion.Text = ResourceLocalize.ObtenerRecurso("msgComparativa");
 
                 await this.DibujarGrafoAsync(1, this.Caso1, this.panReprodGrafo1);
                 await this.DibujarGrafoAsync(2, this.Caso2, this.panReprodGrafo2);
