@@ -481,7 +481,7 @@ namespace dallalor.Core.Helpers
             // suspicious colour and false selects the authentic one.
             if (config.VerColorSospecha != null)
             {
-                return Colores.ColorPara(config.VerColorSospecha == true ? Colores.Para.CASO_SOSPECHOSO : Colores.Para.CASO_AUTENTICO);
+                return Colores.ColorPara(config.VerColorSospecha == true ? Colores.Para.SOSPECHOSO : Colores.Para.NO_SOSPECHOSO);
             }
 
             // Determinar si essannillo o aereo
@@ -610,12 +610,14 @@ namespace dallalor.Core.Helpers
                     for (int i = 0; i < caso.Grafo.Puntos.Count; i++)
                     {
                         Punto puntoOriginal = caso.Grafo.Puntos[i];
+                        puntoOriginal.Orden = i;
                         GrafoDibujadoPunto puntoNuevo = new GrafoDibujadoPunto
                         {
                             Id = puntoOriginal.Id,
                             Presion = puntoOriginal.Presion,
                             VieneDePeriferia = puntoOriginal.VieneDePeriferia,
                             PuntoIndex = i,
+                            PuntoReal = puntoOriginal,
                             X = (puntoOriginal.X * relacionHorizontal * zoom) + (separacionX / 2),
                             Y = (puntoOriginal.Y * relacionVertical * zoom) + (separacionY / 2)
                         };
