@@ -1,10 +1,5 @@
-using dallalor.Core;
 using dallalor.Core.Dto;
-using dallalor.Core.Dto.Request;
-using dallalor.Core.Dto.Response;
 using dallalor.Core.Enums;
-using dallalor.Core.Extencions;
-using dallalor.Core.Handlers;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
@@ -29,7 +24,7 @@ namespace dallalor.Desktop.Forms
 	{
 		#region EXPORTACIÓN CSV
 
-		private async System.Threading.Tasks.Task CrearArchivoCSVConformatoAsync()
+		private async System.Threading.Tasks.Task ExportarPuntosArchivo()
 		{
 			if (casoActivo == null || casoActivo.Grafo == null)
 			{
@@ -44,7 +39,7 @@ namespace dallalor.Desktop.Forms
 				{
 					InitialDirectory = Settings.Default.carpetaFirmas,
 					OverwritePrompt = true,
-					FileName = ResourceLocalize.ObtenerRecurso("tsExportarArchivo") + " - " + casoActivo.Nombre.GenerarNombreArchivo(casoActivo.DescripcionCaso) + ".csv"
+					FileName = ResourceLocalize.ObtenerRecurso("tsExportarArchivo") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".csv"
 				};
 
 				dr = sfdCsv.ShowDialog();
@@ -73,7 +68,7 @@ namespace dallalor.Desktop.Forms
 						{
 							// Header labels come from the localized resource for each field id,
 							// with accents removed, in the same order the data columns use below.
-							streamW.WriteLine(string.Join(formConfigExport.Configuracion.CaracterSeparador.ToString(), formConfigExport.Configuracion.OrdenCampos.Select(s => EliminarAcentos(s.Id.ToString().ObtenerRecurso()))));
+							streamW.WriteLine(string.Join(formConfigExport.Configuracion.CaracterSeparador.ToString(), formConfigExport.Configuracion.OrdenCampos.Select(s => EliminarAcentos(ResourceLocalize.ObtenerRecurso(s.Id.ToString())))));
 						}
 
 						ActualizarProgressBar(2);
@@ -196,7 +191,233 @@ namespace dallalor.Desktop.Forms
 		}
 		#endregion
 
-		private async void panReprod_MouseMove(object sender, MouseEventArgs e)
+		#region EXPORTACIÓN INFORME, IMAGEN Y TABLA
+
+		private async System.Threading.Tasks.Task ExportarInformePdf()
+		{
+			if (casoActivo == null || casoActivo.Grafo == null)
+			{
+				throw new Exception(ResourceLocalize.ObtenerRecurso("msgNoHayCasoActivo"));
+			}
+
+			// The report shows the identification fields as they are on screen, so they are
+			// copied into the case first, as when saving.
+			casoActivo = ActualizarDatosAlCaso(casoActivo);
+
+			var sfdPdf = new SaveFileDialog()
+			{
+				InitialDirectory = Settings.Default.carpetaFirmas,
+				OverwritePrompt = true,
+				DefaultExt = ".pdf",
+				Filter = "PDF files | *.pdf",
+				FileName = ResourceLocalize.ObtenerRecurso("tsInformeToolStripMenuItem") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".pdf"
+			};
+
+			if (sfdPdf.ShowDialog() == DialogResult.OK)
+			{
+				if (string.IsNullOrWhiteSpace(sfdPdf.FileName))
+				{
+					MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
+					return;
+				}
+
+				await GenerarInformePdf(sfdPdf.FileName);
+				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgInformeGenerado"), "", false);
+			}
+		}
+
+		/// <summary>
+		/// Writes the single-case report of the active case. The report draws its own graphs of
+		/// the case at the size of the playback panel.
+		/// </summary>
+		private async System.Threading.Tasks.Task GenerarInformePdf(string archivo)
+		{
+			try
+			{
+				MostrarPantallaCargando(true);
+				cancelTokenExportacion = new System.Threading.CancellationTokenSource();
+				await new dallalor.Core.Services.InformePDF().GenerarInforme(new GenerarInformeDto()
+				{
+					ArchivoResultado = archivo,
+					Caso1 = casoActivo,
+					ImagenAncho = panReprod.Width,
+					ImagenAlto = panReprod.Height
+				}, cancelTokenExportacion.Token);
+			}
+			catch (Exception ex)
+			{
+				throw new Exception(ResourceLocalize.ObtenerRecurso("msgErrorGenerarInformePDF") + ": " + ex.Message, ex);
+			}
+			finally
+			{
+				MostrarPantallaCargando(false);
+			}
+		}
+
+		private void ExportarImagenPantalla(bool soloGrafo)
+		{
+			if (casoActivo == null || casoActivo.Grafo == null)
+			{
+				throw new Exception(ResourceLocalize.ObtenerRecurso("msgNoHayCasoActivo"));
+			}
+
+			var sfdImagen = new SaveFileDialog()
+			{
+				InitialDirectory = Settings.Default.carpetaImagenes,
+				OverwritePrompt = true,
+				DefaultExt = ".png",
+				Filter = "PNG files | *.png",
+				FileName = ResourceLocalize.ObtenerRecurso(soloGrafo ? "tsExportarImagenSoloGrafo" : "tsExportarImagenPantallaCompleta") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".png"
+			};
+
+			if (sfdImagen.ShowDialog() == DialogResult.OK)
+			{
+				if (string.IsNullOrWhiteSpace(sfdImagen.FileName))
+				{
+					MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
+					return;
+				}
+
+				// The chosen folder is remembered as the next starting folder for images.
+				Settings.Default.carpetaImagenes = Path.GetDirectoryName(sfdImagen.FileName);
+				Settings.Default.Save();
+
+				GuardarImagenPantalla(soloGrafo, sfdImagen.FileName);
+				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenGuardada"), "", false);
+			}
+		}
+
+		/// <summary>
+		/// Saves as PNG what is on screen: only the playback panel with the graph, or the whole
+		/// window.
+		/// </summary>
+		private void GuardarImagenPantalla(bool soloGrafo, string archivo)
+		{
+			using (var imagen = ScreenHelper.CaptureWindow(soloGrafo ? panReprod.Handle : this.Handle))
+			{
+				imagen.Save(archivo, System.Drawing.Imaging.ImageFormat.Png);
+			}
+		}
+
+		private async System.Threading.Tasks.Task ExportarTablaDatosCsv()
+		{
+			if (casoActivo == null || casoActivo.Grafo == null)
+			{
+				throw new Exception(ResourceLocalize.ObtenerRecurso("msgNoHayCasoActivo"));
+			}
+
+			var sfdCsv = new SaveFileDialog()
+			{
+				InitialDirectory = Settings.Default.carpetaFirmas,
+				OverwritePrompt = true,
+				DefaultExt = ".csv",
+				Filter = "CSV files | *.csv",
+				FileName = ResourceLocalize.ObtenerRecurso("tcFases") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".csv"
+			};
+
+			if (sfdCsv.ShowDialog() == DialogResult.OK)
+			{
+				if (string.IsNullOrWhiteSpace(sfdCsv.FileName))
+				{
+					MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
+					return;
+				}
+
+				EscribirTablasFasesCsv(sfdCsv.FileName);
+				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgExportacionTerminada"), "", false);
+			}
+		}
+
+		/// <summary>
+		/// Writes the tables of the phases tab one under the other, separated by a blank line:
+		/// the phases, the totals by stroke type and, when shown, the pre and post movements.
+		/// Cells are written as the tables show them, separated by semicolons.
+		/// </summary>
+		private void EscribirTablasFasesCsv(string archivo)
+		{
+			using (var streamW = new StreamWriter(archivo, false, System.Text.Encoding.UTF8))
+			{
+				EscribirListaCsv(streamW, lvFases);
+				streamW.WriteLine("");
+				streamW.WriteLine(lblTotales.Text);
+				EscribirListaCsv(streamW, lvTotalFases);
+				if (lvFasesPrePost.Items.Count > 0)
+				{
+					streamW.WriteLine("");
+					streamW.WriteLine(lblTotalesInmaterialesPrePost.Text);
+					EscribirListaCsv(streamW, lvFasesPrePost);
+				}
+			}
+		}
+
+		private void EscribirListaCsv(StreamWriter streamW, ListView lista)
+		{
+			streamW.WriteLine(string.Join(";", lista.Columns.Cast<ColumnHeader>().Select(s => s.Text)));
+			foreach (ListViewItem item in lista.Items)
+			{
+				streamW.WriteLine(string.Join(";", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
+			}
+		}
+		#endregion
+
+		#region IMPORTACIÓN
+
+		/// <summary>
+		/// Own formats (.wg3, .egp, .pdf) carry their layout; any other file is read with the
+		/// field order, separator and units the user sets in ConfigLecturaCamposForm.
+		/// </summary>
+		private async System.Threading.Tasks.Task ImportarArchivo(string archivo)
+		{
+			ConfigLecturaCampos config = null;
+			if (!dallalor.Core.Services.CasoService.KnownFileExtensions.Contains(Path.GetExtension(archivo)?.Trim()?.ToLower()))
+			{
+				var formConfigImport = new ConfigLecturaCamposForm(true);
+				if (formConfigImport.ShowDialog() != DialogResult.OK)
+				{
+					formConfigImport.Dispose();
+					return;
+				}
+				config = formConfigImport.Configuracion;
+				formConfigImport.Dispose();
+			}
+
+			await ImportarArchivo(archivo, config);
+		}
+
+		/// <summary>
+		/// Reads the file into a new case, processes its strokes with the pre and post movement
+		/// filters of the view, and makes it the active case.
+		/// </summary>
+		private async System.Threading.Tasks.Task ImportarArchivo(string archivo, ConfigLecturaCampos config)
+		{
+			try
+			{
+				MostrarPantallaCargando(true);
+				ActualizarProgressBar(1);
+				var resultado = _casoService.ImportarArchivo(archivo, config);
+				if (resultado == null || resultado.HayError || resultado.Caso?.Grafo?.Puntos == null || !resultado.Caso.Grafo.Puntos.Any())
+				{
+					throw new Exception(ResourceLocalize.ObtenerRecurso("msgArchivoImportadoError") + (string.IsNullOrWhiteSpace(resultado?.MensajeError) ? "" : Environment.NewLine + resultado.MensajeError));
+				}
+
+				ActualizarProgressBar(50);
+				resultado.Caso.InmaterialesPre = tsVerInmaterialesPre.Checked;
+				resultado.Caso.InmaterialesPost = tsVerInmaterialesPost.Checked;
+				resultado.Caso.Grafo = _casoService.ProcesarTrazosGrafo(resultado.Caso.Grafo, tsVerInmaterialesPre.Checked, tsVerInmaterialesPost.Checked);
+
+				await LimpiarVista();
+				casoActivo = resultado.Caso;
+				await CargarDatosCasoActivo();
+				ActualizarProgressBar(100);
+			}
+			finally
+			{
+				MostrarPantallaCargando(false);
+			}
+		}
+		#endregion
+
+		private async void Pb_MouseClick(object sender, MouseEventArgs e)
 		{
 			try
 			{
@@ -213,8 +434,8 @@ namespace dallalor.Desktop.Forms
 						return; //Si hay un scroll no se hace nada.
 					}
 
-					if (util == GrafoUtilidades.SeleccionarLinea ||
-						util == GrafoUtilidades.DragView)
+					if (util == GrafoUtilidades.NINGUNA ||
+						util == GrafoUtilidades.RECORTE_SELECCION_GRAFO)
 					{
 						var wPoint = this.panReprod.PointToClient(Control.MousePosition);
 						// AutoScrollPosition is negative when scrolled, so subtracting it turns
@@ -246,7 +467,7 @@ namespace dallalor.Desktop.Forms
 							var ordenPuntosEncontrados = punto.Select(s => s.Orden).Where(w => w >= 0);
 							if (ordenPuntosEncontrados != null && ordenPuntosEncontrados.Any())
 							{
-								if (util == GrafoUtilidades.DragView)
+								if (util == GrafoUtilidades.RECORTE_SELECCION_GRAFO)
 								{
 									_grafoPrevio?.Dispose();
 									_grafoPrevio = null;
@@ -286,11 +507,12 @@ namespace dallalor.Desktop.Forms
 									{
 										for (var i = 0; i < dgvDatosArchivo.Rows.Count; i++)
 										{
-											// Rows are matched by the text of the first cell
-											// against the point order. Each matched row is added
-											// to the selection, and the selection is not cleared
+											// Rows are matched by the text of the first cell,
+											// the 1-based row number, against the point order
+											// plus one. Each matched row is added to the
+											// selection, and the selection is not cleared
 											// between points.
-											if (dgvDatosArchivo.Rows[i].Cells[0].Value?.ToString() == itemFilaTabla.ToString())
+											if (dgvDatosArchivo.Rows[i].Cells[0].Value?.ToString() == (itemFilaTabla + 1).ToString())
 											{
 												dgvDatosArchivo.Rows[i].Selected = true;
 												break;
@@ -312,7 +534,7 @@ namespace dallalor.Desktop.Forms
 					}
 					else
 					{
-						if (util == GrafoUtilidades.MarcarEdadCronologica)
+						if (util == GrafoUtilidades.WITTGENSTEIN)
 						{
 							pt1X = Convert.ToInt64(witt1X);
 							pt1Y = Convert.ToInt64(witt1Y);
@@ -356,7 +578,7 @@ namespace dallalor.Desktop.Forms
 			}
 		}
 
-		private async void panReprod_MouseDown(object sender, MouseEventArgs e)
+		private async void Pb_MouseDown(object sender, MouseEventArgs e)
 		{
 			try
 			{
@@ -370,8 +592,8 @@ namespace dallalor.Desktop.Forms
 					MarcarBotonHerramientaSeleccionada(null);
 					switch (util)
 					{
-						case GrafoUtilidades.InsertarLinea:
-						case GrafoUtilidades.InsertarLineaHorizontal:
+						case GrafoUtilidades.REGLA:
+						case GrafoUtilidades.REGLA_HORIZONTAL:
 							// The panel is captured before any drawing so the preview can be
 							// restored later.
 							_grafoPrevio = new Bitmap(ScreenHelper.CaptureWindow(this.panReprod.Handle));
@@ -380,7 +602,7 @@ namespace dallalor.Desktop.Forms
 							pt2X = -1;
 							pt2Y = -1;
 							break;
-						case GrafoUtilidades.CalcularAngulo:
+						case GrafoUtilidades.COMPAS:
 							_grafoPrevio = new Bitmap(ScreenHelper.CaptureWindow(this.panReprod.Handle));
 							// The angle vertex sequence starts only when no first point is
 							// pending, which is marked by -1. Later clicks keep the existing first
@@ -391,11 +613,11 @@ namespace dallalor.Desktop.Forms
 								pt1Y = e.Y;
 							}
 							break;
-						case GrafoUtilidades.InsertarCuadrilatero:
+						case GrafoUtilidades.AREA:
 							pt2X = -1;
 							pt2Y = -1;
 							break;
-						case GrafoUtilidades.MarcarEdadCronologica:
+						case GrafoUtilidades.WITTGENSTEIN:
 							_grafoPrevio = new Bitmap(ScreenHelper.CaptureWindow(this.panReprod.Handle));
 							pt1X = e.X;
 							pt1Y = e.Y;
@@ -412,7 +634,7 @@ namespace dallalor.Desktop.Forms
 			}
 		}
 
-		private async void panReprod_MouseUp(object sender, MouseEventArgs e)
+		private async void Pb_MouseUp(object sender, MouseEventArgs e)
 		{
 			try
 			{
@@ -423,7 +645,7 @@ namespace dallalor.Desktop.Forms
 
 				// Age marking is skipped entirely on mouse up, so its points are reset elsewhere,
 				// and the MarcarEdadCronologica case below is never reached.
-				if (tabSolapas.SelectedTab.Name == tcAnalisis.Name && util != GrafoUtilidades.MarcarEdadCronologica)
+				if (tabSolapas.SelectedTab.Name == tcAnalisis.Name && util != GrafoUtilidades.WITTGENSTEIN)
 				{
 					using var panReprodGraphics = this.panReprod.CreateGraphics();
 					_lapiz.Width = 1;
@@ -431,10 +653,10 @@ namespace dallalor.Desktop.Forms
 					this.clickEnPanelReprod = false;
 					switch (util)
 					{
-						case GrafoUtilidades.InsertarLinea:
-						case GrafoUtilidades.InsertarLineaHorizontal:
+						case GrafoUtilidades.REGLA:
+						case GrafoUtilidades.REGLA_HORIZONTAL:
 							pt2X = e.X;
-							if (util == GrafoUtilidades.InsertarLineaHorizontal)
+							if (util == GrafoUtilidades.REGLA_HORIZONTAL)
 							{
 								pt2Y = pt1Y;
 							}
@@ -456,7 +678,7 @@ namespace dallalor.Desktop.Forms
 								// panel pixel. The value is then divided by _zoom so the
 								// millimetres reflect the signature, not the on-screen size.
 								distance = distance * (casoActivo.DatosTableta.AltoHIMMETRIC / (float)this.panReprod.Height);
-								var distanceMilimeters = ConversorMedidas.ConvertirValorLongitud((float)distance / _zoom, PuntosUnidadMedida.HIMMETRIC, PuntosUnidadMedida.Milimetros, casoActivo.DatosTableta);
+								var distanceMilimeters = ConversorMedidas.ConvertirValorLongitud((float)distance / _zoom, PuntosUnidadMedida.PUNTOS_WATCOM, PuntosUnidadMedida.MM, casoActivo.DatosTableta);
 
 								//Dibujo texto distancia
 								panReprodGraphics.DrawString(distanceMilimeters.ToString("N2"), new Font("Arial", 10, FontStyle.Bold), new SolidBrush(Color.Magenta), pt2X > (panReprod.Width - 30) ? panReprod.Width - 70 : pt2X, pt2Y > (panReprod.Height - 10) ? (panReprod.Height - 15) : pt2Y);
@@ -466,12 +688,12 @@ namespace dallalor.Desktop.Forms
 							pt1X = pt2X = -1;
 							_grafoPrevio = null;
 							break;
-						case GrafoUtilidades.InsertarCuadrilatero:
+						case GrafoUtilidades.AREA:
 							pt1X = -1;
 							pt2X = -1;
 							_grafoPrevio = null;
 							break;
-						case GrafoUtilidades.CalcularAngulo:
+						case GrafoUtilidades.COMPAS:
 							_lapiz.Color = Color.Brown;
 							// The angle takes two releases. The first sets the vertex, pt2; the
 							// second sets the end, pt3, computes the angle, and resets all points
@@ -505,11 +727,11 @@ namespace dallalor.Desktop.Forms
 							// part of the preview base.
 							_grafoPrevio = new Bitmap(ScreenHelper.CaptureWindow(this.panReprod.Handle));
 							break;
-						case GrafoUtilidades.MarcarEdadCronologica:
+						case GrafoUtilidades.WITTGENSTEIN:
 							pt1X = -1;
 							pt2X = -1;
 							break;
-						case GrafoUtilidades.MarcadorAreaInundacion:
+						case GrafoUtilidades.DESARROLLO_POLIGONAL:
 							break;
 						default:
 							// Draws the previous segment in the background colour to erase it,
