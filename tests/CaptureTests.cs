@@ -24,6 +24,23 @@ namespace dallalor.Tests
     public class CaptureTests
     {
         [Fact]
+        public void OpcionesDeCaptura_ArmanLaConfiguracion()
+        {
+            using (var form = new frmCaptura())
+            {
+                form.Show();
+                Campo<RadioButton>(form, "rbCant_Multiple").Checked = true;
+                Campo<RadioButton>(form, "rbFondo_Tinta").Checked = true;
+                Invocar(form, "btnIniciar_Click", null, EventArgs.Empty);
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.True(form.CapturaConfig.EsMultiple);
+                Assert.Equal(Color.Black, form.CapturaConfig.FondoColor);
+                Assert.Equal(MarcaTableta.WACOM, form.CapturaConfig.MarcaTableta);
+            }
+        }
+
+        [Fact]
         public void CapturaSimple_ConBotonLimpiar_ArmaCasoConPuntosYFases()
         {
             var tableta = TabletaSimulada.Enchufar();
