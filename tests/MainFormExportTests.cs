@@ -88,7 +88,8 @@ namespace dallalor.Tests
 
         /// <summary>
         /// Answers the dialogs the form opens: the file dialog gets the given file, the export
-        /// field dialog gets the given field order, and message boxes are closed (their text kept).
+        /// field dialog gets the given field order (the only setting its page shows), and message
+        /// boxes are closed (their text kept).
         /// </summary>
         private static System.Windows.Forms.Timer ResponderDialogos(string archivo, string[] ordenCampos, List<string> mensajes)
         {
@@ -116,8 +117,6 @@ namespace dallalor.Tests
                             disponibles.SelectedItem = disponibles.Items.Cast<IdValor>().First(c => (string)c.Id == id);
                             Llamar(config, "btnAgregarUno_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
                         }
-                        Campo<TextBox>(config, "txtCaracterSeparador").Text = ";";
-                        Campo<CheckBox>(config, "chkTieneCabecera").Checked = true;
                         ordenCampos = null;
                         Llamar(config, "btnAceptar_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
                     }
@@ -241,12 +240,12 @@ namespace dallalor.Tests
                     Esperar(Llamar(form, "ExportarPuntosArchivo", Type.EmptyTypes));
                 }
                 Assert.Single(mensajes);
-                Assert.Equal(original.Grafo.Puntos.Count + 1, File.ReadAllLines(archivo).Length);
+                Assert.Equal(original.Grafo.Puntos.Count, File.ReadAllLines(archivo).Length);
 
-                // The same order, separator and header, read with the import field names.
+                // The export page offers only the field order: the file has no header and ';'
+                // between fields. It is read with the same order under the import field names.
                 var config = new ConfigLecturaCampos
                 {
-                    IncluirCabecera = true,
                     OrigenCaptura = MarcaTableta.GENERICO,
                     UnidadMedidaPunto = PuntosUnidadMedida.PIXEL,
                     UnidadMedidaTiempo = TiempoUnidadMedida.MILISEGUNDOS,

@@ -104,6 +104,9 @@ namespace dallalor.Desktop.Forms
                 }
                 else
                 {
+                    // The export page is selected before the others go: under Mono the page left
+                    // after removing the selected one stays hidden.
+                    tcConfiguracion.SelectedTab = tabPageExportacion;
                     tcConfiguracion.TabPages.Remove(tabPageImportacionAutomatica);
                     tcConfiguracion.TabPages.Remove(tabPageImportacionManual);
                     tabPageExportacion.Text = ResourceLocalize.ObtenerRecurso("tsExportarArchivo");
