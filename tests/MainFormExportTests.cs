@@ -285,7 +285,8 @@ namespace dallalor.Tests
 
                     // Only the Spanish texts exist: the others fall back to them.
                     Assert.Equal("Idioma", Campo<ToolStripDropDownButton>(form, "tsIdioma").Text);
-                    Assert.NotNull(Campo<Caso>(form, "casoActivo"));
+                    Assert.Equal("Caso Exportacion", Campo<TextBox>(form, "txtCA_Nombre").Text);
+                    Assert.Equal("INST-77", Campo<TextBox>(form, "txtCA_NroInstitucion").Text);
                     Assert.NotEmpty(Campo<ListView>(form, "lvFases").Items);
                     var csv = Path.Combine(carpeta, "fases.csv");
                     Llamar(form, "EscribirTablasFasesCsv", new[] { typeof(string) }, csv);

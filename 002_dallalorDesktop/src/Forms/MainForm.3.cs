@@ -552,14 +552,18 @@ namespace dallalor.Desktop.Forms
         {
             Settings.Default.idiomaSel = idioma;
             Settings.Default.Save();
+            // Idioma sets every text box from the resources, so the case tab's fields are kept in
+            // the case first and shown again below.
+            if (casoActivo?.Grafo != null)
+            {
+                casoActivo = ActualizarDatosAlCaso(casoActivo);
+            }
             Idioma(this);
             // The title resource is a format string that gets the product version.
             this.Text = string.Format(ResourceLocalize.ObtenerRecurso(this.Name), this.ProductVersion);
             if (casoActivo?.Grafo != null)
             {
-                CargarTabReproduccion();
-                await CargarGrillaDatosArchivo();
-                await CargarGrillasCasoActivo();
+                await CargarDatosCasoActivo();
 
                 FormCollection fc = Application.OpenForms;
                 // iterate through form collection
