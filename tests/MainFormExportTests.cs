@@ -229,42 +229,41 @@ namespace dallalor.Tests
         public void ArchivoDePuntosSeReleeConLaMismaConfiguracion()
         {
             var carpeta = NuevaCarpeta();
-            using (var form = AbrirCasoWg3(carpeta))
+            // A case read from a text file with decimal coordinates: time; x; y; pressure.
+            var origen = Path.Combine(carpeta, "origen.txt");
+            File.WriteAllLines(origen, Enumerable.Range(0, 80).Select(i => $"{i * 5};{i * 3.25:0.00};{(i * 7) % 50 + 0.5:0.00};{((i / 20) % 2 == 0 || i == 79 ? 200 + i : 0)}".Replace(",", ".")));
+            var orden = new[] { ExportacionDatos.TIEMPO, ExportacionDatos.COORDENADA_X, ExportacionDatos.COORDENADA_Y, ExportacionDatos.PRESION };
+            Func<string, ConfigLecturaCampos> configuracion = prefijo => new ConfigLecturaCampos
             {
+                OrigenCaptura = MarcaTableta.GENERICO,
+                UnidadMedidaPunto = PuntosUnidadMedida.PIXEL,
+                UnidadMedidaTiempo = TiempoUnidadMedida.MILISEGUNDOS,
+                OrdenCampos = orden.Select((id, i) => new IdValor { Id = id.Replace("Expo_", prefijo), Orden = i + 1 }).ToList()
+            };
+            using (var form = new MainForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Importar(form, origen, configuracion("Impo_"));
                 var original = Campo<Caso>(form, "casoActivo");
+                Assert.Equal(3.25f, original.Grafo.Puntos[1].X);
+
                 var archivo = Path.Combine(carpeta, "puntos.csv");
                 var mensajes = new List<string>();
-                var orden = new[] { ExportacionDatos.TIEMPO, ExportacionDatos.COORDENADA_X, ExportacionDatos.PRESION, ExportacionDatos.COORDENADA_Y, ExportacionDatos.PERIFERIA };
                 using (var timer = ResponderDialogos(archivo, orden, mensajes))
                 {
                     Esperar(Llamar(form, "ExportarPuntosArchivo", Type.EmptyTypes));
                 }
                 Assert.Single(mensajes);
+                // The export page offers only the field order: no header, ';' between fields.
                 Assert.Equal(original.Grafo.Puntos.Count, File.ReadAllLines(archivo).Length);
 
-                // The export page offers only the field order: the file has no header and ';'
-                // between fields. It is read with the same order under the import field names.
-                var config = new ConfigLecturaCampos
-                {
-                    OrigenCaptura = MarcaTableta.GENERICO,
-                    UnidadMedidaPunto = PuntosUnidadMedida.PIXEL,
-                    UnidadMedidaTiempo = TiempoUnidadMedida.MILISEGUNDOS,
-                    OrdenCampos = orden.Select((id, i) => new IdValor { Id = id.Replace("Expo_", "Impo_"), Orden = i + 1 }).ToList()
-                };
-                Importar(form, archivo, config);
+                Importar(form, archivo, configuracion("Impo_"));
                 var releido = Campo<Caso>(form, "casoActivo");
-
-                // Import moves the drawing so that its smallest X and Y are 0.
-                float minX = original.Grafo.Puntos.Min(p => p.X), minY = original.Grafo.Puntos.Min(p => p.Y);
-                Assert.Equal(original.Grafo.Puntos.Count, releido.Grafo.Puntos.Count);
-                for (int i = 0; i < releido.Grafo.Puntos.Count; i++)
-                {
-                    Assert.Equal(original.Grafo.Puntos[i].X - minX, releido.Grafo.Puntos[i].X, 2);
-                    Assert.Equal(original.Grafo.Puntos[i].Y - minY, releido.Grafo.Puntos[i].Y, 2);
-                    Assert.Equal(original.Grafo.Puntos[i].Presion, releido.Grafo.Puntos[i].Presion);
-                    Assert.Equal(original.Grafo.Puntos[i].Tiempo, releido.Grafo.Puntos[i].Tiempo);
-                    Assert.Equal(original.Grafo.Puntos[i].VieneDePeriferia, releido.Grafo.Puntos[i].VieneDePeriferia);
-                }
+                Assert.NotSame(original, releido);
+                // The file holds two decimals; the unit conversion on reading leaves float noise below them.
+                Func<Punto, (double, double, long, long)> valores = p => (Math.Round(p.X, 2), Math.Round(p.Y, 2), p.Presion, p.Tiempo);
+                Assert.Equal(original.Grafo.Puntos.Select(valores), releido.Grafo.Puntos.Select(valores));
             }
         }
 

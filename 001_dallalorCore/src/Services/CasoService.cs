@@ -1158,13 +1158,13 @@ namespace dallalor.Core.Services
                             switch (f.Id)
                             {
                                 case "Impo_Coordenada_X":
-                                    // The point is swapped for a comma before Convert.ToDecimal,
-                                    // which parses with the current culture. This matches a
-                                    // culture whose decimal separator is a comma.
-                                    p_xc = (float)Convert.ToDecimal(lineaArray[f.Orden - 1].Trim().Replace(".", ","));
+                                    // The point is swapped for a comma, and the number is read
+                                    // as es-AR writes it (comma decimals), whatever the machine's
+                                    // culture.
+                                    p_xc = (float)Convert.ToDecimal(lineaArray[f.Orden - 1].Trim().Replace(".", ","), new System.Globalization.CultureInfo("es-AR"));
                                     break;
                                 case "Impo_Coordenada_Y":
-                                    p_yc = (float)Convert.ToDecimal(lineaArray[f.Orden - 1].Trim().Replace(".", ","));
+                                    p_yc = (float)Convert.ToDecimal(lineaArray[f.Orden - 1].Trim().Replace(".", ","), new System.Globalization.CultureInfo("es-AR"));
                                     break;
                                 case "Impo_Presion":
                                     Int64 plocal = 0;
@@ -1177,7 +1177,7 @@ namespace dallalor.Core.Services
                                         // Pressure that is not already in tablet levels is scaled
                                         // by PresionValorTransformacion (1 when unset) and
                                         // rounded. Example: 0.5 times 1024 gives 512.
-                                        plocal = Convert.ToInt64(decimal.Round(Convert.ToDecimal(lineaArray[f.Orden - 1].Trim().Replace(".", ",")) * (config.PresionValorTransformacion ?? 1)));
+                                        plocal = Convert.ToInt64(decimal.Round(Convert.ToDecimal(lineaArray[f.Orden - 1].Trim().Replace(".", ","), new System.Globalization.CultureInfo("es-AR")) * (config.PresionValorTransformacion ?? 1)));
                                     }
                                     p_presion = plocal;
                                     break;
