@@ -12,7 +12,6 @@ using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Services;
 using static dallalor.Core.Services.InformePDF;
-using Syncfusion.Windows.Forms;
 using dallalor.Core.Resources;
 using dallalor.Core;
 using Syncfusion.Windows.Forms.Chart;
