@@ -171,6 +171,15 @@ namespace dallalor.Tests
                 Assert.Equal(new[] { 3, 126, 249 }, new[] { 1, 2, 3 }.Select(id => PanelDe(form, "panelCaso", id).Top));
                 Esperar(() => casos.All(c => c.Grafo.GrafoDibujado.Imagen != null));
                 Assert.True(Campo<ToolStripButton>(form, "tsTablaDatosSintetica").Visible);
+
+                // With a key, cases come from .egp files: the code behind the key check opens one.
+                var archivo = Path.Combine(NuevaCarpeta(), "caso.egp");
+                Assert.True(new dallalor.Core.Services.CasoService().GuardarArchivo(archivo, casos[0]));
+                var tarea = (Task)Llamar(form, "AbrirCaso", archivo, null);
+                Esperar(() => tarea.IsCompleted);
+                Assert.Equal(4, casos.Last().Id);
+                Assert.Equal("caso.egp", casos.Last().NombreArchivo);
+                Assert.Equal(casos[0].Grafo.CantFases, casos.Last().Grafo.CantFases);
             }
         }
 
