@@ -19,8 +19,8 @@ using Xunit;
 namespace dallalor.Tests
 {
     /// <summary>
-    /// MainForm's Exportar, Importar, Idioma and Ayuda jobs, run on a case imported from a .wg3
-    /// file. Import sits behind the key check in tsImportar_Click: the tests call the code behind
+    /// MainForm's Exportar, Importar, Idioma and Ayuda jobs, run on a case imported from a file.
+    /// Import sits behind the key check in tsImportar_Click: the tests call the code behind
     /// it. Where a job opens a dialog, a timer answers it the way a user would.
     /// </summary>
     public class MainFormExportTests
