@@ -1,7 +1,7 @@
 // Stand-in for the device side of the Wacom STU SDK (the wgssSTU COM library: UsbDevices,
-// IUsbDevice, Tablet), which needs the Wacom driver and an STU tablet on USB. It stands beside
-// WacomSDK.cs because its classes implement the SDK interfaces declared there (ICapability,
-// IInformation, IPenDataTimeCountSequence), and stubs/ cannot see Core.
+// IUsbDevice, Tablet), which needs the Wacom driver and an STU tablet on USB. Its classes implement
+// the SDK interfaces that Core's src/wgssSTU/WacomSDK.cs declares (ICapability, IInformation,
+// IPenDataTimeCountSequence): that file is built into this project with it.
 // No tablet is attached until one is plugged in with TabletaSimulada.Enchufar(); the pen samples
 // it delivers are only those fed to it with Lapiz(...): nothing is canned.
 using System;
