@@ -526,5 +526,35 @@ namespace dallalor.Tests
                 Assert.Empty(mensajes);
             }
         }
+
+        [Fact]
+        public void GuardarSinNombreNoAbreElDialogo()
+        {
+            var mensajes = new List<string>();
+            var archivo = Path.Combine(NuevaCarpeta(), "sin-nombre.egp");
+            using (ResponderDialogos(new[] { archivo }, mensajes))
+            using (var form = AbrirDemo())
+            {
+                var nombre = Campo<TextBox>(form, "txtCA_Nombre");
+                nombre.Text = " ";
+                Clic(form, "tsGuardar_Click", form);
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
+                Assert.False(File.Exists(archivo));
+                Assert.Equal(ResourceLocalize.ObtenerRecurso("msgDebeCompletarNombre"), Campo<ErrorProvider>(form, "errorProvider").GetError(nombre));
+                Assert.Same(Campo<TabPage>(form, "tcIdentificacion"), Campo<TabControl>(form, "tabSolapas").SelectedTab);
+                Assert.Empty(mensajes);
+            }
+        }
+
+        [Fact]
+        public void RecorteConElFinAntesDelInicioSeRechaza()
+        {
+            using (var form = new MainForm())
+            {
+                var caso = new CasoService().CargarBaseDesdeDemo(PrimerDemo()).Caso;
+                var error = Assert.Throws<TargetInvocationException>(() => Llamar(form, "RecortarPuntosGrafo", caso, 40, 10, "recorte.egp"));
+                Assert.Equal(ResourceLocalize.ObtenerRecurso("msgRecortePtoFinal"), error.InnerException.Message);
+            }
+        }
     }
 }
