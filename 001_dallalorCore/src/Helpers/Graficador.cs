@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 using dallalor.Core.Enums;
 using dallalor.Core.Models;
 using Syncfusion.Windows.Forms.Chart;
@@ -102,6 +103,96 @@ namespace dallalor.Core.Helpers
                 var bitmap = new Bitmap(ANCHO_GRAFICO, ALTO_GRAFICO);
                 chart.DrawToBitmap(bitmap, new Rectangle(0, 0, ANCHO_GRAFICO, ALTO_GRAFICO));
                 return bitmap;
+            }
+        }
+
+        /// <summary>
+        /// Ancho en píxeles de cada fase en los gráficos de barras de un panel: con muchas fases el
+        /// gráfico pasa el ancho del panel y se recorre con su barra de desplazamiento.
+        /// </summary>
+        private const int ANCHO_FASE_PANEL = 12;
+
+        /// <summary>
+        /// Dibuja en el panel el gráfico por tiempo del caso (las series de
+        /// SyncfusionHelper.GraficarPorTiempo). maxValor y maxTiempo llevan los gráficos de varios
+        /// casos a la misma escala; con casoComparado se superponen los dos casos.
+        /// </summary>
+        public static void GraficarPorTiempo(Panel panel, Graphics g, Caso caso, enTipoDato tipoDato, double maxValor, long maxTiempo, Caso casoComparado,
+            bool fasesFisicas, bool fasesAereas, bool fasesPerifericas, bool mostrarLeyenda, bool dibujarGrilla)
+        {
+            if (panel.AutoScrollMinSize != Size.Empty)
+            {
+                panel.AutoScrollMinSize = Size.Empty;
+            }
+
+            ChartSeriesCollection series = casoComparado == null
+                ? SyncfusionHelper.GraficarPorTiempo(caso.Grafo, tipoDato, null, maxValor, maxTiempo, fasesFisicas, fasesAereas, fasesPerifericas)
+                : SyncfusionHelper.GraficarPorTiempo(caso.Grafo, casoComparado.Grafo, tipoDato, fasesFisicas, fasesAereas, fasesPerifericas);
+            GraficoEjeConfig ejeX = SyncfusionHelper.CalcularMaximosEjeX(enTipoBaseGrafico.TIEMPO, tipoDato, caso, casoComparado, fasesFisicas, fasesAereas);
+            GraficoEjeConfig ejeY = SyncfusionHelper.CalcularMaximosEjeY(enTipoBaseGrafico.TIEMPO, tipoDato, caso, casoComparado, fasesFisicas, fasesAereas);
+            // Mismo redondeo al segundo siguiente que CalcularMaximosEjeX
+            ejeX.MaxEje = Math.Max(ejeX.MaxEje, Math.Ceiling(maxTiempo / 1000d) * 1000);
+            if (tipoDato != enTipoDato.PRESION)
+            {
+                ejeY.MaxEje = Math.Max(ejeY.MaxEje, Math.Ceiling(maxValor));
+            }
+            DibujarSeriesEnPanel(g, series, ejeX, ejeY, panel.ClientSize, 0, mostrarLeyenda, dibujarGrilla);
+        }
+
+        /// <summary>
+        /// Dibuja en el panel el gráfico por fase del caso (las series de
+        /// SyncfusionHelper.GraficarPorFase), con maxCantFases fases y maxValor de alto para que los
+        /// casos compartan la escala. Si las fases no entran, el panel se desplaza y desplazamientoX
+        /// (su AutoScrollPosition.X) corre el gráfico.
+        /// </summary>
+        public static void GraficarPorFase(Panel panel, Graphics g, Caso caso, enTipoDato tipoDato, int desplazamientoX, bool fasesFisicas, bool fasesAereas, bool fasesPerifericas,
+            Caso casoComparado, double maxValor, long maxCantFases, bool mostrarLeyenda, bool dibujarGrilla)
+        {
+            int ancho = (int)Math.Max(panel.ClientSize.Width, maxCantFases * ANCHO_FASE_PANEL);
+            Size tamanioDesplazable = ancho > panel.ClientSize.Width ? new Size(ancho, 0) : Size.Empty;
+            if (panel.AutoScrollMinSize != tamanioDesplazable)
+            {
+                panel.AutoScrollMinSize = tamanioDesplazable;
+            }
+
+            ChartSeriesCollection series = casoComparado == null
+                ? SyncfusionHelper.GraficarPorFase(new ChartModel(), caso.Grafo, tipoDato, fasesFisicas, fasesAereas, fasesPerifericas, maxCantFases)
+                : SyncfusionHelper.GraficarPorFase(caso.Grafo, casoComparado.Grafo, tipoDato, fasesFisicas, fasesAereas, fasesPerifericas);
+            GraficoEjeConfig ejeX = SyncfusionHelper.CalcularMaximosEjeX(enTipoBaseGrafico.FASES, tipoDato, caso, casoComparado, fasesFisicas, fasesAereas);
+            GraficoEjeConfig ejeY = SyncfusionHelper.CalcularMaximosEjeY(enTipoBaseGrafico.FASES, tipoDato, caso, casoComparado, fasesFisicas, fasesAereas);
+            ejeX.MaxEje = Math.Max(ejeX.MaxEje, maxCantFases + (tipoDato == enTipoDato.FASES ? 1 : 0));
+            if (tipoDato != enTipoDato.PRESION && tipoDato != enTipoDato.FASES)
+            {
+                // Hilo y tiempo por fase se muestran en milésimas (ver CalcularMaximosEjeY)
+                ejeY.MaxEje = Math.Max(ejeY.MaxEje, (tipoDato == enTipoDato.HILO || tipoDato == enTipoDato.TIEMPO) ? Math.Ceiling(maxValor) / 1000 : Math.Ceiling(maxValor));
+            }
+            DibujarSeriesEnPanel(g, series, ejeX, ejeY, new Size(ancho, panel.ClientSize.Height), desplazamientoX, mostrarLeyenda, dibujarGrilla);
+        }
+
+        /// <summary>
+        /// Las series las dibuja un ChartControl que no se muestra; su imagen se pega en el
+        /// Graphics del panel, corrida en x.
+        /// </summary>
+        private static void DibujarSeriesEnPanel(Graphics g, ChartSeriesCollection series, GraficoEjeConfig ejeX, GraficoEjeConfig ejeY, Size tamanio, int x, bool mostrarLeyenda, bool dibujarGrilla)
+        {
+            if (tamanio.Width <= 0 || tamanio.Height <= 0)
+            {
+                return;
+            }
+            using (var chart = new ChartControl())
+            using (var bitmap = new Bitmap(tamanio.Width, tamanio.Height))
+            {
+                chart.Size = tamanio;
+                chart.BackColor = Color.White;
+                chart.ShowLegend = mostrarLeyenda;
+                foreach (ChartSeries serie in series)
+                {
+                    chart.Series.Add(serie);
+                }
+                ConfigurarEje(chart.PrimaryXAxis, ejeX, false);
+                ConfigurarEje(chart.PrimaryYAxis, ejeY, dibujarGrilla);
+                chart.DrawToBitmap(bitmap, new Rectangle(Point.Empty, tamanio));
+                g.DrawImageUnscaled(bitmap, x, 0);
             }
         }
 
