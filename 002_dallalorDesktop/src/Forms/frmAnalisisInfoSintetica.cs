@@ -139,8 +139,11 @@ namespace dallalor.Desktop.Forms
                 var grillas = GrillasVerificacion();
                 var cifras = grillas.Select(g => ObtenerCifrasCasos(g.Item1, g.Item2, casos)).ToList();
                 CargarColumnasDatos(casos);
+                // Las grillas solo se desplazan en vertical: las cinco columnas llenan su ancho.
+                dgvResumenVerificacion.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                 for (int i = 0; i < grillas.Count; i++)
                 {
+                    grillas[i].Item1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                     CargarFilasVerificacion(grillas[i].Item1, cifras[i], grillas[i].Item3);
                 }
                 CargarResumenSintetico();
