@@ -28,7 +28,11 @@ namespace dallalor.Tests
         internal static Caso CasoDemo(int indice)
         {
             var key = CasosDemo.Casos.Keys.OrderBy(k => k).ElementAt(indice);
-            return new CasoService().CargarBaseDesdeDemo(key).Caso;
+            var servicio = new CasoService();
+            var caso = servicio.CargarBaseDesdeDemo(key).Caso;
+            // As the comparison screen does after opening a case: phases, speeds and totals.
+            caso.Grafo = servicio.ProcesarTrazosGrafo(caso.Grafo, true, true);
+            return caso;
         }
 
         internal static T Campo<T>(object objeto, string campo)
@@ -80,7 +84,7 @@ namespace dallalor.Tests
                     if (f.GetType().Name == "DialogForm")
                     {
                         var fd = (FileDialog)f.GetType().GetField("owner", Privado).GetValue(f);
-                        Campo<ComboBox>(fd, "fileNameComboBox").Text = archivo;
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Privado).GetValue(fd)).Text = archivo;
                         typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Privado).Invoke(fd, new object[] { null, EventArgs.Empty });
                     }
                     else if (f.GetType().Name == "MessageBoxForm")
@@ -152,24 +156,41 @@ namespace dallalor.Tests
             }
         }
 
+        private static int Puntos(Form form, string chart)
+        {
+            return Campo<ChartControl>(form, chart).Series.Cast<ChartSeries>().Where(s => s.Visible).Sum(s => s.Points.Count);
+        }
+
+        private static int PixelesDeTrazo(Panel panel)
+        {
+            var imagen = (Bitmap)panel.BackgroundImage;
+            int cuenta = 0;
+            for (int x = 0; x < imagen.Width; x += 2)
+                for (int y = 0; y < imagen.Height; y += 2)
+                    if (imagen.GetPixel(x, y).ToArgb() != Color.White.ToArgb() && imagen.GetPixel(x, y).A > 0) cuenta++;
+            return cuenta;
+        }
+
         [Fact]
         public void FiltrosDeFaseRedibujanGraficosYGrafos()
         {
             using (var form = AbrirComparacion())
             {
-                var todas = Campo<ChartControl>(form, "grafico1ChartControl").Series.Cast<ChartSeries>().Sum(s => s.Points.Count);
+                Campo<Button>(form, "btnGrafBarraVel").PerformClick();
+                EsperarHasta(() => form.TipoGrafico == enTipoBaseGrafico.FASES && !Campo<Panel>(form, "panelLoader").Visible);
+                var barrasTodas = Puntos(form, "grafico1ChartControl");
+                var trazoTodas = PixelesDeTrazo(Campo<Panel>(form, "panReprodGrafo1"));
                 var imagen = Campo<Panel>(form, "panReprodGrafo1").BackgroundImage;
 
                 Click(form, "VerFasesSoloFisicasButton_Click");
                 EsperarHasta(() => Campo<Panel>(form, "panReprodGrafoComparacion").BackgroundImage != null && Campo<Panel>(form, "panReprodGrafo1").BackgroundImage != imagen && !Campo<Panel>(form, "panelLoader").Visible);
                 Assert.True(form.VerFasesFisicas);
                 Assert.False(form.VerFasesAereas);
-                var fisicas = Campo<ChartControl>(form, "grafico1ChartControl").Series.Cast<ChartSeries>().Sum(s => s.Points.Count);
-                Assert.NotEqual(todas, fisicas);
+                Assert.True(Puntos(form, "grafico1ChartControl") < barrasTodas, "barras " + Puntos(form, "grafico1ChartControl") + " " + barrasTodas);
+                Assert.True(PixelesDeTrazo(Campo<Panel>(form, "panReprodGrafo1")) < trazoTodas, "trazo " + PixelesDeTrazo(Campo<Panel>(form, "panReprodGrafo1")) + " " + trazoTodas);
 
                 Click(form, "VerFasesTodasButton_Click");
-                EsperarHasta(() => form.VerFasesAereas && !Campo<Panel>(form, "panelLoader").Visible);
-                EsperarHasta(() => Campo<ChartControl>(form, "grafico1ChartControl").Series.Cast<ChartSeries>().Sum(s => s.Points.Count) == todas);
+                EsperarHasta(() => form.VerFasesAereas && !Campo<Panel>(form, "panelLoader").Visible && Puntos(form, "grafico1ChartControl") == barrasTodas);
             }
         }
 
@@ -222,9 +243,9 @@ namespace dallalor.Tests
                 }
                 Assert.NotNull(form.Caso1.Grafo.GrafoDibujado.ImagenFondo);
                 Assert.NotNull(form.Caso2.Grafo.GrafoDibujado.ImagenFondo);
-                // The background shows where no stroke is drawn.
+                // The background shows (inset by the graph's margin) where no stroke is drawn.
                 var conFondo = (Bitmap)Campo<Panel>(form, "panReprodGrafo1").BackgroundImage;
-                Assert.Equal(Color.LightBlue.ToArgb(), conFondo.GetPixel(2, 2).ToArgb());
+                Assert.Equal(Color.LightBlue.ToArgb(), conFondo.GetPixel(9, 9).ToArgb());
 
                 Click(form, "tsQuitarFondo_Click");
                 EsperarHasta(() => Campo<Panel>(form, "panReprodGrafo1").BackgroundImage != conFondo && Campo<Panel>(form, "panReprodGrafo2").BackgroundImage != null);

@@ -124,7 +124,9 @@ namespace dallalor.Tests
         [Fact]
         public void ImagenEscaneadaSeAbreYSeMide()
         {
-            var archivo = Path.Combine(Path.GetTempPath(), "cotejo-" + Guid.NewGuid().ToString("N") + ".png");
+            var carpeta = Path.Combine(Path.GetTempPath(), "cotejo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(carpeta);
+            var archivo = Path.Combine(carpeta, "firma.png");
             using (var bmp = new Bitmap(400, 200))
             {
                 using (var g = Graphics.FromImage(bmp))
