@@ -335,6 +335,8 @@ namespace dallalor.Tests
                 Clic(form, "btnRE_Reproducir_Click");
                 EsperarHasta(() => int.TryParse(orden.Text, out var n) && n > 10);
                 Clic(form, "btnRE_Pausa_Click");
+                // A step already under way when pausing still shows; after it nothing moves.
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
                 var pausado = orden.Text;
                 for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
                 Assert.Equal(pausado, orden.Text);

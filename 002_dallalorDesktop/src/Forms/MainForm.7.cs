@@ -507,7 +507,16 @@ namespace dallalor.Desktop.Forms
             cancelTokenGrafo = new CancellationTokenSource();
             var cancellationToken = cancelTokenGrafo.Token;
 
-            var response = await _grafoHelper.DibujarGrafoAsync(cancellationToken, panReprod, casoActivo, config);
+            GrafoDibujoConfigResponse response;
+            try
+            {
+                response = await _grafoHelper.DibujarGrafoAsync(cancellationToken, panReprod, casoActivo, config);
+            }
+            catch (Exception) when (cancellationToken.IsCancellationRequested)
+            {
+                // The newer request may already be replacing the drawn points this one walks.
+                return;
+            }
 
             if (cancellationToken.IsCancellationRequested || response == null || response.ImagenGrafo == null)
                 return;
