@@ -1,10 +1,10 @@
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
+using dallalor.Core.Services;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -73,7 +73,7 @@ namespace dallalor.Desktop.Forms
 
         /// <summary>
         /// One row: the label, each case's value as shown elsewhere, and for two cases the change
-        /// from case 1 to case 2 (a zero case 1 gives 0 %).
+        /// from case 1 to case 2, as the PDF reports give it.
         /// </summary>
         private void AgregarFila(string recurso, Func<InformacionGrafo, double> valor, Func<double, string> formato)
         {
@@ -81,10 +81,7 @@ namespace dallalor.Desktop.Forms
             fila.AddRange(_casosList.Select(s => formato(valor(s.Grafo.Informacion))));
             if (_casosList.Count == 2)
             {
-                double valor1 = valor(_casosList[0].Grafo.Informacion);
-                double valor2 = valor(_casosList[1].Grafo.Informacion);
-                double cambio = valor1 != 0 ? valor2 / valor1 - 1 : 0;
-                fila.Add($"{(cambio > 0 ? "+" : "")}{cambio.ToString("P2", CultureInfo.InvariantCulture)}");
+                fila.Add(InformePDF.TextoVariacionPorcentual(valor(_casosList[0].Grafo.Informacion), valor(_casosList[1].Grafo.Informacion)));
             }
             dgvDatos.Rows.Add(fila.ToArray());
         }
