@@ -43,66 +43,65 @@ namespace dallalor.Core.Helpers
         public static Bitmap ExportarGrafico(Caso caso, enTipoBaseGrafico tipoGrafico, enTipoDato tipoDato, Caso casoComparado,
             double? maxValor, long? maxTiempo, long? maxNEF, bool verFisicos, bool verAereos)
         {
-            using (var chart = new ChartControl())
+            ChartSeriesCollection series;
+            switch (tipoGrafico)
             {
-                chart.Size = new Size(ANCHO_GRAFICO, ALTO_GRAFICO);
-                chart.BackColor = Color.White;
-                chart.ShowLegend = false;
+                case enTipoBaseGrafico.TIEMPO:
+                    series = casoComparado == null
+                        ? SyncfusionHelper.GraficarPorTiempo(caso.Grafo, tipoDato, null, maxValor, maxTiempo, verFisicos, verAereos, verAereos)
+                        : SyncfusionHelper.GraficarPorTiempo(caso.Grafo, casoComparado.Grafo, tipoDato, verFisicos, verAereos, verAereos);
+                    break;
+                case enTipoBaseGrafico.FASES:
+                    series = casoComparado == null
+                        ? SyncfusionHelper.GraficarPorFase(new ChartModel(), caso.Grafo, tipoDato, verFisicos, verAereos, verAereos, maxNEF)
+                        : SyncfusionHelper.GraficarPorFase(caso.Grafo, casoComparado.Grafo, tipoDato, verFisicos, verAereos, verAereos);
+                    break;
+                default:
+                    series = SyncfusionHelper.GraficarTorta(caso.Grafo, tipoDato);
+                    break;
+            }
 
-                ChartSeriesCollection series;
-                switch (tipoGrafico)
-                {
-                    case enTipoBaseGrafico.TIEMPO:
-                        series = casoComparado == null
-                            ? SyncfusionHelper.GraficarPorTiempo(caso.Grafo, tipoDato, null, maxValor, maxTiempo, verFisicos, verAereos, verAereos)
-                            : SyncfusionHelper.GraficarPorTiempo(caso.Grafo, casoComparado.Grafo, tipoDato, verFisicos, verAereos, verAereos);
-                        break;
-                    case enTipoBaseGrafico.FASES:
-                        series = casoComparado == null
-                            ? SyncfusionHelper.GraficarPorFase(new ChartModel(), caso.Grafo, tipoDato, verFisicos, verAereos, verAereos, maxNEF)
-                            : SyncfusionHelper.GraficarPorFase(caso.Grafo, casoComparado.Grafo, tipoDato, verFisicos, verAereos, verAereos);
-                        break;
-                    default:
-                        series = SyncfusionHelper.GraficarTorta(caso.Grafo, tipoDato);
-                        break;
-                }
+            GraficoEjeConfig ejeX = null;
+            GraficoEjeConfig ejeY = null;
+            if (tipoGrafico == enTipoBaseGrafico.TIEMPO || tipoGrafico == enTipoBaseGrafico.FASES)
+            {
+                ejeX = SyncfusionHelper.CalcularMaximosEjeX(tipoGrafico, tipoDato, caso, casoComparado, verFisicos, verAereos);
+                ejeY = SyncfusionHelper.CalcularMaximosEjeY(tipoGrafico, tipoDato, caso, casoComparado, verFisicos, verAereos);
+                AmpliarEjes(tipoGrafico, tipoDato, ejeX, ejeY, maxValor, maxTiempo, maxNEF);
+            }
 
-                foreach (ChartSeries serie in series)
-                {
-                    chart.Series.Add(serie);
-                }
+            var bitmap = new Bitmap(ANCHO_GRAFICO, ALTO_GRAFICO);
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                DibujarSeries(g, series, ejeX, ejeY, bitmap.Size, 0, false, true);
+            }
+            return bitmap;
+        }
 
-                if (tipoGrafico == enTipoBaseGrafico.TIEMPO || tipoGrafico == enTipoBaseGrafico.FASES)
-                {
-                    GraficoEjeConfig ejeX = SyncfusionHelper.CalcularMaximosEjeX(tipoGrafico, tipoDato, caso, casoComparado, verFisicos, verAereos);
-                    GraficoEjeConfig ejeY = SyncfusionHelper.CalcularMaximosEjeY(tipoGrafico, tipoDato, caso, casoComparado, verFisicos, verAereos);
+        /// <summary>
+        /// maxValor, maxTiempo y maxFases, cuando vienen, agrandan los ejes para que los gráficos
+        /// de varios casos compartan la escala.
+        /// </summary>
+        private static void AmpliarEjes(enTipoBaseGrafico tipoGrafico, enTipoDato tipoDato, GraficoEjeConfig ejeX, GraficoEjeConfig ejeY,
+            double? maxValor, long? maxTiempo, long? maxFases)
+        {
+            if (tipoGrafico == enTipoBaseGrafico.TIEMPO && maxTiempo.HasValue)
+            {
+                // Mismo redondeo al segundo siguiente que CalcularMaximosEjeX
+                ejeX.MaxEje = Math.Max(ejeX.MaxEje, Math.Ceiling(maxTiempo.Value / 1000d) * 1000);
+            }
+            else if (tipoGrafico == enTipoBaseGrafico.FASES && maxFases.HasValue)
+            {
+                ejeX.MaxEje = Math.Max(ejeX.MaxEje, maxFases.Value + (tipoDato == enTipoDato.FASES ? 1 : 0));
+            }
 
-                    if (tipoGrafico == enTipoBaseGrafico.TIEMPO && maxTiempo.HasValue)
-                    {
-                        // Mismo redondeo al segundo siguiente que CalcularMaximosEjeX
-                        ejeX.MaxEje = Math.Max(ejeX.MaxEje, Math.Ceiling(maxTiempo.Value / 1000d) * 1000);
-                    }
-                    else if (tipoGrafico == enTipoBaseGrafico.FASES && maxNEF.HasValue)
-                    {
-                        ejeX.MaxEje = Math.Max(ejeX.MaxEje, maxNEF.Value + (tipoDato == enTipoDato.FASES ? 1 : 0));
-                    }
-
-                    if (maxValor.HasValue && tipoDato != enTipoDato.PRESION && tipoDato != enTipoDato.FASES)
-                    {
-                        // Hilo y tiempo por fase se muestran en milésimas (ver CalcularMaximosEjeY)
-                        double maxValorEje = (tipoGrafico == enTipoBaseGrafico.FASES && (tipoDato == enTipoDato.HILO || tipoDato == enTipoDato.TIEMPO))
-                            ? Math.Ceiling(maxValor.Value) / 1000
-                            : Math.Ceiling(maxValor.Value);
-                        ejeY.MaxEje = Math.Max(ejeY.MaxEje, maxValorEje);
-                    }
-
-                    ConfigurarEje(chart.PrimaryXAxis, ejeX, false);
-                    ConfigurarEje(chart.PrimaryYAxis, ejeY, true);
-                }
-
-                var bitmap = new Bitmap(ANCHO_GRAFICO, ALTO_GRAFICO);
-                chart.DrawToBitmap(bitmap, new Rectangle(0, 0, ANCHO_GRAFICO, ALTO_GRAFICO));
-                return bitmap;
+            if (maxValor.HasValue && tipoDato != enTipoDato.PRESION && tipoDato != enTipoDato.FASES)
+            {
+                // Hilo y tiempo por fase se muestran en milésimas (ver CalcularMaximosEjeY)
+                double maxValorEje = (tipoGrafico == enTipoBaseGrafico.FASES && (tipoDato == enTipoDato.HILO || tipoDato == enTipoDato.TIEMPO))
+                    ? Math.Ceiling(maxValor.Value) / 1000
+                    : Math.Ceiling(maxValor.Value);
+                ejeY.MaxEje = Math.Max(ejeY.MaxEje, maxValorEje);
             }
         }
 
@@ -130,13 +129,8 @@ namespace dallalor.Core.Helpers
                 : SyncfusionHelper.GraficarPorTiempo(caso.Grafo, casoComparado.Grafo, tipoDato, fasesFisicas, fasesAereas, fasesPerifericas);
             GraficoEjeConfig ejeX = SyncfusionHelper.CalcularMaximosEjeX(enTipoBaseGrafico.TIEMPO, tipoDato, caso, casoComparado, fasesFisicas, fasesAereas);
             GraficoEjeConfig ejeY = SyncfusionHelper.CalcularMaximosEjeY(enTipoBaseGrafico.TIEMPO, tipoDato, caso, casoComparado, fasesFisicas, fasesAereas);
-            // Mismo redondeo al segundo siguiente que CalcularMaximosEjeX
-            ejeX.MaxEje = Math.Max(ejeX.MaxEje, Math.Ceiling(maxTiempo / 1000d) * 1000);
-            if (tipoDato != enTipoDato.PRESION)
-            {
-                ejeY.MaxEje = Math.Max(ejeY.MaxEje, Math.Ceiling(maxValor));
-            }
-            DibujarSeriesEnPanel(g, series, ejeX, ejeY, panel.ClientSize, 0, mostrarLeyenda, dibujarGrilla);
+            AmpliarEjes(enTipoBaseGrafico.TIEMPO, tipoDato, ejeX, ejeY, maxValor, maxTiempo, null);
+            DibujarSeries(g, series, ejeX, ejeY, panel.ClientSize, 0, mostrarLeyenda, dibujarGrilla);
         }
 
         /// <summary>
@@ -160,20 +154,15 @@ namespace dallalor.Core.Helpers
                 : SyncfusionHelper.GraficarPorFase(caso.Grafo, casoComparado.Grafo, tipoDato, fasesFisicas, fasesAereas, fasesPerifericas);
             GraficoEjeConfig ejeX = SyncfusionHelper.CalcularMaximosEjeX(enTipoBaseGrafico.FASES, tipoDato, caso, casoComparado, fasesFisicas, fasesAereas);
             GraficoEjeConfig ejeY = SyncfusionHelper.CalcularMaximosEjeY(enTipoBaseGrafico.FASES, tipoDato, caso, casoComparado, fasesFisicas, fasesAereas);
-            ejeX.MaxEje = Math.Max(ejeX.MaxEje, maxCantFases + (tipoDato == enTipoDato.FASES ? 1 : 0));
-            if (tipoDato != enTipoDato.PRESION && tipoDato != enTipoDato.FASES)
-            {
-                // Hilo y tiempo por fase se muestran en milésimas (ver CalcularMaximosEjeY)
-                ejeY.MaxEje = Math.Max(ejeY.MaxEje, (tipoDato == enTipoDato.HILO || tipoDato == enTipoDato.TIEMPO) ? Math.Ceiling(maxValor) / 1000 : Math.Ceiling(maxValor));
-            }
-            DibujarSeriesEnPanel(g, series, ejeX, ejeY, new Size(ancho, panel.ClientSize.Height), desplazamientoX, mostrarLeyenda, dibujarGrilla);
+            AmpliarEjes(enTipoBaseGrafico.FASES, tipoDato, ejeX, ejeY, maxValor, null, maxCantFases);
+            DibujarSeries(g, series, ejeX, ejeY, new Size(ancho, panel.ClientSize.Height), desplazamientoX, mostrarLeyenda, dibujarGrilla);
         }
 
         /// <summary>
-        /// Las series las dibuja un ChartControl que no se muestra; su imagen se pega en el
-        /// Graphics del panel, corrida en x.
+        /// Las series las dibuja un ChartControl que no se muestra; su imagen se pega en g, corrida
+        /// en x. Sin ejes (torta) quedan los del gráfico.
         /// </summary>
-        private static void DibujarSeriesEnPanel(Graphics g, ChartSeriesCollection series, GraficoEjeConfig ejeX, GraficoEjeConfig ejeY, Size tamanio, int x, bool mostrarLeyenda, bool dibujarGrilla)
+        private static void DibujarSeries(Graphics g, ChartSeriesCollection series, GraficoEjeConfig ejeX, GraficoEjeConfig ejeY, Size tamanio, int x, bool mostrarLeyenda, bool dibujarGrilla)
         {
             if (tamanio.Width <= 0 || tamanio.Height <= 0)
             {
@@ -189,8 +178,11 @@ namespace dallalor.Core.Helpers
                 {
                     chart.Series.Add(serie);
                 }
-                ConfigurarEje(chart.PrimaryXAxis, ejeX, false);
-                ConfigurarEje(chart.PrimaryYAxis, ejeY, dibujarGrilla);
+                if (ejeX != null)
+                {
+                    ConfigurarEje(chart.PrimaryXAxis, ejeX, false);
+                    ConfigurarEje(chart.PrimaryYAxis, ejeY, dibujarGrilla);
+                }
                 chart.DrawToBitmap(bitmap, new Rectangle(Point.Empty, tamanio));
                 g.DrawImageUnscaled(bitmap, x, 0);
             }
