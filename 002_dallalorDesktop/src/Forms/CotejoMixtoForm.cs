@@ -1232,26 +1232,6 @@ namespace dallalor.Desktop.Forms
         }
 
         /// <summary>
-        /// Calcula el ángulo de la medición
-        /// </summary>
-        private float CalcularAngulo(Point p1, Point p2, Point p3)
-        {
-            // This is the angle at vertex p2 between the arms toward p1 and p3, in degrees from 0
-            // to 180, so the reflex side is never reported. Example: p1 (10,0), p2 (0,0), p3
-            // (0,10) gives dot 0 and 90°.
-            double[] v1 = { p1.X - p2.X, p1.Y - p2.Y };
-            double[] v2 = { p3.X - p2.X, p3.Y - p2.Y };
-            double dot = v1[0] * v2[0] + v1[1] * v2[1];
-            double mag1 = Math.Sqrt(v1[0] * v1[0] + v1[1] * v1[1]), mag2 = Math.Sqrt(v2[0] * v2[0] + v2[1] * v2[1]);
-
-            // An arm of zero length has no direction, so 0 is returned instead of dividing by
-            // zero.
-            if (mag1 == 0 || mag2 == 0) return 0;
-
-            return (float)(Math.Acos(dot / (mag1 * mag2)) * (180.0 / Math.PI));
-        }
-
-        /// <summary>
         /// Ajustar el tamaño de la imagen del panel del caso actual seleccionado
         /// </summary>
         private void AjustarFormSize()

@@ -430,20 +430,29 @@ namespace dallalor.Desktop.Forms
                     throw new Exception(string.IsNullOrWhiteSpace(resultado?.MensajeError) ? ResourceLocalize.ObtenerRecurso("msgSinDatos") : resultado.MensajeError);
                 }
 
-                ActualizarProgressBar(50);
-                resultado.Caso.InmaterialesPre = tsVerInmaterialesPre.Checked;
-                resultado.Caso.InmaterialesPost = tsVerInmaterialesPost.Checked;
-                resultado.Caso.Grafo = _casoService.ProcesarTrazosGrafo(resultado.Caso.Grafo, tsVerInmaterialesPre.Checked, tsVerInmaterialesPost.Checked);
-
-                await LimpiarVista();
-                casoActivo = resultado.Caso;
-                await CargarDatosCasoActivo();
-                ActualizarProgressBar(100);
+                await MostrarCasoAbierto(resultado.Caso);
             }
             finally
             {
                 MostrarPantallaCargando(false);
             }
+        }
+
+        /// <summary>
+        /// Makes a case just read the active one: its strokes processed with the inmaterial
+        /// toggles as they stand, the view cleared and the case shown.
+        /// </summary>
+        private async Task MostrarCasoAbierto(Caso caso)
+        {
+            ActualizarProgressBar(50);
+            caso.InmaterialesPre = tsVerInmaterialesPre.Checked;
+            caso.InmaterialesPost = tsVerInmaterialesPost.Checked;
+            caso.Grafo = _casoService.ProcesarTrazosGrafo(caso.Grafo, tsVerInmaterialesPre.Checked, tsVerInmaterialesPost.Checked);
+
+            await LimpiarVista();
+            casoActivo = caso;
+            await CargarDatosCasoActivo();
+            ActualizarProgressBar(100);
         }
 
         /// <summary>
@@ -874,22 +883,6 @@ namespace dallalor.Desktop.Forms
                 g.FillEllipse(pincelPunto, x - tamanio / 2, y - tamanio / 2, tamanio, tamanio);
                 g.DrawString(texto, new Font("Arial", 8, FontStyle.Bold), pincelTexto, x + tamanio / 2, y - tamanio);
             }
-        }
-
-        /// <summary>
-        /// Angle at vertex p2 between the arms toward p1 and p3, in degrees from 0 to 180. An arm of
-        /// zero length gives 0.
-        /// </summary>
-        private float CalcularAngulo(Point p1, Point p2, Point p3)
-        {
-            double[] v1 = { p1.X - p2.X, p1.Y - p2.Y };
-            double[] v2 = { p3.X - p2.X, p3.Y - p2.Y };
-            double dot = v1[0] * v2[0] + v1[1] * v2[1];
-            double mag1 = Math.Sqrt(v1[0] * v1[0] + v1[1] * v1[1]), mag2 = Math.Sqrt(v2[0] * v2[0] + v2[1] * v2[1]);
-
-            if (mag1 == 0 || mag2 == 0) return 0;
-
-            return (float)(Math.Acos(dot / (mag1 * mag2)) * (180.0 / Math.PI));
         }
     }
 }

@@ -400,15 +400,7 @@ namespace dallalor.Desktop.Forms
 					throw new Exception(ResourceLocalize.ObtenerRecurso("msgArchivoImportadoError") + (string.IsNullOrWhiteSpace(resultado?.MensajeError) ? "" : Environment.NewLine + resultado.MensajeError));
 				}
 
-				ActualizarProgressBar(50);
-				resultado.Caso.InmaterialesPre = tsVerInmaterialesPre.Checked;
-				resultado.Caso.InmaterialesPost = tsVerInmaterialesPost.Checked;
-				resultado.Caso.Grafo = _casoService.ProcesarTrazosGrafo(resultado.Caso.Grafo, tsVerInmaterialesPre.Checked, tsVerInmaterialesPost.Checked);
-
-				await LimpiarVista();
-				casoActivo = resultado.Caso;
-				await CargarDatosCasoActivo();
-				ActualizarProgressBar(100);
+				await MostrarCasoAbierto(resultado.Caso);
 			}
 			finally
 			{
