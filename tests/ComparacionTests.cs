@@ -13,6 +13,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
+using static dallalor.Tests.AnalisisGraficoTests;
 
 namespace dallalor.Tests
 {
@@ -28,11 +29,6 @@ namespace dallalor.Tests
         private static object Llamar(object objeto, string metodo, params object[] args)
         {
             return objeto.GetType().GetMethod(metodo, Privado).Invoke(objeto, args);
-        }
-
-        private static T Campo<T>(object objeto, string campo)
-        {
-            return (T)objeto.GetType().GetField(campo, Privado).GetValue(objeto);
         }
 
         private static void Bombear(int milisegundos = 300)

@@ -14,6 +14,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static dallalor.Tests.AnalisisGraficoTests;
 
 namespace dallalor.Tests
 {
@@ -34,11 +35,6 @@ namespace dallalor.Tests
             dto.Caso.Grafo = servicio.ProcesarTrazosGrafo(dto.Caso.Grafo, false, false);
             Assert.NotNull(dto.Caso.Grafo?.Informacion);
             return dto.Caso;
-        }
-
-        private static T Campo<T>(object objeto, string campo)
-        {
-            return (T)objeto.GetType().GetField(campo, Privado).GetValue(objeto);
         }
 
         private static double Valor(enTipoDato tipo, double v)

@@ -15,6 +15,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
+using static dallalor.Tests.AnalisisGraficoTests;
 
 namespace dallalor.Tests
 {
@@ -49,11 +50,6 @@ namespace dallalor.Tests
         private static object Llamar(object objeto, string metodo, Type[] tipos, params object[] args)
         {
             return objeto.GetType().GetMethod(metodo, Privado, null, tipos, null).Invoke(objeto, args);
-        }
-
-        private static T Campo<T>(object objeto, string campo)
-        {
-            return (T)objeto.GetType().GetField(campo, Privado).GetValue(objeto);
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
+using static dallalor.Tests.AnalisisGraficoTests;
 
 namespace dallalor.Tests
 {
@@ -28,21 +29,10 @@ namespace dallalor.Tests
     {
         private const BindingFlags Privado = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        private static object Llamar(object objeto, string metodo, params object[] args)
-        {
-            var metodos = objeto.GetType().GetMethods(Privado).Where(m => m.Name == metodo && m.GetParameters().Length == args.Length).ToList();
-            return metodos.First().Invoke(objeto, args);
-        }
-
         private static void Clic(object objeto, string handler, object sender = null)
         {
             Llamar(objeto, handler, sender, EventArgs.Empty);
             Application.DoEvents();
-        }
-
-        private static T Campo<T>(object objeto, string campo)
-        {
-            return (T)objeto.GetType().GetField(campo, Privado).GetValue(objeto);
         }
 
         private static void Poner(object objeto, string campo, object valor)
