@@ -195,35 +195,53 @@ namespace dallalor.Desktop.Forms
 
 		private async System.Threading.Tasks.Task ExportarInformePdf()
 		{
+			// The report shows the identification fields as they are on screen, so they are
+			// copied into the case first, as when saving.
+			if (casoActivo != null)
+			{
+				casoActivo = ActualizarDatosAlCaso(casoActivo);
+			}
+
+			var archivo = ElegirArchivoExportacion(Settings.Default.carpetaFirmas, ".pdf", "PDF files | *.pdf", "tsInformeToolStripMenuItem");
+			if (archivo != null)
+			{
+				await GenerarInformePdf(archivo);
+				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgInformeGenerado"), "", false);
+			}
+		}
+
+		/// <summary>
+		/// Asks where to write an export of the active case; null when the user cancels or gives
+		/// no name.
+		/// </summary>
+		private string ElegirArchivoExportacion(string carpeta, string extension, string filtro, string clavePrefijo)
+		{
 			if (casoActivo == null || casoActivo.Grafo == null)
 			{
 				throw new Exception(ResourceLocalize.ObtenerRecurso("msgNoHayCasoActivo"));
 			}
 
-			// The report shows the identification fields as they are on screen, so they are
-			// copied into the case first, as when saving.
-			casoActivo = ActualizarDatosAlCaso(casoActivo);
-
-			var sfdPdf = new SaveFileDialog()
+			var dialogo = new SaveFileDialog()
 			{
-				InitialDirectory = Settings.Default.carpetaFirmas,
+				InitialDirectory = carpeta,
 				OverwritePrompt = true,
-				DefaultExt = ".pdf",
-				Filter = "PDF files | *.pdf",
-				FileName = ResourceLocalize.ObtenerRecurso("tsInformeToolStripMenuItem") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".pdf"
+				DefaultExt = extension,
+				Filter = filtro,
+				FileName = ResourceLocalize.ObtenerRecurso(clavePrefijo) + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + extension
 			};
 
-			if (sfdPdf.ShowDialog() == DialogResult.OK)
+			if (dialogo.ShowDialog() != DialogResult.OK)
 			{
-				if (string.IsNullOrWhiteSpace(sfdPdf.FileName))
-				{
-					MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
-					return;
-				}
-
-				await GenerarInformePdf(sfdPdf.FileName);
-				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgInformeGenerado"), "", false);
+				return null;
 			}
+
+			if (string.IsNullOrWhiteSpace(dialogo.FileName))
+			{
+				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
+				return null;
+			}
+
+			return dialogo.FileName;
 		}
 
 		/// <summary>
@@ -256,33 +274,14 @@ namespace dallalor.Desktop.Forms
 
 		private void ExportarImagenPantalla(bool soloGrafo)
 		{
-			if (casoActivo == null || casoActivo.Grafo == null)
+			var archivo = ElegirArchivoExportacion(Settings.Default.carpetaImagenes, ".png", "PNG files | *.png", soloGrafo ? "tsExportarImagenSoloGrafo" : "tsExportarImagenPantallaCompleta");
+			if (archivo != null)
 			{
-				throw new Exception(ResourceLocalize.ObtenerRecurso("msgNoHayCasoActivo"));
-			}
-
-			var sfdImagen = new SaveFileDialog()
-			{
-				InitialDirectory = Settings.Default.carpetaImagenes,
-				OverwritePrompt = true,
-				DefaultExt = ".png",
-				Filter = "PNG files | *.png",
-				FileName = ResourceLocalize.ObtenerRecurso(soloGrafo ? "tsExportarImagenSoloGrafo" : "tsExportarImagenPantallaCompleta") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".png"
-			};
-
-			if (sfdImagen.ShowDialog() == DialogResult.OK)
-			{
-				if (string.IsNullOrWhiteSpace(sfdImagen.FileName))
-				{
-					MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
-					return;
-				}
-
 				// The chosen folder is remembered as the next starting folder for images.
-				Settings.Default.carpetaImagenes = Path.GetDirectoryName(sfdImagen.FileName);
+				Settings.Default.carpetaImagenes = Path.GetDirectoryName(archivo);
 				Settings.Default.Save();
 
-				GuardarImagenPantalla(soloGrafo, sfdImagen.FileName);
+				GuardarImagenPantalla(soloGrafo, archivo);
 				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenGuardada"), "", false);
 			}
 		}
@@ -301,29 +300,10 @@ namespace dallalor.Desktop.Forms
 
 		private async System.Threading.Tasks.Task ExportarTablaDatosCsv()
 		{
-			if (casoActivo == null || casoActivo.Grafo == null)
+			var archivo = ElegirArchivoExportacion(Settings.Default.carpetaFirmas, ".csv", "CSV files | *.csv", "tcFases");
+			if (archivo != null)
 			{
-				throw new Exception(ResourceLocalize.ObtenerRecurso("msgNoHayCasoActivo"));
-			}
-
-			var sfdCsv = new SaveFileDialog()
-			{
-				InitialDirectory = Settings.Default.carpetaFirmas,
-				OverwritePrompt = true,
-				DefaultExt = ".csv",
-				Filter = "CSV files | *.csv",
-				FileName = ResourceLocalize.ObtenerRecurso("tcFases") + " - " + Global.GenerarNombreArchivo(casoActivo.Nombre, casoActivo.DescripcionCaso) + ".csv"
-			};
-
-			if (sfdCsv.ShowDialog() == DialogResult.OK)
-			{
-				if (string.IsNullOrWhiteSpace(sfdCsv.FileName))
-				{
-					MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenPathError"), ResourceLocalize.ObtenerRecurso("Error"), true);
-					return;
-				}
-
-				EscribirTablasFasesCsv(sfdCsv.FileName);
+				EscribirTablasFasesCsv(archivo);
 				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgExportacionTerminada"), "", false);
 			}
 		}
