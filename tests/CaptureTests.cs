@@ -1,4 +1,4 @@
-using dallalor.Core.Dto;
+﻿using dallalor.Core.Dto;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
@@ -11,6 +11,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using wgssSTU;
 using Xunit;
@@ -158,6 +159,73 @@ namespace dallalor.Tests
                     Assert.False(abierto.HayError, abierto.MensajeError);
                     Assert.Equal(FileIntegrityCheckerEnum.Valid, abierto.Caso.HashEstado);
                     Assert.Equal(new long[] { 0, 500, 600, 0 }, abierto.Caso.Grafo.Puntos.Select(p => p.Presion).ToArray());
+                }
+            }
+            finally
+            {
+                tableta.Desenchufar();
+                Directory.Delete(carpeta, true);
+            }
+        }
+
+        [Fact]
+        public void CapturaDesdeLaVentanaPrincipal_LlegaConFasesYGrafico()
+        {
+            var carpeta = Path.Combine(Path.GetTempPath(), "captura_principal_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(carpeta);
+            var tableta = TabletaSimulada.Enchufar();
+            try
+            {
+                using (var principal = new MainForm())
+                {
+                    principal.Show();
+                    foreach (var multiple in new[] { true, false })
+                    {
+                        bool hecho = false;
+                        Task tarea;
+                        using (new Dialogos(f =>
+                        {
+                            if (f is frmDatosCapturaMultiple datos)
+                            {
+                                Campo<TextBox>(datos, "txtNombre").Text = "Ana Perez";
+                                Campo<TextBox>(datos, "txtDescripcionCaso").Text = "Serie";
+                                Campo<TextBox>(datos, "txtCarpeta").Text = carpeta;
+                                Campo<TextBox>(datos, "txtNombreArchivo").Text = "serie";
+                                Campo<Button>(datos, "btnAceptar").PerformClick();
+                                return true;
+                            }
+                            if (!EsMensaje(f))
+                                return false;
+                            var captura = Application.OpenForms.OfType<CapturaFirmaV2Form>().FirstOrDefault();
+                            if (!hecho && f.Text == "Error" && captura != null)
+                            {
+                                // Behind the demo refusal: two strokes, then Stop, or Agregar and No.
+                                hecho = true;
+                                if (multiple)
+                                    Invocar(captura, "IniciarCapturaMultiple");
+                                Invocar(captura, "ConectarTableta");
+                                Trazo(tableta, 1000);
+                                Trazo(tableta, 3000);
+                                Invocar(captura, multiple ? "btnAgregar_Click" : "btnStop_Click", null, EventArgs.Empty);
+                            }
+                            var botones = Todos(f).OfType<Button>().ToList();
+                            (botones.FirstOrDefault(b => b.Text == "No") ?? botones.First()).PerformClick();
+                            return true;
+                        }))
+                        {
+                            tarea = (Task)Invocar(principal, "AbrirCapturaForm", new TabletCapturaConfig { EsMultiple = multiple, CapturarInmaterialesPre = true, CapturarInmaterialesPost = true });
+                        }
+                        MainFormTests.EsperarHasta(() => tarea.IsCompleted);
+
+                        var caso = Campo<Caso>(principal, "casoActivo");
+                        Assert.True(caso.Grafo.CantFases >= 3);
+                        Assert.Equal(caso.Grafo.CantFases + 1, Campo<ListView>(principal, "lvFases").Items.Count);
+                        var totales = Campo<ListView>(principal, "lvTotalFases").Items;
+                        Assert.NotEqual(Formato.tiempoParaMostrar(0), totales[totales.Count - 1].SubItems[2].Text);
+                        MainFormTests.EsperarHasta(() => MainFormTests.PixelesDeColor(Campo<Bitmap>(principal, "_graficoVelocidadPresion"), Colores.ColorPara(Colores.Para.GRAFICO_LINEA_PRESION)) > 20);
+                        // The multiple capture keeps its own name; the single one then takes the open case's.
+                        Assert.Equal("Ana Perez", caso.Nombre);
+                    }
                 }
             }
             finally

@@ -1,4 +1,4 @@
-using dallalor.Core.Dto;
+﻿using dallalor.Core.Dto;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
@@ -43,7 +43,7 @@ namespace dallalor.Tests
         /// <summary>
         /// Pumps the message loop until the condition holds, so the form's awaits can go on.
         /// </summary>
-        private static void EsperarHasta(Func<bool> condicion, int milisegundos = 20000)
+        internal static void EsperarHasta(Func<bool> condicion, int milisegundos = 20000)
         {
             var fin = DateTime.Now.AddMilliseconds(milisegundos);
             while (!condicion() && DateTime.Now < fin)
@@ -130,7 +130,7 @@ namespace dallalor.Tests
             return carpeta;
         }
 
-        private static int PixelesDeColor(Bitmap imagen, Color color)
+        internal static int PixelesDeColor(Bitmap imagen, Color color)
         {
             int n = 0;
             for (int x = 0; x < imagen.Width; x++)

@@ -1,4 +1,4 @@
-using dallalor.Core.Dto;
+﻿using dallalor.Core.Dto;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Logs;
@@ -612,12 +612,11 @@ namespace dallalor.Desktop.Forms
                         capturaFirmaForm.casoGenerado.Archivo = "";
                     }
 
-                    // The view is cleared before the new case is made active and loaded.
+                    // The new case's strokes are processed with both inmaterial toggles on, the
+                    // view cleared and the case made active and loaded.
                     tsVerInmaterialesPre.Checked = true;
                     tsVerInmaterialesPost.Checked = true;
-                    await LimpiarVista();
-                    casoActivo = capturaFirmaForm.casoGenerado;
-                    await CargarDatosCasoActivo();
+                    await MostrarCasoAbierto(capturaFirmaForm.casoGenerado);
                 }
                 capturaFirmaForm.Dispose();
             }
