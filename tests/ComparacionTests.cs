@@ -14,6 +14,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using static dallalor.Tests.AnalisisGraficoTests;
+using static dallalor.Tests.MainFormTests;
 
 namespace dallalor.Tests
 {
@@ -407,6 +408,13 @@ namespace dallalor.Tests
                     using (var imagen = new Bitmap(Path.Combine(carpeta, "verificacion.png")))
                     {
                         Assert.Equal(sintetica.Size, imagen.Size);
+                        // The summary grid is in the picture with its texts.
+                        var resumenEnImagen = new Rectangle(resumen.PointToScreen(Point.Empty), resumen.ClientSize);
+                        resumenEnImagen.Offset(-sintetica.Left, -sintetica.Top);
+                        using (var parte = imagen.Clone(resumenEnImagen, imagen.PixelFormat))
+                        {
+                            Assert.True(PixelesDeColor(parte, Color.Black) > 100);
+                        }
                     }
                     var tabla = File.ReadAllText(destino);
                     Assert.Contains(ResourceLocalize.ObtenerRecurso("lblPtoMax") + ";" + fila.Cells["ValorMinMax"].Value, tabla);

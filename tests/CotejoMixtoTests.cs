@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static dallalor.Tests.AnalisisGraficoTests;
+using static dallalor.Tests.MainFormTests;
 
 namespace dallalor.Tests
 {
@@ -90,6 +91,8 @@ namespace dallalor.Tests
             {
                 var panel = Campo<Panel>(form, "panelReprod");
                 var caso = Campo<Caso>(form, "_caso1");
+                var tinta = PixelesDeColor(CapturaPantalla(panel), Color.Red);
+                Assert.True(tinta > 0);
 
                 // Free ruler: press, drag, release; the points are left ready for the next one.
                 Click(form, "btnReglaGrafo_Click");
@@ -115,9 +118,18 @@ namespace dallalor.Tests
                 Llamar(form, "PanelReprod_MouseUp", panel, Raton(20, 20));
                 Assert.Equal(20, Campo<long>(form, "pt2X"));
                 Llamar(form, "PanelReprod_MouseDown", panel, Raton(20, 20));
+                Llamar(form, "PanelReprod_MouseMove", panel, Raton(20, 110));
                 Llamar(form, "PanelReprod_MouseUp", panel, Raton(20, 110));
                 Assert.Equal(-1, Campo<long>(form, "pt2X"));
                 Assert.Equal(90f, (float)Llamar(form, "CalcularAngulo", new Point(110, 20), new Point(20, 20), new Point(20, 110)), 3);
+
+                // The graph and the first arm stay under the measures.
+                using (var pantalla = CapturaPantalla(panel))
+                using (var brazo = pantalla.Clone(new Rectangle(80, 15, 25, 10), pantalla.PixelFormat))
+                {
+                    Assert.True(PixelesDeColor(pantalla, Color.Red) > tinta * 9 / 10);
+                    Assert.True(PixelesDeColor(brazo, Color.Brown) > 0);
+                }
             }
         }
 
@@ -132,7 +144,7 @@ namespace dallalor.Tests
                 using (var g = Graphics.FromImage(bmp))
                 {
                     g.Clear(Color.White);
-                    g.DrawLine(Pens.Blue, 20, 150, 380, 40);
+                    g.DrawLine(new Pen(Color.Blue, 3), 20, 150, 380, 40);
                 }
                 bmp.Save(archivo, System.Drawing.Imaging.ImageFormat.Png);
             }
@@ -142,7 +154,7 @@ namespace dallalor.Tests
                 using (ResponderDialogos(archivo, new List<string>()))
                 {
                     Click(form, "btnAbrirArchivoGrafoImagen_Click");
-                    EsperarHasta(() => Campo<Bitmap>(form, "_grafoImagenOriginal") != null);
+                    EsperarHasta(() => Campo<Bitmap>(form, "_grafoImagenOriginal") != null && PixelesDeColor(CapturaPantalla(panel), Color.Blue) > 100);
                 }
                 Assert.Equal(panel.Size, Campo<Bitmap>(form, "_grafoImagenOriginal").Size);
                 Assert.EndsWith(Path.GetFileName(archivo), Campo<Label>(form, "lblCasoPapel2").Text);
@@ -152,6 +164,14 @@ namespace dallalor.Tests
                 Llamar(form, "PanelGrafoImagen_MouseDown", panel, Raton(10, 10));
                 Llamar(form, "PanelGrafoImagen_MouseUp", panel, Raton(100, 10));
                 Assert.Equal(-1, Campo<long>(form, "pt11X"));
+                // A second ruler leaves the image on screen.
+                Llamar(form, "PanelGrafoImagen_MouseDown", panel, Raton(10, 30));
+                Llamar(form, "PanelGrafoImagen_MouseMove", panel, Raton(100, 30));
+                Llamar(form, "PanelGrafoImagen_MouseUp", panel, Raton(100, 30));
+                using (var pantalla = CapturaPantalla(panel))
+                {
+                    Assert.True(PixelesDeColor(pantalla, Color.Blue) > 100);
+                }
 
                 Click(form, "btnMedicionGradosGrafoImagen_Click", Campo<Button>(form, "btnMedicionGradosGrafoImagen"));
                 Llamar(form, "PanelGrafoImagen_MouseDown", panel, Raton(50, 10));

@@ -16,6 +16,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using static dallalor.Tests.AnalisisGraficoTests;
+using static dallalor.Tests.MainFormTests;
 
 namespace dallalor.Tests
 {
@@ -188,13 +189,16 @@ namespace dallalor.Tests
                 Llamar(form, "GuardarImagenPantalla", new[] { typeof(bool), typeof(string) }, true, soloGrafo);
                 Llamar(form, "GuardarImagenPantalla", new[] { typeof(bool), typeof(string) }, false, pantalla);
 
+                // Both show the graph's strokes.
                 using (var imagen = new Bitmap(soloGrafo))
                 {
                     Assert.Equal(Campo<Control>(form, "panReprod").Size, imagen.Size);
+                    Assert.True(PixelesDeColor(imagen, Color.Red) > 0);
                 }
                 using (var imagen = new Bitmap(pantalla))
                 {
                     Assert.Equal(form.Size, imagen.Size);
+                    Assert.True(PixelesDeColor(imagen, Color.Red) > 0);
                 }
             }
         }

@@ -130,7 +130,7 @@ namespace dallalor.Tests
             return carpeta;
         }
 
-        private static int PixelesDeColor(Bitmap imagen, Color color)
+        internal static int PixelesDeColor(Bitmap imagen, Color color)
         {
             int n = 0;
             for (int x = 0; x < imagen.Width; x++)
@@ -142,7 +142,7 @@ namespace dallalor.Tests
             return n;
         }
 
-        private static Bitmap CapturaPantalla(Control control)
+        internal static Bitmap CapturaPantalla(Control control)
         {
             Application.DoEvents();
             var bmp = new Bitmap(control.Width, control.Height);
@@ -382,25 +382,36 @@ namespace dallalor.Tests
                     Assert.True(PixelesDeColor(pantalla, Color.Brown) > 0);
                 }
 
-                // Ruler: press, drag, release draws the line and its length.
-                Clic(form, "btnAN_Regla_Click");
-                Llamar(form, "Pb_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0));
-                Llamar(form, "Pb_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, 120, 80, 0));
-                using (var pantalla = CapturaPantalla(panel))
+                // Press, drag, release, as a user draws a ruler or an angle's arm.
+                Action<int, int, int, int> arrastrar = (x1, y1, x2, y2) =>
                 {
-                    Assert.True(PixelesDeColor(pantalla, Color.Magenta) > 0);
-                }
+                    Llamar(form, "Pb_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+                    Llamar(form, "Pb_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
+                    Llamar(form, "Pb_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+                };
+                // Two rulers under the graph: each draws its line and length.
+                Clic(form, "btnAN_Regla_Click");
+                arrastrar(20, 300, 150, 300);
+                arrastrar(300, 300, 450, 300);
                 Assert.Equal(-1, Campo<long>(form, "pt1X"));
 
-                // Angle: three clicks; the points reset after the third.
+                // Angle: the first arm by a drag, the second by the next; the points reset after it.
                 Clic(form, "btnAN_MedGrados_Click");
-                foreach (var p in new[] { new Point(200, 40), new Point(100, 40), new Point(100, 140) })
-                {
-                    Llamar(form, "Pb_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-                    Llamar(form, "Pb_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-                }
+                arrastrar(200, 40, 100, 40);
+                arrastrar(100, 40, 100, 140);
                 Assert.Equal(-1, Campo<long>(form, "pt3X"));
                 Assert.Equal(90f, (float)Llamar(form, "CalcularAngulo", new Point(200, 40), new Point(100, 40), new Point(100, 140)), 2);
+                // Both rulers and both arms stay on the graph.
+                using (var pantalla = CapturaPantalla(panel))
+                {
+                    foreach (var (zona, color) in new[] { (new Rectangle(60, 295, 40, 10), Color.Magenta), (new Rectangle(360, 295, 40, 10), Color.Magenta), (new Rectangle(140, 35, 40, 10), Color.Brown), (new Rectangle(95, 70, 10, 40), Color.Brown) })
+                    {
+                        using (var parte = pantalla.Clone(zona, pantalla.PixelFormat))
+                        {
+                            Assert.True(PixelesDeColor(parte, color) > 0, zona.ToString());
+                        }
+                    }
+                }
 
                 // Wittgenstein line under the physical strokes.
                 Clic(form, "btnAN_Wittgenstein_Click");

@@ -13,25 +13,13 @@ namespace dallalor.Core.Helpers
         {
             var control = Control.FromHandle(handle);
             var bitmap = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height));
-            control.DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
-
-            // Mono draws only the control itself: its visible children are drawn over it, each at
-            // its place in the client area, bottom of the z-order first.
-            var cliente = control.PointToScreen(Point.Empty);
-            var ventana = control.Parent == null ? control.Location : control.Parent.PointToScreen(control.Location);
+            // The control's area of the screen is copied, so what was drawn straight on the screen
+            // is kept: a form's whole window; a control's from its client corner, where the
+            // callers draw the picture back.
+            var origen = control.Parent == null ? control.Location : control.PointToScreen(Point.Empty);
             using (var g = Graphics.FromImage(bitmap))
             {
-                for (int i = control.Controls.Count - 1; i >= 0; i--)
-                {
-                    var hijo = control.Controls[i];
-                    if (hijo.Visible && hijo.Width > 0 && hijo.Height > 0)
-                    {
-                        using (var imagenHijo = CaptureWindow(hijo.Handle))
-                        {
-                            g.DrawImage(imagenHijo, cliente.X - ventana.X + hijo.Left, cliente.Y - ventana.Y + hijo.Top);
-                        }
-                    }
-                }
+                g.CopyFromScreen(origen, Point.Empty, bitmap.Size);
             }
             return bitmap;
         }

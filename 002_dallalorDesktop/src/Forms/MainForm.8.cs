@@ -281,6 +281,8 @@ namespace dallalor.Desktop.Forms
 				Settings.Default.carpetaImagenes = Path.GetDirectoryName(archivo);
 				Settings.Default.Save();
 
+				// The window is repainted where the dialog was before the screen is copied.
+				Application.DoEvents();
 				GuardarImagenPantalla(soloGrafo, archivo);
 				MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgImagenGuardada"), "", false);
 			}

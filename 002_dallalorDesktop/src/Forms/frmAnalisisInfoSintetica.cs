@@ -460,9 +460,10 @@ namespace dallalor.Desktop.Forms
                 dialogo.FileName = DateTime.Now.ToString("yyyy-MM-dd--hh-mm-ss") + "-" + ResourceLocalize.ObtenerRecurso("nombreArchivoAnalisisVerificacionExportar") + dialogo.DefaultExt;
                 if (dialogo.ShowDialog() == DialogResult.OK && dialogo.FileName.Length > 0)
                 {
-                    using (Bitmap imagen = new Bitmap(this.Width, this.Height))
+                    // The window is repainted where the dialog was before the screen is copied.
+                    Application.DoEvents();
+                    using (Image imagen = ScreenHelper.CaptureWindow(this.Handle))
                     {
-                        this.DrawToBitmap(imagen, new Rectangle(0, 0, imagen.Width, imagen.Height));
                         imagen.Save(dialogo.FileName, ImageFormat.Png);
                     }
                     MostrarMensaje(ResourceLocalize.ObtenerRecurso("msgExportacionTerminada"), "", false);
