@@ -1,4 +1,4 @@
-using dallalor.Core.Dto;
+﻿using dallalor.Core.Dto;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
@@ -278,12 +278,22 @@ namespace dallalor.Tests
             {
                 using (var form = AbrirCasoWg3(carpeta))
                 {
-                    Esperar(Llamar(form, "TraducirVista", new[] { typeof(string) }, "en-US"));
+                    // Each language has its texts; Español brings the Spanish back.
+                    var salir = new Dictionary<string, string> { ["fr-FR"] = "Quitter", ["it-IT"] = "Esci", ["ru-RU"] = "Выход", ["pt-PT"] = "Sair", ["es-AR"] = "Salir", ["en-US"] = "Exit" };
+                    foreach (var idioma in salir)
+                    {
+                        Esperar(Llamar(form, "TraducirVista", new[] { typeof(string) }, idioma.Key));
+                        Assert.Equal(idioma.Value, Campo<ToolStripButton>(form, "tsSalir").Text);
+                    }
                     settings.Reload();
                     Assert.Equal("en-US", settings["idiomaSel"]);
-
-                    // Only the Spanish texts exist: the others fall back to them.
-                    Assert.Equal("Idioma", Campo<ToolStripDropDownButton>(form, "tsIdioma").Text);
+                    Assert.Equal("Language", Campo<ToolStripDropDownButton>(form, "tsIdioma").Text);
+                    // A screen opened now speaks it too.
+                    using (var opciones = new frmCaptura())
+                    {
+                        opciones.Show();
+                        Assert.Equal("Start", Campo<Button>(opciones, "btnIniciar").Text);
+                    }
                     Assert.Equal("Caso Exportacion", Campo<TextBox>(form, "txtCA_Nombre").Text);
                     Assert.Equal("INST-77", Campo<TextBox>(form, "txtCA_NroInstitucion").Text);
                     Assert.NotEmpty(Campo<ListView>(form, "lvFases").Items);
@@ -296,6 +306,7 @@ namespace dallalor.Tests
             {
                 settings["idiomaSel"] = idiomaPrevio;
                 settings.Save();
+                dallalor.Core.Resources.ResourceLocalize.SetearCultura(culturaPrevia.Name);
                 Thread.CurrentThread.CurrentCulture = culturaPrevia;
                 Thread.CurrentThread.CurrentUICulture = culturaPrevia;
                 Application.CurrentCulture = culturaPrevia;
@@ -315,6 +326,36 @@ namespace dallalor.Tests
                 Assert.Equal(dallalor.Core.Resources.ResourceLocalize.ObtenerRecurso("msgVersionDemo") + " - " + dallalor.Core.Resources.ResourceLocalize.ObtenerRecurso("lblVersion"), Campo<Label>(ayuda, "lblVersion").Text);
                 Assert.NotNull(Campo<PictureBox>(ayuda, "picLogoDallaLor").Image);
                 ayuda.Close();
+            }
+        }
+
+        [Fact]
+        public void ManualDeUsoPasaLaDireccionAXdgOpen()
+        {
+            // A logging xdg-open first on PATH stands for the desktop's opener.
+            var carpeta = NuevaCarpeta();
+            var registro = Path.Combine(carpeta, "abierto.txt");
+            File.WriteAllText(Path.Combine(carpeta, "xdg-open"), "#!/bin/sh\necho \"$@\" > " + registro + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(carpeta, "xdg-open")).WaitForExit();
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", carpeta + ":" + path);
+            var mensajes = new List<string>();
+            try
+            {
+                using (ResponderDialogos(null, null, mensajes))
+                using (var form = new MainForm())
+                {
+                    form.Show();
+                    Llamar(form, "tsManualUso_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
+                    for (int i = 0; i < 200 && !File.Exists(registro); i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    Assert.Empty(mensajes);
+                    Assert.Equal("http://www.manual-host.example/manual-plus/", File.ReadAllText(registro).Trim());
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(carpeta, true);
             }
         }
     }

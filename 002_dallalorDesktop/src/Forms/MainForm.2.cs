@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -557,6 +557,13 @@ namespace dallalor.Desktop.Forms
                 // Shell execute opens the manual address in the default browser. Any failure shows
                 // a localized message and not the exception.
                 proceso.StartInfo.FileName = "http://www.manual-host.example/manual-plus/";
+                // Mono on Unix hands no address to the desktop's opener: xdg-open gets it.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    proceso.StartInfo.Arguments = proceso.StartInfo.FileName;
+                    proceso.StartInfo.FileName = "xdg-open";
+                    proceso.StartInfo.UseShellExecute = false;
+                }
                 proceso.Start();
             }
             catch (Exception)
