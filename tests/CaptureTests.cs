@@ -215,14 +215,14 @@ namespace dallalor.Tests
                         {
                             tarea = (Task)Invocar(principal, "AbrirCapturaForm", new TabletCapturaConfig { EsMultiple = multiple, CapturarInmaterialesPre = true, CapturarInmaterialesPost = true });
                         }
-                        MainFormTests.EsperarHasta(() => tarea.IsCompleted);
+                        AnalisisGraficoTests.EsperarHasta(() => tarea.IsCompleted);
 
                         var caso = Campo<Caso>(principal, "casoActivo");
                         Assert.True(caso.Grafo.CantFases >= 3);
                         Assert.Equal(caso.Grafo.CantFases + 1, Campo<ListView>(principal, "lvFases").Items.Count);
                         var totales = Campo<ListView>(principal, "lvTotalFases").Items;
                         Assert.NotEqual(Formato.tiempoParaMostrar(0), totales[totales.Count - 1].SubItems[2].Text);
-                        MainFormTests.EsperarHasta(() => MainFormTests.PixelesDeColor(Campo<Bitmap>(principal, "_graficoVelocidadPresion"), Colores.ColorPara(Colores.Para.GRAFICO_LINEA_PRESION)) > 20);
+                        AnalisisGraficoTests.EsperarHasta(() => MainFormTests.PixelesDeColor(Campo<Bitmap>(principal, "_graficoVelocidadPresion"), Colores.ColorPara(Colores.Para.GRAFICO_LINEA_PRESION)) > 20);
                         // The multiple capture keeps its own name; the single one then takes the open case's.
                         Assert.Equal("Ana Perez", caso.Nombre);
                     }

@@ -43,7 +43,7 @@ namespace dallalor.Tests
         /// <summary>
         /// Pumps the message loop until the condition holds, so the form's awaits can go on.
         /// </summary>
-        internal static void EsperarHasta(Func<bool> condicion, int milisegundos = 20000)
+        private static void EsperarHasta(Func<bool> condicion, int milisegundos = 20000)
         {
             var fin = DateTime.Now.AddMilliseconds(milisegundos);
             while (!condicion() && DateTime.Now < fin)
