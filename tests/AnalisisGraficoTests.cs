@@ -1,4 +1,4 @@
-using dallalor.Core.Enums;
+﻿using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Services;
@@ -288,6 +288,11 @@ namespace dallalor.Tests
                 Llamar(analisis, "PanelGrafo_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, 110, 10, 0));
                 Assert.Equal(Color.Magenta.ToArgb(), ((Bitmap)panel.BackgroundImage).GetPixel(60, 10).ToArgb());
                 Assert.NotEqual(Color.Magenta.ToArgb(), antes.GetPixel(60, 10).ToArgb());
+
+                // Across the signature's ink it reads its width on the tablet (100 points a mm).
+                var tinta = Enumerable.Range(0, antes.Width).Where(x => Enumerable.Range(0, antes.Height).Any(y => antes.GetPixel(x, y).ToArgb() != antes.GetPixel(0, 0).ToArgb())).ToList();
+                var ancho = form.Caso1.Grafo.Puntos.Max(p => p.X) - form.Caso1.Grafo.Puntos.Min(p => p.X);
+                Assert.Equal(ancho / 100, (float)Llamar(analisis, "LongitudMm", panel, form.Caso1, new Point(tinta.First(), 100), new Point(tinta.Last(), 100)), ancho / 100 * 0.02f);
                 analisis.Close();
             }
         }

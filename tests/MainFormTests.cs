@@ -381,6 +381,20 @@ namespace dallalor.Tests
                 {
                     Assert.True(PixelesDeColor(pantalla, Color.Brown) > 0);
                 }
+                // The box's label gives the area in cm², as the report does (demo 1: 12.54 cm²):
+                // brown text under its bottom-right corner as wide as that text, and none beyond.
+                Clic(form, "Area_Click", Campo<Button>(form, "btnAN_Area"));
+                var fisicos = caso.Grafo.GrafoDibujado.Puntos.Where(p => p.Presion > 0).ToList();
+                int xDer = (int)fisicos.Max(p => p.X), yBott = (int)fisicos.Max(p => p.Y);
+                var texto = new GrafoHelper().CalcularAreaFirma(caso).ToString("N2") + ResourceLocalize.ObtenerRecurso("UnidadAreaParaMostrar");
+                using (var pantalla = CapturaPantalla(panel))
+                using (var fuente = new Font("Arial", 8, FontStyle.Bold))
+                {
+                    int ancho = (int)Graphics.FromImage(pantalla).MeasureString(texto, fuente).Width;
+                    Func<int, int, int> marron = (desde, hasta) => PixelesDeColor(pantalla.Clone(Rectangle.FromLTRB(xDer + desde, yBott + 2, xDer + hasta, yBott + 12), pantalla.PixelFormat), Color.Brown);
+                    Assert.True(marron(2, ancho) > 0);
+                    Assert.Equal(0, marron(ancho + 4, ancho + 60));
+                }
 
                 // Press, drag, release, as a user draws a ruler or an angle's arm.
                 Action<int, int, int, int> arrastrar = (x1, y1, x2, y2) =>

@@ -1,4 +1,4 @@
-using dallalor.Core.Enums;
+﻿using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Resources;
@@ -136,8 +136,7 @@ namespace dallalor.Desktop.Forms
         }
 
         /// <summary>
-        /// Ends a ruler drag: the line and its length in mm are drawn on that graph. Pixels go to
-        /// tablet units by the tablet height over the panel height, as in the other rulers.
+        /// Ends a ruler drag: the line and its length in mm are drawn on that graph.
         /// </summary>
         private void PanelGrafo_MouseUp(object sender, MouseEventArgs e)
         {
@@ -151,8 +150,7 @@ namespace dallalor.Desktop.Forms
                 var longitudPixeles = (float)Math.Sqrt(Math.Pow(e.X - _inicioRegla.X, 2) + Math.Pow(e.Y - _inicioRegla.Y, 2));
                 if (longitudPixeles <= 0 || panel.BackgroundImage == null) { return; }
 
-                var longitudTableta = longitudPixeles * caso.DatosTableta.AltoHIMMETRIC / panel.Height;
-                var longitudMm = ConversorMedidas.ConvertirValorLongitud(longitudTableta, PuntosUnidadMedida.PUNTOS_WATCOM, PuntosUnidadMedida.MM, caso.DatosTableta);
+                var longitudMm = LongitudMm(panel, caso, _inicioRegla, e.Location);
 
                 using (var g = Graphics.FromImage(panel.BackgroundImage))
                 using (var pen = new Pen(Color.Magenta, 1))
@@ -167,6 +165,17 @@ namespace dallalor.Desktop.Forms
             {
                 MostrarMensaje(ex);
             }
+        }
+
+        /// <summary>
+        /// Length in mm of a drag on a graph: its dx and dy go to tablet units by the scales the
+        /// graph is drawn at, inside GrafoHelper's margin (2 % of each side, at least 15 px).
+        /// </summary>
+        private float LongitudMm(Panel panel, Caso caso, Point desde, Point hasta)
+        {
+            var (escalaX, escalaY) = _grafoHelper.CalcularRelacionEscalaPanelTableta(new Size(panel.Width - Math.Max(15, (int)(panel.Width * 0.02f)), panel.Height - Math.Max(15, (int)(panel.Height * 0.02f))), caso);
+            var longitudTableta = (float)Math.Sqrt(Math.Pow((hasta.X - desde.X) / escalaX, 2) + Math.Pow((hasta.Y - desde.Y) / escalaY, 2));
+            return ConversorMedidas.ConvertirValorLongitud(longitudTableta, PuntosUnidadMedida.PUNTOS_WATCOM, PuntosUnidadMedida.MM, caso.DatosTableta);
         }
 
         private async Task DibujarGrafosAsync()

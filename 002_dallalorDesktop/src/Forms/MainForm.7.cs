@@ -1,4 +1,4 @@
-using dallalor.Core.Dto;
+﻿using dallalor.Core.Dto;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
@@ -74,7 +74,7 @@ namespace dallalor.Desktop.Forms
 
                 // The area comes from the captured tablet coordinates of the four extreme points,
                 // found through PuntoIndex, not from their on-screen positions. It is then
-                // converted from tablet units to pixels. For example, a 200 by 50 unit box gives
+                // converted from tablet units to cm². For example, a 200 by 50 unit box gives
                 // 10000 before conversion. Math.Abs keeps the result positive whatever the sign of
                 // either difference.
                 string areaTotal = ConversorMedidas
@@ -84,7 +84,7 @@ namespace dallalor.Desktop.Forms
                             (casoActivo.Grafo.Puntos[ptInferiorGrafo.PuntoIndex].Y - casoActivo.Grafo.Puntos[ptSuperiorGrafo.PuntoIndex].Y)
                             ),
                         PuntosUnidadMedida.PUNTOS_WATCOM,
-                        PuntosUnidadMedida.PIXEL, casoActivo.DatosTableta, true)
+                        PuntosUnidadMedida.CM, casoActivo.DatosTableta, true)
                     .ToString("N2");
 
                 // AutoScrollPosition is zero or negative once the panel is scrolled. Adding it
