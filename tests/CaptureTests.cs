@@ -110,15 +110,7 @@ namespace dallalor.Tests
                 Func<Form, bool> responder = f =>
                 {
                     if (f is frmDatosCapturaMultiple datos)
-                    {
-                        Campo<TextBox>(datos, "txtNombre").Text = "Ana Perez";
-                        Campo<TextBox>(datos, "txtInstitucion").Text = "INST-1";
-                        Campo<TextBox>(datos, "txtDescripcionCaso").Text = "Serie";
-                        Campo<TextBox>(datos, "txtCarpeta").Text = carpeta;
-                        Campo<TextBox>(datos, "txtNombreArchivo").Text = "serie";
-                        Campo<Button>(datos, "btnAceptar").PerformClick();
-                        return true;
-                    }
+                        return LlenarDatosMultiples(datos, carpeta);
                     if (!EsMensaje(f))
                         return false;
                     titulos.Add(f.Text);
@@ -186,14 +178,7 @@ namespace dallalor.Tests
                         using (new Dialogos(f =>
                         {
                             if (f is frmDatosCapturaMultiple datos)
-                            {
-                                Campo<TextBox>(datos, "txtNombre").Text = "Ana Perez";
-                                Campo<TextBox>(datos, "txtDescripcionCaso").Text = "Serie";
-                                Campo<TextBox>(datos, "txtCarpeta").Text = carpeta;
-                                Campo<TextBox>(datos, "txtNombreArchivo").Text = "serie";
-                                Campo<Button>(datos, "btnAceptar").PerformClick();
-                                return true;
-                            }
+                                return LlenarDatosMultiples(datos, carpeta);
                             if (!EsMensaje(f))
                                 return false;
                             var captura = Application.OpenForms.OfType<CapturaFirmaV2Form>().FirstOrDefault();
@@ -342,6 +327,20 @@ namespace dallalor.Tests
             }
             Assert.True(hecho);
             return form;
+        }
+
+        /// <summary>
+        /// Fills the multiple capture's data dialog (files serie_N.egp in the folder) and accepts.
+        /// </summary>
+        private static bool LlenarDatosMultiples(frmDatosCapturaMultiple datos, string carpeta)
+        {
+            Campo<TextBox>(datos, "txtNombre").Text = "Ana Perez";
+            Campo<TextBox>(datos, "txtInstitucion").Text = "INST-1";
+            Campo<TextBox>(datos, "txtDescripcionCaso").Text = "Serie";
+            Campo<TextBox>(datos, "txtCarpeta").Text = carpeta;
+            Campo<TextBox>(datos, "txtNombreArchivo").Text = "serie";
+            Campo<Button>(datos, "btnAceptar").PerformClick();
+            return true;
         }
 
         private static bool EsMensaje(Form f) => f.GetType().FullName.Contains("MessageBox");
