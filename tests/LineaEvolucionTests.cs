@@ -132,6 +132,9 @@ namespace dallalor.Tests
                 typeof(Control).GetMethod("OnMouseMove", Privado).Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.None, 0, x, area.Top + area.Height / 2, 0) });
                 var tabla = Campo<DataGridView>(form, "_dgvTooltip");
                 Assert.True(tabla.Visible);
+                // The table is as wide as its columns (each wider than a header's few letters) and its border.
+                Assert.All(tabla.Columns.Cast<DataGridViewColumn>(), c => Assert.True(c.Width > 40));
+                Assert.Equal(tabla.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) + 3, tabla.Width);
                 DataGridViewRow fila = tabla.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == ResourceLocalize.ObtenerRecurso("lblFaseFisica"));
                 double v1 = fisicas.Points[0].YValues[0], v2 = fisicas.Points[1].YValues[0];
                 double pct = (v2 - v1) / Math.Abs(v1) * 100;

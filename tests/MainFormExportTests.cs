@@ -85,7 +85,8 @@ namespace dallalor.Tests
 
         /// <summary>
         /// Answers the dialogs the form opens: the file dialog gets the given file, the export
-        /// field dialog gets the given field order (the only setting its page shows), and message
+        /// field dialog gets the given field order (the only setting its page shows), the import
+        /// one gets it typed as positions on its Manual tab with ';' as separator, and message
         /// boxes are closed (their text kept).
         /// </summary>
         private static System.Windows.Forms.Timer ResponderDialogos(string archivo, string[] ordenCampos, List<string> mensajes)
@@ -108,9 +109,16 @@ namespace dallalor.Tests
                     }
                     else if (f is ConfigLecturaCamposForm config && config.Visible && ordenCampos != null)
                     {
+                        // The last tab (Manual, on import) is shown a tick before it is filled.
+                        var tabs = Campo<TabControl>(config, "tcConfiguracion");
+                        if (tabs.SelectedIndex < tabs.TabCount - 1) { tabs.SelectedIndex = tabs.TabCount - 1; continue; }
+                        Campo<TextBox>(config, "txtCaracterSeparador").Text = ";";
+                        var filas = Campo<DataGridView>(config, "dgvImpoCampos").Rows.Cast<DataGridViewRow>();
                         var disponibles = Campo<ListBox>(config, "listCamposDisponibles");
                         foreach (var id in ordenCampos)
                         {
+                            var fila = filas.FirstOrDefault(r => (string)r.Cells[0].Value == id.Replace("Expo_", "Impo_"));
+                            if (fila != null) { fila.Cells[2].Value = (Array.IndexOf(ordenCampos, id) + 1).ToString(); continue; }
                             disponibles.SelectedItem = disponibles.Items.Cast<IdValor>().First(c => (string)c.Id == id);
                             Llamar(config, "btnAgregarUno_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
                         }
@@ -258,7 +266,15 @@ namespace dallalor.Tests
                 // The export page offers only the field order: no header, ';' between fields.
                 Assert.Equal(original.Grafo.Puntos.Count, File.ReadAllLines(archivo).Length);
 
-                Importar(form, archivo, configuracion("Impo_"));
+                // Read back through the import field screen; a fault painting it is kept as a message.
+                ThreadExceptionEventHandler fallo = (s, e) => mensajes.Add(e.Exception.Message);
+                Application.ThreadException += fallo;
+                using (var timer = ResponderDialogos(archivo, orden, mensajes))
+                {
+                    Esperar(Llamar(form, "ImportarArchivo", new[] { typeof(string) }, archivo));
+                }
+                Application.ThreadException -= fallo;
+                Assert.Single(mensajes);
                 var releido = Campo<Caso>(form, "casoActivo");
                 Assert.NotSame(original, releido);
                 // The file holds two decimals; the unit conversion on reading leaves float noise below them.

@@ -476,23 +476,19 @@ namespace dallalor.Desktop.Forms
             {
                 //Configuracion
                 dgvImpoCampos.Columns.Clear();
-                dgvImpoCampos.ColumnHeadersDefaultCellStyle = new DataGridViewCellStyle
-                {
-                    Alignment = DataGridViewContentAlignment.MiddleCenter,
-                    WrapMode = DataGridViewTriState.True,
-                    BackColor = System.Drawing.SystemColors.Control,
-                    Padding = new Padding(0)
-                };
+                // Set on the grid's own styles, which keep their font and colours (Mono paints
+                // no header or cell whose style has no font).
+                dgvImpoCampos.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                dgvImpoCampos.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True;
+                dgvImpoCampos.ColumnHeadersDefaultCellStyle.BackColor = System.Drawing.SystemColors.Control;
+                dgvImpoCampos.ColumnHeadersDefaultCellStyle.Padding = new Padding(0);
 
                 dgvImpoCampos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "ID", Name = "Id", ReadOnly = true, Visible = false });
                 dgvImpoCampos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Campo", Name = "Campo", ReadOnly = true });
                 dgvImpoCampos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Posición", Name = "Posicion", ReadOnly = false, Width = 20 });
-                dgvImpoCampos.DefaultCellStyle = new DataGridViewCellStyle
-                {
-                    Alignment = DataGridViewContentAlignment.MiddleCenter,
-                    WrapMode = DataGridViewTriState.True,
-                    Padding = new Padding(0)
-                };
+                dgvImpoCampos.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                dgvImpoCampos.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+                dgvImpoCampos.DefaultCellStyle.Padding = new Padding(0);
                 
                 //Datos
                 foreach (var item in fields)

@@ -632,8 +632,9 @@ namespace dallalor.Desktop.Forms
 
                         this._dgvTooltip.ClearSelection();
 
-                        // The 3 px extra leaves room for the FixedSingle border.
-                        int anchoCol = this._dgvTooltip.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
+                        // The visible columns' widths are summed (Mono's GetColumnsWidth gives 0); the 3 px
+                        // extra leaves room for the FixedSingle border.
+                        int anchoCol = this._dgvTooltip.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width);
                         int altoFilas = this._dgvTooltip.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + this._dgvTooltip.ColumnHeadersHeight;
 
                         this._dgvTooltip.Width = anchoCol + 3;
