@@ -24,7 +24,7 @@ namespace dallalor.Tests
         {
             var form = new CotejoMixtoForm(CasoDemo(0), "CotejoMixtoForm-1");
             form.Show();
-            AnalisisGraficoTests.EsperarHasta(() => Campo<Bitmap>(form, "_casoGrafo") != null);
+            EsperarHasta(() => Campo<Bitmap>(form, "_casoGrafo") != null);
             return form;
         }
 
@@ -52,13 +52,13 @@ namespace dallalor.Tests
             using (var form = AbrirCotejo())
             {
                 for (int i = 0; i < 5; i++) { Click(form, "btnZoomIn_Click"); }
-                AnalisisGraficoTests.EsperarHasta(() => Campo<float>(form, "zoom") == 3);
+                EsperarHasta(() => Campo<float>(form, "zoom") == 3);
                 Assert.Equal("3x", Campo<Label>(form, "lblZoomLevel").Text);
                 Assert.False(Campo<Button>(form, "btnZoomIn").Enabled);
                 Assert.True(Campo<Panel>(form, "panelReprod").AutoScrollMinSize.Width > Campo<Panel>(form, "panelReprod").Width);
 
                 Click(form, "btnZoomOut_Click");
-                AnalisisGraficoTests.EsperarHasta(() => Campo<float>(form, "zoom") == 2.5f);
+                EsperarHasta(() => Campo<float>(form, "zoom") == 2.5f);
                 Assert.Equal("2.5x", Campo<Label>(form, "lblZoomLevel").Text);
             }
         }
@@ -154,7 +154,7 @@ namespace dallalor.Tests
                 using (ResponderDialogos(archivo, new List<string>()))
                 {
                     Click(form, "btnAbrirArchivoGrafoImagen_Click");
-                    AnalisisGraficoTests.EsperarHasta(() => Campo<Bitmap>(form, "_grafoImagenOriginal") != null && PixelesDeColor(CapturaPantalla(panel), Color.Blue) > 100);
+                    EsperarHasta(() => Campo<Bitmap>(form, "_grafoImagenOriginal") != null && PixelesDeColor(CapturaPantalla(panel), Color.Blue) > 100);
                 }
                 Assert.Equal(panel.Size, Campo<Bitmap>(form, "_grafoImagenOriginal").Size);
                 Assert.EndsWith(Path.GetFileName(archivo), Campo<Label>(form, "lblCasoPapel2").Text);
