@@ -1,4 +1,4 @@
-﻿using dallalor.Core.Enums;
+using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
 using dallalor.Core.Services;

@@ -1,4 +1,4 @@
-﻿using dallalor.Core.Dto;
+using dallalor.Core.Dto;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
