@@ -1,4 +1,4 @@
-﻿using dallalor.Core.Dto;
+using dallalor.Core.Dto;
 using dallalor.Core.Enums;
 using dallalor.Core.Helpers;
 using dallalor.Core.Models;
@@ -363,7 +363,7 @@ namespace dallalor.Tests
                 {
                     form.Show();
                     Llamar(form, "tsManualUso_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
-                    for (int i = 0; i < 200 && !File.Exists(registro); i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    for (int i = 0; i < 200 && !(File.Exists(registro) && new FileInfo(registro).Length > 0); i++) { Application.DoEvents(); Thread.Sleep(50); }
                     Assert.Empty(mensajes);
                     Assert.Equal("http://www.manual-host.example/manual-plus/", File.ReadAllText(registro).Trim());
                 }
