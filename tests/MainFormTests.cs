@@ -435,6 +435,10 @@ namespace dallalor.Tests
                 // Zoom in, out and double click.
                 Clic(form, "btnZoomIn_Click");
                 EsperarHasta(() => Campo<float>(form, "_zoom") == 1.5f && Campo<Label>(form, "lblZoomLevel").Text == 1.5f.ToString() + "x");
+                // The zoomed points are the raw points scaled once, with the same half margin.
+                var fresco = new GrafoHelper().RecalcularPuntosCoordenadasSegunPanel((Panel)panel, (Caso)caso.Clone(), 1.5f, true).Puntos[0];
+                Assert.Equal(fresco.X, caso.Grafo.GrafoDibujado.Puntos[0].X, 2);
+                Assert.Equal(fresco.Y, caso.Grafo.GrafoDibujado.Puntos[0].Y, 2);
                 Assert.True(((ScrollableControl)panel).AutoScrollMinSize.Width > panel.Width);
                 Llamar(form, "PanReprod_MouseDoubleClick", panel, new MouseEventArgs(MouseButtons.Left, 2, 50, 50, 0));
                 EsperarHasta(() => Campo<float>(form, "_zoom") == 2f);

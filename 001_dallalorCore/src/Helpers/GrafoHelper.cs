@@ -181,8 +181,8 @@ namespace dallalor.Core.Helpers
                     var config2 = config.Clone() as GrafoDibujoConfigRequest;
                     for (int i = 1; i < caso2.Grafo.GrafoDibujado.Puntos.Count(); i++)
                     {
-                        config.EsUltimoPuntoGrafo = i == caso2.Grafo.GrafoDibujado.Puntos.Count() - 1;
-                        config.DibujarPunteado = false;
+                        config2.EsUltimoPuntoGrafo = i == caso2.Grafo.GrafoDibujado.Puntos.Count() - 1;
+                        config2.DibujarPunteado = false;
                         GrafoDibujoConfigResponse procesarPuntoResponse = null;
 
                         if (i < caso2.Grafo.GrafoDibujado.Puntos.Count)
@@ -606,6 +606,7 @@ namespace dallalor.Core.Helpers
                     caso.Grafo.GrafoDibujado = new GrafoDibujado
                     {
                         ImagenFondo = imagenCopia,
+                        Zoom = zoom,
                     };
                     for (int i = 0; i < caso.Grafo.Puntos.Count; i++)
                     {
@@ -630,10 +631,10 @@ namespace dallalor.Core.Helpers
                     for (int i = 0; i < caso.Grafo.GrafoDibujado.Puntos.Count; i++)
                     {
                         GrafoDibujadoPunto puntoNuevo = caso.Grafo.GrafoDibujado.Puntos[i];
-                        // Existing points are rescaled by dividing out the stored zoom and
-                        // applying the new one; the ratio factors cancel.
-                        puntoNuevo.X = puntoNuevo.X / caso.Grafo.GrafoDibujado.Zoom / relacionHorizontal * zoom * relacionHorizontal + (separacionX / 2);
-                        puntoNuevo.Y = (puntoNuevo.Y / caso.Grafo.GrafoDibujado.Zoom / relacionVertical * zoom * relacionVertical) + (separacionY / 2);
+                        // Existing points are rebuilt from their raw points with the current
+                        // ratio, zoom and margin.
+                        puntoNuevo.X = (caso.Grafo.Puntos[puntoNuevo.PuntoIndex].X * relacionHorizontal * zoom) + (separacionX / 2);
+                        puntoNuevo.Y = (caso.Grafo.Puntos[puntoNuevo.PuntoIndex].Y * relacionVertical * zoom) + (separacionY / 2);
                     }
                     caso.Grafo.GrafoDibujado.Zoom = zoom;
                 }
