@@ -93,8 +93,13 @@ namespace dallalor.Tests
             string adjunto = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
             File.WriteAllText(adjunto, "datos de la firma 1;2;3");
             string salida = original + ".firmado.pdf";
+            // The document already carries an attachment of its own, whose name sorts first.
+            string conAnexo = original + ".anexo.pdf";
+            var stamper = new iTextSharp.text.pdf.PdfStamper(new iTextSharp.text.pdf.PdfReader(original), new FileStream(conAnexo, FileMode.Create));
+            stamper.AddFileAttachment("Anexo", Encoding.UTF8.GetBytes("otro"), "Anexo.txt", "Anexo.txt");
+            stamper.Close();
 
-            PdfAdjuntoSeguro.CrearPdfConAdjuntoSeguro(original, salida, adjunto, cifrar);
+            PdfAdjuntoSeguro.CrearPdfConAdjuntoSeguro(conAnexo, salida, adjunto, cifrar);
 
             Assert.Equal(File.ReadAllBytes(adjunto), PdfAdjuntoSeguro.ExtraerAdjuntoYDescifrar(salida));
             // The IV entry, which decides decryption, is written only when encrypting.

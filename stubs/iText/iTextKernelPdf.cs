@@ -146,6 +146,12 @@ namespace iText.Kernel.Pdf
         public int Size() => arr.Size;
 
         public PdfDictionary GetAsDictionary(int index) => PdfDictionary.Crear(arr.GetAsDict(index));
+
+        public PdfString GetAsString(int index)
+        {
+            var str = arr.GetAsString(index);
+            return str == null ? null : new PdfString(str.ToUnicodeString());
+        }
     }
 
     public class PdfStream
@@ -165,6 +171,8 @@ namespace iText.Kernel.Pdf
         internal PdfString(string valor) { this.valor = valor; }
 
         public override string ToString() => valor;
+
+        public string ToUnicodeString() => valor;
     }
 }
 

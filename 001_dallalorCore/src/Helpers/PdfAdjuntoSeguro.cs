@@ -65,7 +65,7 @@ namespace dallalor.Core.Helpers
         }
 
         /// <summary>
-        /// Reads only the first embedded file. Any others are ignored. Each missing PDF structure
+        /// Reads only the embedded file named "DatosFirma". Any others are ignored. Each missing PDF structure
         /// raises an exception with its own message.
         /// </summary>
         public static byte[] ExtraerAdjuntoYDescifrar(string pdfPath)
@@ -92,8 +92,17 @@ namespace dallalor.Core.Helpers
                 if (goodNames == null || goodNames.Size() == 0)
                     throw new Exception("No hay adjuntos en la sección EmbeddedFiles.");
 
-                // Solo tomamos el primer adjunto
-                var fileEntry = goodNames.GetAsDictionary(1); // [nombre][FileSpec] → FileSpec está en index 1
+                // Solo tomamos el adjunto "DatosFirma": pares [nombre][FileSpec]
+                PdfDictionary fileEntry = null;
+                for (int i = 0; i + 1 < goodNames.Size(); i += 2)
+                {
+                    var clave = goodNames.GetAsString(i);
+                    if (clave != null && clave.ToUnicodeString() == "DatosFirma")
+                    {
+                        fileEntry = goodNames.GetAsDictionary(i + 1);
+                        break;
+                    }
+                }
 
                 if (fileEntry == null)
                     throw new Exception("FileSpec inválido.");
