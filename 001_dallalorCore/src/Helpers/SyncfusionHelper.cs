@@ -1159,11 +1159,10 @@ namespace dallalor.Core.Helpers
                             AgregarPuntoEnSerie((decimal)i + VALOR_SEPARADOR_FASE_RELLENO, tipoDato, 0, seriesFasesFisicas1, ancho);
                         }
                     }
-                    else
+                    else if (seriesFasesAereas1 != null)
                     {
-                        // This branch reads seriesFasesAereas1 without a null check. It therefore
-                        // requires aerial phases to be enabled whenever the first recording has no
-                        // physical points.
+                        // This branch pads the aerial series, which exist only when aerial phases
+                        // are enabled.
                         bool esNuevaSerie1 = seriesFasesAereas1.Points.Count > 0;
                         int cantidadAereas1Periferico = seriesFasesAereasPeriferico != null
                             ? seriesFasesAereasPeriferico.GroupBy(g => g.Name).Count() : 0;
@@ -1242,10 +1241,14 @@ namespace dallalor.Core.Helpers
                     // VerificarTipoDeFase.
                     nuevosPuntos = nuevosPuntos.Where(f => f.Tipo != enTipoTrazo.AEREO && f.Tipo != enTipoTrazo.PERIFERICO);
                 }
-                // Min throws InvalidOperationException if the filters leave no phase. A caller
-                // without totalFases must make sure at least one visible phase exists.
-                long minNumero = nuevosPuntos.Min(s => s.Numero);
-                if (minNumero == 0)
+                // Min throws InvalidOperationException if the filters leave no phase, so that
+                // case takes the empty layout instead.
+                long minNumero = nuevosPuntos.Any() ? nuevosPuntos.Min(s => s.Numero) : 0;
+                if (!nuevosPuntos.Any())
+                {
+                    maxFases = 0;
+                }
+                else if (minNumero == 0)
                 {
                     // A phase numbered 0 is not counted as a drawable phase. With numbers 0, 1 and
                     // 2 the count of 3 becomes 2.
@@ -1624,7 +1627,7 @@ namespace dallalor.Core.Helpers
                             AgregarPuntoEnSerie((decimal)i + VALOR_SEPARADOR_FASE_RELLENO, tipoDato, 0, seriesFasesFisicas1, ancho);
                         }
                     }
-                    else
+                    else if (seriesFasesAereas1 != null)
                     {
                         bool esNuevaSerie1 = seriesFasesAereas1.Points.Count > 0;
                         int cantidadAereas1Periferico = seriesFasesAereasPeriferico != null
