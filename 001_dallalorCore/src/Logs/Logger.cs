@@ -52,12 +52,12 @@ namespace dallalor.Core.Logs
         private static string ObtenerCarpetaEjecucion()
         {
             // Returns the "dallalor" folder under the user's roaming application data and creates
-            // it if absent. The path is cut at the last "bin" if one occurs.
+            // it if absent. The path is cut at the last "bin" folder if one occurs.
             string codeBase = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dallalor");
-            int pos = codeBase.LastIndexOf("bin");
+            int pos = codeBase.LastIndexOf(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
             if (pos >= 0)
             {
-                codeBase = codeBase.Substring(0, pos);
+                codeBase = codeBase.Substring(0, pos + 1);
             }
             if (!Directory.Exists(codeBase))
             {
