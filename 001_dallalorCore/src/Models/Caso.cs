@@ -236,7 +236,7 @@ namespace dallalor.Core.Models
                     EsRelativo = this.esRelativo,
                     UnidadMedidaPunto = this.unidadMedidaPunto,
                     TabletaUbicacionCoordenadaInicial = this.TabletaUbicacionCoordenadaInicial,
-                    DatosTableta = new Tableta(this.datosTableta.Marca),
+                    DatosTableta = this.datosTableta == null ? null : new Tableta(this.datosTableta.Marca),
                     AppImportacion = this.appImportacion,
                     EsSospechosa = this.esSospechosa,
                     Grafo = (Grafo)this.grafo.Clone(),
