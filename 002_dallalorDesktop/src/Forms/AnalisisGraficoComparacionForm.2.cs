@@ -77,7 +77,7 @@ namespace dallalor.Desktop.Forms
                             {
                                 punto = new Punto
                                 {
-                                    NumeroRegistro = _fasesSeleccionados.Count() > 0 ? grafo.Fases[0].Numero : 1,
+                                    NumeroRegistro = punto2.NumeroRegistro,
                                     V1 = _fasesSeleccionados.Any(s => (int)s.Numero == 1) ? dallalor.Core.Helpers.SyncfusionHelper.ObtenerValorFase(grafo.Fases[0], this.TipoDato) : 0,
                                     V2 = _fasesSeleccionados.Any(s => (int)s.Numero == 2) ? dallalor.Core.Helpers.SyncfusionHelper.ObtenerValorFase(grafo.Fases[1], this.TipoDato) : 0,
                                     V3 = _fasesSeleccionados.Any(s => (int)s.Numero == 3) ? dallalor.Core.Helpers.SyncfusionHelper.ObtenerValorFase(grafo.Fases[2], this.TipoDato) : 0,
@@ -131,17 +131,18 @@ namespace dallalor.Desktop.Forms
                                             continue;
                                         }
 
-                                        serie.Points.Where(x => x.X == (double)xCalculado).FirstOrDefault().Y =
-                                            dallalor.Core.Helpers.SyncfusionHelper.ObtenerValorFase(_punto0, fase.Numero, tipo);
+                                        var chartPoint0 = serie.Points.Where(x => x.X == (double)xCalculado).FirstOrDefault();
+                                        if (chartPoint0 != null)
+                                            chartPoint0.Y = dallalor.Core.Helpers.SyncfusionHelper.ObtenerValorFase(_punto0, fase.Numero, tipo);
                                     }
                                 }
                                 else
                                 {
-                                    // Each point in the visible range writes to the same chart
-                                    // point at xCalculado, so the last one in range sets its final
-                                    // Y.
+                                    // Only the visible point with the resolved point's register
+                                    // writes to the chart point at xCalculado.
                                     foreach (var punto3 in fase.Puntos.Where(x =>
-                                                 x.Tiempo >= xMin && x.Tiempo <= xMax))
+                                                 x.Tiempo >= xMin && x.Tiempo <= xMax &&
+                                                 x.NumeroRegistro == punto.NumeroRegistro))
                                     {
                                         string uniqueIdLab = "Ch" + "Modelo" + contador + "_Fase" + fase.Numero;
                                         var serie =
@@ -158,7 +159,13 @@ namespace dallalor.Desktop.Forms
                                             continue;
                                         }
 
-                                        serie.Points.Where(x => x.X == (double)xCalculado).FirstOrDefault().Y =
+                                        var chartPoint = serie.Points.Where(x => x.X == (double)xCalculado).FirstOrDefault();
+                                        if (chartPoint == null)
+                                        {
+                                            continue;
+                                        }
+
+                                        chartPoint.Y =
                                             dallalor.Core.Helpers.SyncfusionHelper.ObtenerValorFase(punto3, fase.Numero, tipo);
                                     }
                                 }
