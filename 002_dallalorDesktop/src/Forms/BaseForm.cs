@@ -363,12 +363,13 @@ namespace dallalor.Desktop.Forms
         public string ObtenerCarpetaEjecucion()
         {
             // The working folder lives under the user's roaming application data; anything from
-            // the last "bin" onward is cut off before the folder is created if absent.
+            // the last "bin" folder onward is cut off before the folder is created if absent.
             var carpetaTrabajo = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dallalor");
 
             //Si la aplicacion se encuentra ejecutando en el folder bin durante desarrollo
-            if (carpetaTrabajo.LastIndexOf("bin") >= 0)
-                carpetaTrabajo = carpetaTrabajo.Substring(0, carpetaTrabajo.LastIndexOf("bin"));
+            var indiceBin = carpetaTrabajo.LastIndexOf(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar);
+            if (indiceBin >= 0)
+                carpetaTrabajo = carpetaTrabajo.Substring(0, indiceBin + 1);
 
             if (!Directory.Exists(carpetaTrabajo))
                 Directory.CreateDirectory(carpetaTrabajo);
