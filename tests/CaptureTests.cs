@@ -86,6 +86,8 @@ namespace dallalor.Tests
                 Assert.Equal(new long[] { 0, 500, 600, 550, 0, 400, 450 }, caso.Grafo.Puntos.Select(p => p.Presion).ToArray());
                 Assert.Equal(new long[] { 0, 5, 10, 15, 20, 25, 30 }, caso.Grafo.Puntos.Select(p => p.Tiempo).ToArray());
                 Assert.Equal(2100f, caso.Grafo.Puntos[2].X);
+                // The case keeps the pressure range that the tablet reports.
+                Assert.Equal(1023f, caso.DatosTableta.MaxPresion);
 
                 var grafo = new CasoService().ProcesarTrazosGrafo(caso.Grafo, caso.InmaterialesPre, caso.InmaterialesPost);
                 Assert.Equal(new[] { enTipoTrazo.AEREO, enTipoTrazo.FISICO, enTipoTrazo.AEREO, enTipoTrazo.FISICO }, grafo.Fases.Select(f => f.Tipo).ToArray());
@@ -131,6 +133,8 @@ namespace dallalor.Tests
                     if ((DialogResult)Invocar(captura, "IniciarCapturaMultiple") != DialogResult.OK)
                         return;
                     Invocar(captura, "ConectarTableta");
+                    // Agregar before any writing is refused, and the capture goes on.
+                    Invocar(captura, "btnAgregar_Click", null, EventArgs.Empty);
                     Trazo(tableta, 1000);
                     Invocar(captura, "btnAgregar_Click", null, EventArgs.Empty);
                     // The answer Yes reconnected the tablet for the second capture.
@@ -140,7 +144,7 @@ namespace dallalor.Tests
                 }, responder);
 
                 Assert.True(conectadaParaLaSegunda);
-                Assert.Equal(new[] { "e-Graphing", "Captura Multiple", "e-Graphing", "Captura Multiple" }, titulos);
+                Assert.Equal(new[] { "Error", "e-Graphing", "Captura Multiple", "e-Graphing", "Captura Multiple" }, titulos);
                 Assert.False(tableta.Conectada);
                 var servicio = new CasoService();
                 foreach (var numero in new[] { 1, 2 })

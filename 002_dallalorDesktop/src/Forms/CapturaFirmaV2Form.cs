@@ -163,11 +163,11 @@ namespace dallalor.Desktop.Forms
         {
             try
             {
-                // 1. Cerramos recursos gráficos temporales del panel
-                graphPanelEscrit?.Dispose();
-
-                // 2. Guardamos el archivo actual y procesamos el .egp
+                // 1. Guardamos el archivo actual y procesamos el .egp
                 bool guardadoExitoso = GuardarArchivoCaso();
+
+                // 2. Cerramos recursos gráficos temporales del panel
+                graphPanelEscrit?.Dispose();
                 // Runs whether or not the save worked, so after a failed save the tablet stays
                 // disconnected.
                 DesconectarTableta(); // Desconectamos para liberar periféricos y forzar reinicio limpio
@@ -655,7 +655,7 @@ namespace dallalor.Desktop.Forms
             // Overwrites the date entered in the multiple-capture dialog with the moment of
             // processing.
             casoGenerado.Fecha = DateTime.Now;
-            casoGenerado.DatosTableta = new Tableta(capturaConfig.MarcaTableta);
+            casoGenerado.DatosTableta = _datosTableta;
             casoGenerado.InmaterialesPre = capturaConfig.CapturarInmaterialesPre;
             casoGenerado.InmaterialesPost = capturaConfig.CapturarInmaterialesPost;
 
