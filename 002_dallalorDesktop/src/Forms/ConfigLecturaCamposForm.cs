@@ -153,6 +153,7 @@ namespace dallalor.Desktop.Forms
                 #endregion
 
                 #region Campos
+                Configuracion.OrdenCampos.Clear();
                 if (esImportacion)
                 {
 
