@@ -278,7 +278,7 @@ namespace dallalor.Desktop.Forms
     private void CargarDatosResumenVerificacion(List<Caso> casosList)
     {
       dgvResumenVerificacion.Rows.Clear();
-      if (casosList == null || casosList.Count == 0)
+      if (casosList == null || casosList.Count < 2)
       {
         return;
       }
@@ -287,8 +287,8 @@ namespace dallalor.Desktop.Forms
       dgvResumenVerificacion.DefaultCellStyle = rowValueCellStyle;
 
       var info1 = casosList[0].Grafo.Informacion;
-      // This reads the second case with no count check, so the summary expects at least two cases.
-      // With only one case, this line throws instead of leaving the grid empty.
+      // This reads the second case, so the summary expects at least two cases.
+      // With fewer cases, the check above leaves the grid empty.
       var info2 = casosList[1].Grafo.Informacion;
 
       String variacion = String.Empty;
