@@ -261,7 +261,7 @@ namespace dallalor.Desktop.Forms
                 // A cancelled dialog closes the form. pdfDocument and inputPdfPath stay unset.
                 if (ofd.ShowDialog() != DialogResult.OK)
                 {
-                    Close();
+                    Load += (s, e) => Close();
                     return;
                 }
 
@@ -717,9 +717,9 @@ namespace dallalor.Desktop.Forms
                 if (Debugger.IsAttached)
                     msg += Environment.NewLine + exc.Message;
                 MessageBox.Show(msg, ResourceLocalize.ObtenerRecurso("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Close is queued rather than called, because this runs while the constructor is
-                // still executing.
-                BeginInvoke(new MethodInvoker(this.Close));
+                // Close is deferred to Load rather than called, because this runs while the
+                // constructor is still executing.
+                Load += (s, e) => Close();
                 return false;
             }
         }
