@@ -55,12 +55,17 @@ namespace dallalor.Desktop.Forms
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    // Image.FromFile keeps the file open while the image lives, so copying over
-                    // that same file in btnGuardarArchivos_Click can throw.
-                    picPantalla.BackgroundImage = Image.FromFile(dlg.FileName);
+                    // The image is copied into memory so the file is not kept open, and the
+                    // previous image is released once replaced.
+                    var imagenAnterior = picPantalla.BackgroundImage;
+                    using (var imagenArchivo = Image.FromFile(dlg.FileName))
+                    {
+                        picPantalla.BackgroundImage = new Bitmap(imagenArchivo);
+                    }
 
                     // The config holds the same Image instance the preview shows, not a copy.
                     CapturaConfig.FondoImagen = picPantalla.BackgroundImage;
+                    imagenAnterior?.Dispose();
                 }
             }
             catch (Exception ex)
