@@ -616,11 +616,11 @@ namespace dallalor.Desktop.Forms
         {
             if (caso != null && caso.Grafo != null)
             {
-                // && binds tighter than ||, so a size mismatch forces a redraw only when both
-                // width and height differ. A missing image or a background change always redraws.
+                // A size mismatch forces a redraw when either width or height
+                // differs. A missing image or a background change always redraws.
                 if (caso.Grafo.GrafoDibujado.Imagen == null ||
                     cambioImagenFondo ||
-                    caso.Grafo.GrafoDibujado.Imagen.Width != panel.Width && caso.Grafo.GrafoDibujado.Imagen.Height != panel.Height)
+                    caso.Grafo.GrafoDibujado.Imagen.Width != panel.Width || caso.Grafo.GrafoDibujado.Imagen.Height != panel.Height)
                 {
                     // The panel is passed to a pool thread, so the helper must not touch it in
                     // ways that need the UI thread.
