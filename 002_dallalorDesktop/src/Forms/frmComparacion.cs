@@ -544,9 +544,10 @@ namespace dallalor.Desktop.Forms
                 if (panGrafo != null)
                 {
                     Int32.TryParse(panGrafo.Name.Split('_')[1], out int casoId);
-                    if (casoId >= 0)
+                    var caso = this.listaCasos?.FirstOrDefault(auxCaso => auxCaso.Id == casoId);
+                    if (caso != null)
                     {
-                        listaCasos[casoId].Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panGrafo, listaCasos[casoId], 1, false);
+                        caso.Grafo.GrafoDibujado = _grafoHelper.RecalcularPuntosCoordenadasSegunPanel(panGrafo, caso, 1, false);
                     }
                 }
             }
