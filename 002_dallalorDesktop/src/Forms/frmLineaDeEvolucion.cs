@@ -825,6 +825,8 @@ namespace dallalor.Desktop.Forms
         /// </summary>
         private async void InicializarMiniaturasFirmas()
         {
+            try
+            {
             if (listaCasos == null || listaCasos.Count == 0) return;
             dicMiniaturas.Clear();
             // Panel fantasma
@@ -874,6 +876,11 @@ namespace dallalor.Desktop.Forms
                 }
             }
             this.grafico1ChartControl.Invalidate(); // Invalida el gráfico para que grafico1ChartControl_Paint dibuje las imágenes de dicMiniaturas
+            }
+            catch (Exception ex)
+            {
+                this.MostrarMensaje(ex);
+            }
         }
         private void ActualizarGraficos()
         {
