@@ -183,8 +183,8 @@ namespace dallalor.Desktop.Helpers
 
                     // The first peripheral point opens the dashed series with a point one time
                     // unit after the previous point. This means the dashed line starts where the
-                    // solid line ended. When i is 1 it reads Puntos[-1], so a series that begins
-                    // in the periphery depends on that index being valid.
+                    // solid line ended. When i is 1 there is no previous point, so the series
+                    // opens at the current point.
                     if (seriePeriferia.Points.Count == 0)
                     {
                         /// Agregar séries auxiliares por si hay onduladores.
@@ -193,9 +193,13 @@ namespace dallalor.Desktop.Helpers
                             chartControl.Series.Add(seriePeriferia);
                             // The +1 keeps the X value strictly after the last point of the solid
                             // series, so the two series do not overlap at the same instant.
-                            seriePeriferia.Points.Add(grafo.Puntos[i - 2].Tiempo + 1, yValue0);
+                            if (i > 1)
+                                seriePeriferia.Points.Add(grafo.Puntos[i - 2].Tiempo + 1, yValue0);
                             seriePeriferia.Points.Add(grafo.Puntos[i - 1].Tiempo, yValue);
                             AplicarEstiloPuntoPeriferia(seriePeriferia, seriePeriferia.Points.Count - 1, color);
+
+                            if (!grafo.Puntos[i].VieneDePeriferia)
+                                seriePeriferia = null;
                         }
                     }
                     else
@@ -705,12 +709,12 @@ namespace dallalor.Desktop.Helpers
                         AgregarPuntoEnSerie(i + VALOR_SEPARADOR_FASE_RELLENO, tipoDato, 0, serieFisico, anchoColumna);
                     }
                 }
-                else
+                else if (serieAereo != null)
                 {
                     bool hayFasesAereas = serieAereo.Points.Count > 0;
                     // With no physical bars, padding goes into the aerial series starting after
-                    // the aerial and peripheral slots already used. serieAereo is assumed to
-                    // exist, which requires fasesAereas to be true in this case.
+                    // the aerial and peripheral slots already used. serieAereo only exists when
+                    // fasesAereas is true; otherwise no padding is added.
                     var filaSigienteAlUltimoPunto = (serieAereo.Points.Count == 0 ? 2 : serieAereo.Points.Count + 1)
                         + (seriesPeriferia != null ? seriesPeriferia.GroupBy(g => g.Name).Count() : 0);
 
@@ -1036,7 +1040,7 @@ namespace dallalor.Desktop.Helpers
                         AgregarPuntoEnSerie(i + VALOR_SEPARADOR_FASE_RELLENO, tipoDato, 0, serieFisicoGrafo1, anchoColumna);
                     }
                 }
-                else
+                else if (serieAereoGrafo1 != null)
                 {
                     bool hayFasesAereas = serieAereoGrafo1.Points.Count > 0;
                     var filaSigienteAlUltimoPunto = (serieAereoGrafo1.Points.Count == 0 ? 2 : serieAereoGrafo1.Points.Count + 1) + (seriesPeriferia != null ? seriesPeriferia.GroupBy(g => g.Name).Count() : 0);
