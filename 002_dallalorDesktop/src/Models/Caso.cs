@@ -2,6 +2,7 @@ using dallalor.Core.Dto;
 using dallalor.Core.Helpers;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -846,7 +847,7 @@ namespace dallalor.Desktop.Models
                             this.grafo.Fases[fasePosicionEnLaPila] = new Fase(cantSigPuntosTrazoPre, fasePuntoActual, fasePuntoActual, presionMediaFaseActual, proMED,
                                 tiempoPunto, velocidadMaxima, aceleracionMaxima, niventeroFaseActual, tipoTrazoPunto);
 
-                            for (long i = valorTransformacion; i < fasePuntoActual && i < this.grafo.CantPuntos; i++)
+                            for (long i = fasePuntoActual; i <= fasePuntoActual && i < this.grafo.CantPuntos; i++)
                             {
                                 if (this.grafo.Puntos[i] != null)
                                 {
@@ -1281,12 +1282,12 @@ namespace dallalor.Desktop.Models
                             switch (campo.Id as string)
                             {
                                 case "Impo_Coordenada_X":
-                                    // The dot is replaced by a comma before parsing, so decimals
-                                    // read correctly only under a culture with a comma separator.
-                                    x = (float)Convert.ToDecimal(linea_header[campo.Orden - 1].Replace('.', ','));
+                                    // A comma is replaced by a dot and parsed with the invariant
+                                    // culture, so either separator reads as a decimal point.
+                                    x = (float)Convert.ToDecimal(linea_header[campo.Orden - 1].Replace(',', '.'), CultureInfo.InvariantCulture);
                                     break;
                                 case "Impo_Coordenada_Y":
-                                    y = (float)Convert.ToDecimal(linea_header[campo.Orden - 1].Replace('.', ','));
+                                    y = (float)Convert.ToDecimal(linea_header[campo.Orden - 1].Replace(',', '.'), CultureInfo.InvariantCulture);
                                     break;
                                 case "Impo_Presion":
                                     if (config.UnidadMedidaPresion == PresionUnidadMedida.NIVELES_TABLETA)
@@ -1298,7 +1299,7 @@ namespace dallalor.Desktop.Models
                                     }
                                     else
                                     {
-                                        presion = (long)Convert.ToInt64(Math.Round(Convert.ToDecimal(linea_header[campo.Orden - 1].Replace('.', ',')) * (config.PresionValorTransformacion ?? 1)));
+                                        presion = (long)Convert.ToInt64(Math.Round(Convert.ToDecimal(linea_header[campo.Orden - 1].Replace(',', '.'), CultureInfo.InvariantCulture) * (config.PresionValorTransformacion ?? 1)));
                                     }
                                     break;
                                 case "Impo_Periferia":
@@ -1365,7 +1366,7 @@ namespace dallalor.Desktop.Models
                 StreamWriter sw = new StreamWriter(nombreArchivo);
                 // Datos caso
                 sw.WriteLine(this.nombre + ";" + this.nroInstitucion + ";" +
-                    Formato.fechaParaArchivo(this.fecha) + ";" + Formato.fechaParaArchivo(this.fechaNacimiento) + ";" + this.edad + ";;" + this.descripcionCaso + ";" + Tableta.MaxPresion.ToString() + (this.extraData != "" ? ";" + this.extraData : "")
+                    Formato.fechaParaArchivo(this.fecha) + ";" + Formato.fechaParaArchivo(this.fechaNacimiento) + ";" + this.edad + ";" + this.modeloTablet + ";" + this.descripcionCaso + ";" + this.maxPresion.ToString() + (this.extraData != "" ? ";" + this.extraData : "")
 
                     + Environment.NewLine + "{{" + Environment.NewLine + this.textoInforme?.Replace(";", ",") +
                     Environment.NewLine + "}}"
