@@ -31,7 +31,7 @@ namespace dallalor.Desktop.Models
                     }
                 case PuntosUnidadMedida.DM:
                     {
-                        valorConvertidoCm = valor * 10;
+                        valorConvertidoCm = valor * (float)(esParaCalculoArea ? Math.Pow(10, 2) : 10);
                         break;
                     }
                 case PuntosUnidadMedida.MM:
@@ -43,7 +43,7 @@ namespace dallalor.Desktop.Models
                     }
                 case PuntosUnidadMedida.METRO:
                     {
-                        valorConvertidoCm = valor * 100;
+                        valorConvertidoCm = valor * (float)(esParaCalculoArea ? Math.Pow(100, 2) : 100);
                         break;
                     }
                 // Pixels and tablet points share one branch. Which scale applies depends on the
@@ -66,13 +66,15 @@ namespace dallalor.Desktop.Models
                             // Screen pixels become inches by dividing by the PPI, then centimetres
                             // by multiplying by 2.54. For example, 192 px at 96 PPI gives 2 in,
                             // which is 5.08 cm.
-                            valorConvertidoCm = (valor / ppi) * 2.54f;
+                            valorConvertidoCm = esParaCalculoArea
+                                ? (valor / (ppi * ppi)) * (float)Math.Pow(2.54f, 2)
+                                : (valor / ppi) * 2.54f;
                         }
                         break;
                     }
                 case PuntosUnidadMedida.PULGADA:
                     {
-                        valorConvertidoCm = valor * 2.54f;
+                        valorConvertidoCm = valor * (float)(esParaCalculoArea ? Math.Pow(2.54f, 2) : 2.54f);
                         break;
                     }
                 default:
@@ -115,8 +117,8 @@ namespace dallalor.Desktop.Models
                             {
                                 ppi = ObtenerPPI();
                             }
-                            // For areas the divisor is 2.54², but the PPI is still applied once.
-                            return (valorConvertidoCm / (float)(esParaCalculoArea ? Math.Pow(2.54f, 2) : 2.54f)) * ppi;
+                            // For areas the divisor is 2.54² and the PPI is applied squared.
+                            return (valorConvertidoCm / (float)(esParaCalculoArea ? Math.Pow(2.54f, 2) : 2.54f)) * (esParaCalculoArea ? ppi * ppi : ppi);
                         }
                     }
                 case PuntosUnidadMedida.PULGADA:
