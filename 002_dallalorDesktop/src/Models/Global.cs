@@ -52,6 +52,7 @@ namespace dallalor.Desktop.Models
                 .Replace(">", "")
                 .Replace("*", "")
                 .Replace("?", "")
+                .Replace("|", "")
                 .Replace("\"", "");
         }
 
