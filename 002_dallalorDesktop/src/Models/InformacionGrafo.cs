@@ -95,10 +95,7 @@ namespace dallalor.Desktop.Models
 
         #region ICloneable
         /// <summary>
-        /// Not every field is copied. velocidadMediasPromedioTotal, velocidadPrePostPromedioTotal,
-        /// aceleracionMediasPromedioTotal, aceleracionPrePostPromedioTotal, nivPromedioHilosMedios,
-        /// nivPromedioHilosPrePost and the Pre and Post phase counts come back as 0 or null in the
-        /// copy. A field added to the class must also be added here, or it is lost whenever a Grafo
+        /// Every field is copied. A field added to the class must also be added here, or it is lost whenever a Grafo
         /// is cloned.
         /// </summary>
         public object Clone()
@@ -159,6 +156,16 @@ namespace dallalor.Desktop.Models
                 cantidadTotalFasesFisicas = this.cantidadTotalFasesFisicas,
                 cantidadTotalFasesAereas = this.cantidadTotalFasesAereas,
                 cantidadTotalFasesPerifericas = this.cantidadTotalFasesPerifericas,
+                velocidadMediasPromedioTotal = this.velocidadMediasPromedioTotal,
+                velocidadPrePostPromedioTotal = this.velocidadPrePostPromedioTotal,
+                aceleracionMediasPromedioTotal = this.aceleracionMediasPromedioTotal,
+                aceleracionPrePostPromedioTotal = this.aceleracionPrePostPromedioTotal,
+                nivPromedioHilosMedios = this.nivPromedioHilosMedios,
+                nivPromedioHilosPrePost = this.nivPromedioHilosPrePost,
+                cantidadTotalFasesAereasPre = this.cantidadTotalFasesAereasPre,
+                cantidadTotalFasesPerifericasPre = this.cantidadTotalFasesPerifericasPre,
+                cantidadTotalFasesAereasPost = this.cantidadTotalFasesAereasPost,
+                cantidadTotalFasesPerifericasPost = this.cantidadTotalFasesPerifericasPost,
             };
         }
         #endregion
