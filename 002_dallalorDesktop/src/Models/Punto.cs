@@ -60,11 +60,11 @@ namespace dallalor.Desktop.Models
         }
 
         /// <summary>
-        /// EsNiv is not a constructor parameter, so the copy always has EsNiv set to false.
+        /// EsNiv is not a constructor parameter, so it is copied onto the new point after construction.
         /// </summary>
         public object Clone()
         {
-            return new Punto(
+            Punto copia = new Punto(
                 this.x,
                 this.y,
                 this.presion,
@@ -81,6 +81,8 @@ namespace dallalor.Desktop.Models
                 this.altitud,
                 this.azimuth
             );
+            copia.esNiv = this.esNiv;
+            return copia;
         }
 
         public float X
