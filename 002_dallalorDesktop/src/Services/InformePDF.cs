@@ -529,6 +529,12 @@ namespace dallalor.Desktop.Services
             // Fin
             doc.Close();
             writer.Close();
+
+            // Optional charts are cleared so a later report only shows the charts set for it.
+            foreach (String tmp in new String[] { "graf_pdf_tmp_velocidad_y_presion", "graf_pdf_tmp_solo_aereo", "graf_pdf_tmp_solo_fisico", "graf_pdf_tmp_fisico_aereo", "graf_pdf_tmp_presion_promedio", "graf_pdf_tmp_velocidad_por_fase", "graf_pdf_tmp_niv_por_fase", "graf_pdf_tmp_tiempo_fases", "graf_pdf_tmp_porcentaje_fisico_aereo", "graf_pdf_tmp_porcentaje_tiempo_tipo_trazo" })
+            {
+                File.Delete(this.tempPath + tmp + ".jpg");
+            }
         }
 
         /// <summary>
