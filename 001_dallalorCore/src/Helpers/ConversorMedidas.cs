@@ -35,7 +35,7 @@ namespace dallalor.Core.Helpers
                     }
                 case PuntosUnidadMedida.DM:
                     {
-                        valorConvertidoCm = valor * 10;
+                        valorConvertidoCm = valor * (float)(esParaCalculoArea ? Math.Pow(10, 2) : 10);
                         break;
                     }
                 case PuntosUnidadMedida.MM:
@@ -47,7 +47,7 @@ namespace dallalor.Core.Helpers
                     }
                 case PuntosUnidadMedida.METRO:
                     {
-                        valorConvertidoCm = valor * 100;
+                        valorConvertidoCm = valor * (float)(esParaCalculoArea ? Math.Pow(100, 2) : 100);
                         break;
                     }
                 case PuntosUnidadMedida.MICROMETRO:
@@ -75,13 +75,15 @@ namespace dallalor.Core.Helpers
                             // Screen pixels become inches by dividing by the PPI, then centimetres
                             // by multiplying by 2.54. For example, 192 px at 96 PPI gives 2 in,
                             // which is 5.08 cm.
-                            valorConvertidoCm = (valor / ppi) * 2.54f;
+                            valorConvertidoCm = esParaCalculoArea
+                                ? (valor / (ppi * ppi)) * (float)Math.Pow(2.54f, 2)
+                                : (valor / ppi) * 2.54f;
                         }
                         break;
                     }
                 case PuntosUnidadMedida.PULGADA:
                     {
-                        valorConvertidoCm = valor * 2.54f;
+                        valorConvertidoCm = valor * (float)(esParaCalculoArea ? Math.Pow(2.54f, 2) : 2.54f);
                         break;
                     }
                 default:
@@ -128,8 +130,8 @@ namespace dallalor.Core.Helpers
                             {
                                 ppi = ObtenerPPI();
                             }
-                            // For areas the divisor is 2.54², but the PPI is still applied once.
-                            return (valorConvertidoCm / (float)(esParaCalculoArea ? Math.Pow(2.54f, 2) : 2.54f)) * ppi;
+                            // For areas the divisor is 2.54² and the PPI is applied squared.
+                            return (valorConvertidoCm / (float)(esParaCalculoArea ? Math.Pow(2.54f, 2) : 2.54f)) * (esParaCalculoArea ? ppi * ppi : ppi);
                         }
                     }
                 case PuntosUnidadMedida.PULGADA:
