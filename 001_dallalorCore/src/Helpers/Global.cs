@@ -54,6 +54,7 @@ namespace dallalor.Core.Helpers
                 .Replace(">", "")
                 .Replace("*", "")
                 .Replace("?", "")
+                .Replace("|", "")
                 .Replace("\"", "");
         }
 
