@@ -1243,12 +1243,11 @@ namespace dallalor.Core.Helpers
                 }
                 // Min throws InvalidOperationException if the filters leave no phase, so that
                 // case takes the empty layout instead.
-                long minNumero = nuevosPuntos.Any() ? nuevosPuntos.Min(s => s.Numero) : 0;
                 if (!nuevosPuntos.Any())
                 {
                     maxFases = 0;
                 }
-                else if (minNumero == 0)
+                else if (nuevosPuntos.Min(s => s.Numero) == 0)
                 {
                     // A phase numbered 0 is not counted as a drawable phase. With numbers 0, 1 and
                     // 2 the count of 3 becomes 2.
