@@ -100,6 +100,9 @@ namespace dallalor.Tests
                 Llamar(form, "PanelReprod_MouseMove", panel, Raton(30, 40));
                 Llamar(form, "PanelReprod_MouseUp", panel, Raton(40, 50));
                 Assert.Equal(-1, Campo<long>(form, "pt1X"));
+                // A repaint after the ruler still shows the graph.
+                panel.Refresh();
+                Assert.True(PixelesDeColor(CapturaPantalla(panel), Color.Red) > tinta * 9 / 10);
 
                 // The length shown: 50 px over the panel height in tablet units, in mm.
                 var mm = ConversorMedidas.ConvertirValorLongitud(50f * caso.DatosTableta.AltoHIMMETRIC / panel.Height, PuntosUnidadMedida.PUNTOS_WATCOM, PuntosUnidadMedida.MM, caso.DatosTableta);
@@ -164,10 +167,11 @@ namespace dallalor.Tests
                 Llamar(form, "PanelGrafoImagen_MouseDown", panel, Raton(10, 10));
                 Llamar(form, "PanelGrafoImagen_MouseUp", panel, Raton(100, 10));
                 Assert.Equal(-1, Campo<long>(form, "pt11X"));
-                // A second ruler leaves the image on screen.
+                // A second ruler leaves the image on screen, also after a repaint.
                 Llamar(form, "PanelGrafoImagen_MouseDown", panel, Raton(10, 30));
                 Llamar(form, "PanelGrafoImagen_MouseMove", panel, Raton(100, 30));
                 Llamar(form, "PanelGrafoImagen_MouseUp", panel, Raton(100, 30));
+                panel.Refresh();
                 using (var pantalla = CapturaPantalla(panel))
                 {
                     Assert.True(PixelesDeColor(pantalla, Color.Blue) > 100);

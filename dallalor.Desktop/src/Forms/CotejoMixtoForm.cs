@@ -316,7 +316,7 @@ namespace dallalor.Desktop.Forms
                         }
                         pt1X = -1;
                         pt2X = -1;
-                        _casoGrafo = null;
+                        _casoGrafo = new Bitmap(ScreenHelper.CaptureWindow(panelReprod.Handle));
                         break;
 
                     case GrafoUtilidades.COMPAS:
@@ -591,7 +591,7 @@ namespace dallalor.Desktop.Forms
                         }
                         pt11X = -1;
                         pt22X = -1;
-                        _grafoImagen = null;
+                        _grafoImagen = new Bitmap(ScreenHelper.CaptureWindow(panGrafoImagen.Handle));
                         break;
 
                     case GrafoUtilidades.COMPAS:
