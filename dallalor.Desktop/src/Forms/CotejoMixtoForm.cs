@@ -207,7 +207,10 @@ namespace dallalor.Desktop.Forms
 
                 // The scan is reloaded from disk and stretched to the new panel size, and
                 // measurements drawn on the old image are dropped.
-                _grafoImagenOriginal = new Bitmap(new Bitmap(_grafoImagenFilePath), panGrafoImagen.Width, panGrafoImagen.Height);
+                using (var imagen = new Bitmap(_grafoImagenFilePath))
+                {
+                    _grafoImagenOriginal = new Bitmap(imagen, panGrafoImagen.Width, panGrafoImagen.Height);
+                }
                 _grafoImagen = _grafoImagenOriginal;
                 panGrafoImagen.Invalidate();
 
@@ -1174,7 +1177,10 @@ namespace dallalor.Desktop.Forms
                     _grafoImagenFilePath = dialog.FileName;
                     // Stretched to exactly the panel size, so the scan's own aspect ratio is not
                     // kept.
-                    _grafoImagenOriginal = new Bitmap(new Bitmap(_grafoImagenFilePath), panGrafoImagen.Width, panGrafoImagen.Height);
+                    using (var imagen = new Bitmap(_grafoImagenFilePath))
+                    {
+                        _grafoImagenOriginal = new Bitmap(imagen, panGrafoImagen.Width, panGrafoImagen.Height);
+                    }
                     _grafoImagen = _grafoImagenOriginal;
                     panGrafoImagen.Invalidate();
                 }
