@@ -343,6 +343,9 @@ namespace dallalor.Tests
                 Assert.StartsWith("Dato;Caso 1;Caso 2;% Comparativa 1 y 2;Caso 3;% Comparativa 1 y 3;% Comparativa 2 y 3", lineas[0]);
                 var velocidad = lineas.First(l => l.StartsWith(ResourceLocalize.ObtenerRecurso("lblIndVelo") + " - " + ResourceLocalize.ObtenerRecurso("lblPtoMax"))).Split(';');
                 Assert.Equal(dallalor.Core.Helpers.Formato.velocidadParaMostrar(casos[1].Grafo.Informacion.velocidadMaxima), velocidad[2]);
+                // The maximum NIP length row compares case 1 and case 3 by their maxima.
+                var nipMaximo = lineas.First(l => l.StartsWith(ResourceLocalize.ObtenerRecurso("lblIndNipLongitud") + " - " + ResourceLocalize.ObtenerRecurso("lblPtoMax") + ";")).Split(';');
+                Assert.Equal(Llamar(form, "CalcularPorcentajeComparacion", casos[0].Grafo.Informacion.nipLongitudMaxima, casos[2].Grafo.Informacion.nipLongitudMaxima, enTipoDato.NIP_LONGITUD).ToString(), nipMaximo[5]);
 
                 lineas = File.ReadAllLines(sintetico);
                 Assert.Equal("Dato;Caso 1;Caso 2;Caso 3;Máx;Min", lineas[0]);

@@ -309,7 +309,7 @@ namespace dallalor.Desktop.Forms {
                                     nipHilosFisicosPromedio += CalcularPorcentajeComparacion(grafoPrimeroParaCalcular.nipPromedioHilosFisicos, grafoAnteriorUnoParaCalcular.nipPromedioHilosFisicos, enTipoDato.NIP) + ";";
                                     nipVelocidadMaxima += CalcularPorcentajeComparacion(grafoPrimeroParaCalcular.nipMaxima, grafoAnteriorUnoParaCalcular.nipMaxima, enTipoDato.NIP) + ";";
                                     nipListaLongitudPromedio += CalcularPorcentajeComparacion(grafoPrimeroParaCalcular.nipLongitudPromedioHilosFisicos, grafoAnteriorUnoParaCalcular.nipLongitudPromedioHilosFisicos, enTipoDato.NIP_LONGITUD) + ";";
-                                    nipListaLongitudMaxima += CalcularPorcentajeComparacion(grafoPrimeroParaCalcular.nipLongitudPromedioTotal, grafoAnteriorUnoParaCalcular.nipLongitudPromedioTotal, enTipoDato.NIP_LONGITUD) + ";";
+                                    nipListaLongitudMaxima += CalcularPorcentajeComparacion(grafoPrimeroParaCalcular.nipLongitudMaxima, grafoAnteriorUnoParaCalcular.nipLongitudMaxima, enTipoDato.NIP_LONGITUD) + ";";
                                 }
                                 // This holds the immediately preceding case, the reference for the
                                 // "(i-1) y i" column. Its cell is appended after the "1 y i" cell,
