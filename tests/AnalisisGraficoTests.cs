@@ -191,6 +191,16 @@ namespace dallalor.Tests
 
                 Click(form, "VerFasesTodasButton_Click");
                 EsperarHasta(() => form.VerFasesAereas && !Campo<Panel>(form, "panelLoader").Visible && Puntos(form, "grafico1ChartControl") == barrasTodas);
+
+                // The pressure bars turn physical phases back on before they are drawn.
+                Campo<Button>(form, "btnGrafBarraPres").PerformClick();
+                EsperarHasta(() => form.TipoDato == enTipoDato.PRESION && !Campo<Panel>(form, "panelLoader").Visible);
+                var barrasPresion = Puntos(form, "grafico1ChartControl");
+                Click(form, "VerFasesSoloAereasButton_Click");
+                EsperarHasta(() => !form.VerFasesFisicas && !Campo<Panel>(form, "panelLoader").Visible);
+                Campo<Button>(form, "btnGrafBarraPres").PerformClick();
+                EsperarHasta(() => form.VerFasesFisicas && !Campo<Panel>(form, "panelLoader").Visible);
+                Assert.Equal(barrasPresion, Puntos(form, "grafico1ChartControl"));
             }
         }
 

@@ -65,14 +65,13 @@ namespace dallalor.Desktop.Forms
                 this.txtXManualZoom.Value = 99999;
                 this.txtYManualZoom.Value = 99999;
                 this.MarcarBotonTipoGraficoSeleccionado((Button)sender);
-                await this.Graficar(null);
-
                 // This data type always leaves physical phases on. The aerial-phase flag keeps
                 // whatever it was.
                 if (!base.VerFasesFisicas)
                 {
                     base.VerFasesFisicas = true;
                 }
+                await this.Graficar(null);
                 this.ConfigurarVisibilidadBotonesFase(true, false);
                 this.ConfigurarVisibilidadEscaladoManual(false, true);
                 this.ConfigurarVisibilidadZoomScroll();
@@ -94,12 +93,11 @@ namespace dallalor.Desktop.Forms
                 this.txtXManualZoom.Value = 99999;
                 this.txtYManualZoom.Value = 99999;
                 this.MarcarBotonTipoGraficoSeleccionado((Button)sender);
-                await this.Graficar(null);
-
                 if (!this.VerFasesFisicas)
                 {
                     this.VerFasesFisicas = true;
                 }
+                await this.Graficar(null);
                 this.ConfigurarVisibilidadBotonesFase(true, false);
                 this.ConfigurarVisibilidadEscaladoManual(false, true);
                 this.ConfigurarVisibilidadZoomScroll();
@@ -860,14 +858,13 @@ namespace dallalor.Desktop.Forms
                 this.txtXManualZoom.Value = 99999;
                 this.txtYManualZoom.Value = 99999;
                 this.MarcarBotonTipoGraficoSeleccionado((Button)sender);
-                await this.Graficar(null);
-
                 // Pressure is only written by physical strokes, so the aerial-only filter is
                 // hidden and physical phases stay on.
                 if (!base.VerFasesFisicas)
                 {
                     base.VerFasesFisicas = true;
                 }
+                await this.Graficar(null);
                 this.ConfigurarVisibilidadBotonesFase(true, false);
                 this.ConfigurarVisibilidadEscaladoManual(true, true);
                 this.ConfigurarVisibilidadZoomScroll();
