@@ -66,6 +66,14 @@ namespace dallalor.Tests
 
             var demo3 = service.CargarBaseDesdeDemo(3).Caso;
             Assert.True(service.ProcesarTrazosGrafo(demo3.Grafo, false, false).Informacion.cantidadTotalFasesPerifericas > 0);
+
+            // A pen-down last point after the aerial lead-out is a one-point phase of its own.
+            var grafo2 = service.CargarBaseDesdeDemo(2).Caso.Grafo;
+            var ultimo = grafo2.Puntos[grafo2.CantPuntos - 1];
+            ultimo.Presion = 100;
+            service.ProcesarTrazosGrafo(grafo2, true, true);
+            Assert.Equal(grafo2.Fases.Count - 1, ultimo.FaseIndex);
+            Assert.Equal(grafo2.Fases.Count - 2, grafo2.Puntos[grafo2.CantPuntos - 2].FaseIndex);
         }
 
         [Fact]

@@ -785,7 +785,7 @@ namespace dallalor.Core.Services
                                nivCambios, nipCambios, faseDespuesPuntoTipoTrazo));
                         contadorFase++;
 
-                        for (int i = ini; i < fin && i < grafo.CantPuntos; i++)
+                        for (int i = fin; i <= fin && i < grafo.CantPuntos; i++)
                         {
                             if (grafo.Puntos[i] != null)
                                 grafo.Puntos[i].FaseIndex = numeroNip;
