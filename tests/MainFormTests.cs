@@ -236,6 +236,12 @@ namespace dallalor.Tests
                 EsperarHasta(() => Campo<Caso>(form, "casoActivo") != abierto);
                 Assert.Equal(abierto.Grafo.CantPuntos, Campo<Caso>(form, "casoActivo").Grafo.CantPuntos);
                 Assert.Single(mensajes);
+
+                // Saving the opened case again keeps the file's integrity hash.
+                Clic(form, "tsGuardar_Click", form);
+                // The overwrite question is answered OK, then the save is reported.
+                EsperarHasta(() => mensajes.Count == 3);
+                Assert.Equal(FileIntegrityCheckerEnum.Valid, FileIntegrityCheckerHelper.CheckFileSecurity(archivo));
             }
         }
 

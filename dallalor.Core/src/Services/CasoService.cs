@@ -1313,8 +1313,8 @@ namespace dallalor.Core.Services
         /// <summary>
         /// Writes a case in .egp layout: the header fields in the order ProcesarCabecera reads
         /// them, ExtraData in field 8, then a "{{" / "}}" comment block that is always written,
-        /// then one point per line in pixels. Only a case that had no file before gets a new
-        /// integrity record. Re-saving an existing case leaves its stored record unchanged.
+        /// then one point per line in pixels, then a new integrity record. Only a case that had no
+        /// file before is marked Valid by it.
         /// </summary>
         public bool GuardarArchivo(string nombreArchivo, Caso caso)
         {
@@ -1358,9 +1358,11 @@ namespace dallalor.Core.Services
                 // saving.
                 caso.Archivo = nombreArchivo;
 
+                // The file was written anew without its hash, so every save writes one. Only a new
+                // case takes the Valid state from it.
+                FileIntegrityCheckerHelper.SaveFileIntegrity(nombreArchivo);
                 if (isNew)
                 {
-                    FileIntegrityCheckerHelper.SaveFileIntegrity(nombreArchivo);
                     caso.HashEstado = FileIntegrityCheckerEnum.Valid;
                 }
 

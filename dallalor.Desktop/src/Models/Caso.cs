@@ -1362,7 +1362,6 @@ namespace dallalor.Desktop.Models
         {
             try
             {
-                var esArchivoNuevo = string.IsNullOrWhiteSpace(this.archivo);
                 StreamWriter sw = new StreamWriter(nombreArchivo);
                 // Datos caso
                 sw.WriteLine(this.nombre + ";" + this.nroInstitucion + ";" +
@@ -1392,12 +1391,8 @@ namespace dallalor.Desktop.Models
                 }
                 sw.Close();
                 archivo = nombreArchivo;
-                // The hash is written only for new files; saving over an existing file leaves its
-                // old hash in place.
-                if (esArchivoNuevo)
-                {
-                    FileIntegrityCheckerHelper.SaveFileIntegrity(nombreArchivo);
-                }
+                // The file was written anew without its hash, so the hash is written on every save.
+                FileIntegrityCheckerHelper.SaveFileIntegrity(nombreArchivo);
                 return "";
             }
             catch (Exception ex)
