@@ -102,6 +102,11 @@ namespace dallalor.Tests
                 Assert.Equal(esperado, total.Points[i].YValues[0]);
                 Assert.Equal(SyncfusionHelper.ObtenerValorAMostrar(enTipoDato.HILO, info.longitudTotalHilosFisicos + info.longitudTotalHilosAereos + info.longitudTotalHilosPerifericos), total.Styles[i].Text);
             }
+
+            // Demo 1 has no peripheral phases: its aerial acceleration point is the aerial average.
+            Assert.Equal(0, casos[0].Grafo.Informacion.cantidadFasesPerifericasMedias);
+            ChartSeries aceleracion = SyncfusionHelper.GraficarLineaEvolucion(casos, enTipoDato.ACELERACION).Single(s => s.Name == "AEREAS_Y_PERIFERICAS");
+            Assert.Equal(Valor(enTipoDato.ACELERACION, casos[0].Grafo.Informacion.aceleracionPromedioHilosAereos), aceleracion.Points[0].YValues[0]);
         }
 
         [Fact]

@@ -2098,8 +2098,8 @@ namespace dallalor.Core.Helpers
                     if (lineasAereas)
                     {
                         // The aerial and peripheral acceleration averages are merged as the mean
-                        // of the two averages, not weighted by phase count.
-                        double aceleracionAereaPeriferica = (info.aceleracionPromedioHilosAereos + info.aceleracionPromedioHilosPerifericos) / 2;
+                        // of the averages present, not weighted by phase count.
+                        double aceleracionAereaPeriferica = (info.aceleracionPromedioHilosAereos + info.aceleracionPromedioHilosPerifericos) / Math.Max(1, (info.cantidadFasesAereasMedias > 0 ? 1 : 0) + (info.cantidadFasesPerifericasMedias > 0 ? 1 : 0));
                         resultados.Add(new ResultadoLineaEvolucion {
                             NombreSerie = "AEREAS_Y_PERIFERICAS",
                             Valor = aceleracionAereaPeriferica,
