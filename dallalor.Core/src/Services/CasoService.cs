@@ -785,11 +785,7 @@ namespace dallalor.Core.Services
                                nivCambios, nipCambios, faseDespuesPuntoTipoTrazo));
                         contadorFase++;
 
-                        for (int i = fin; i <= fin && i < grafo.CantPuntos; i++)
-                        {
-                            if (grafo.Puntos[i] != null)
-                                grafo.Puntos[i].FaseIndex = numeroNip;
-                        }
+                        faseDespuesPunto.FaseIndex = numeroNip;
                         numeroNip++;
 
                         maxLineaVel = Math.Max(maxLineaVel, lineMax);
